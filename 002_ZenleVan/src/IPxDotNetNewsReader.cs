@@ -296,4 +296,13 @@ namespace ZenleVan
         /// </summary>       
         void CallPrint();
     }
+
+    /// <summary>
+    /// Source (event) interface of the news reader for COM clients; the control raises no events.
+    /// </summary>
+    [Guid("5B0C2E5A-7C4D-4F1E-9A1B-3D2E6F7A8B90")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IPxDotNetComponent
+    {
+    }
 }

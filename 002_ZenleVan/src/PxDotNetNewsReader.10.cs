@@ -398,6 +398,15 @@ namespace ZenleVan
                 ADVANCED_SEARCH,
                 NEW_TAB
             }
+
+            /// <summary>
+            /// Where a context menu request comes from; any other value removes the menu.
+            /// </summary>
+            internal enum eFromWhere
+            {
+                fromProfileTab = 1,
+                fromProfileTabMouseDown
+            }
             #endregion
             
             #region STRUCTURE FOR SPLITTER UPDATE

@@ -391,9 +391,9 @@ namespace ZenleVan
                     FormatHeadlineInfo(ref strSymbolList, ref strDummy);
                     PxDotNetNewsHeadlines page = (PxDotNetNewsHeadlines)utabctrlProfile.SelectedTab.TabPage.Controls[utabctrlProfile.SelectedTab.Key];
                     
-                    IPxComDictionary dictValue;
+                    NETDataEngine.IPxComDictionary dictValue;
                     FPxComDictionaryClass objDict = new FPxComDictionaryClass();
-                    dictValue = (IPxComDictionary)objDict;
+                    dictValue = (NETDataEngine.IPxComDictionary)objDict;
 
                     Encoding objEncoding = Encoding.GetEncoding(1252);
                     strHeadline = Encoding.UTF8.GetString(objEncoding.GetBytes(strHeadline));

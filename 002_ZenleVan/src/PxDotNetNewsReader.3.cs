@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using NETDataEngine.Interfaces;
 using NETDataEngine;
 using NETPxCOMUtilities;
 using System.Runtime.InteropServices;
@@ -14,16 +13,9 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Shared;
-using ZenleVan.Trading;
-using ZenleVan.Streaming;
-using FloatingQuotesWindow;
 
 namespace ZenleVan
 {
-    [Guid("F65B3579-FEAA-4da5-BABA-1B9D195307FF")]
-    [ProgId("PxDotNetControl.NewsReader")]
-    [ClassInterface(ClassInterfaceType.None)]
-    [ComSourceInterfaces(typeof(IPxDotNetComponent))]
     public partial class PxDotNetNewsReader : UserControl, IPxDotNetNewsReader, IPxPreferenceServiceEvents
     {
         private void OnChkWatchlistClick(object sender, EventArgs e)
@@ -251,10 +243,10 @@ namespace ZenleVan
 
         private void OnTlStpMnItmFindInAllAcctClick(object sender, EventArgs e)
         {
-            IPxComDictionary iParams;
+            NETDataEngine.IPxComDictionary iParams;
 
             FPxComDictionaryClass objParams = new FPxComDictionaryClass();
-            iParams = (IPxComDictionary)objParams;
+            iParams = (NETDataEngine.IPxComDictionary)objParams;
 
             if (!string.IsNullOrEmpty(strFirstSymbolOfRow))
             {
@@ -266,10 +258,10 @@ namespace ZenleVan
 
         private void OnTlStpMnItmAlertClick(object sender, EventArgs e)
         {
-            IPxComDictionary iParams;
+            NETDataEngine.IPxComDictionary iParams;
 
             FPxComDictionaryClass objParams = new FPxComDictionaryClass();
-            iParams = (IPxComDictionary)objParams;
+            iParams = (NETDataEngine.IPxComDictionary)objParams;
             // Tools get an empty symbol rather than null when no row symbol has been captured.
             iParams.Insert("SYMBOL", strFirstSymbolOfRow == null ? "" : strFirstSymbolOfRow);
             spActivateToolService.InvokeHelperTool("ALERTS", 0, iParams, false);
@@ -277,10 +269,10 @@ namespace ZenleVan
 
         private void OnTlStpMnItmBuyClick(object sender, EventArgs e)
         {
-            IPxComDictionary iParams;
+            NETDataEngine.IPxComDictionary iParams;
 
             FPxComDictionaryClass objParams = new FPxComDictionaryClass();
-            iParams = (IPxComDictionary)objParams;
+            iParams = (NETDataEngine.IPxComDictionary)objParams;
             String strdicP;
             String strTemp;
             short sToolOption = 0;
@@ -331,19 +323,19 @@ namespace ZenleVan
 
         private void OnTlStpMnItmBuyWriteClick(object sender, EventArgs e)
         {
-            IPxComDictionary iParams;
+            NETDataEngine.IPxComDictionary iParams;
 
             FPxComDictionaryClass objParams = new FPxComDictionaryClass();
-            iParams = (IPxComDictionary)objParams;
+            iParams = (NETDataEngine.IPxComDictionary)objParams;
             spActivateToolService.InvokeHelperTool("TRADE", 1, iParams, false);
         }
 
         private void OnTlStpMnItmSellClick(object sender, EventArgs e)
         {
-            IPxComDictionary iParams;
+            NETDataEngine.IPxComDictionary iParams;
 
             FPxComDictionaryClass objParams = new FPxComDictionaryClass();
-            iParams = (IPxComDictionary)objParams;
+            iParams = (NETDataEngine.IPxComDictionary)objParams;
             String strdicP;
             String strTemp;
             short sToolOption = 0;
@@ -393,59 +385,59 @@ namespace ZenleVan
 
         private void OnTlStpMnItmDirectedTradingClick(object sender, EventArgs e)
         {
-            IPxComDictionary iParams;
+            NETDataEngine.IPxComDictionary iParams;
 
             FPxComDictionaryClass objParams = new FPxComDictionaryClass();
-            iParams = (IPxComDictionary)objParams;
+            iParams = (NETDataEngine.IPxComDictionary)objParams;
             spActivateToolService.InvokeHelperTool("DIRECTTRADE", 0, iParams, true);
         }
 
         private void OnTlStpMnItmQuoteClick(object sender, EventArgs e)
         {
-            IPxComDictionary iParams;
+            NETDataEngine.IPxComDictionary iParams;
 
             FPxComDictionaryClass objParams = new FPxComDictionaryClass();
-            iParams = (IPxComDictionary)objParams;
+            iParams = (NETDataEngine.IPxComDictionary)objParams;
             iParams.Insert("SYMBOL", strFirstSymbolOfRow == null ? "" : strFirstSymbolOfRow);
             spActivateToolService.InvokeHelperTool("QUOTES", 0, iParams, true);
         }
 
         private void OnTlStpMnItmLevel2Click(object sender, EventArgs e)
         {
-            IPxComDictionary iParams;
+            NETDataEngine.IPxComDictionary iParams;
 
             FPxComDictionaryClass objParams = new FPxComDictionaryClass();
-            iParams = (IPxComDictionary)objParams;
+            iParams = (NETDataEngine.IPxComDictionary)objParams;
             iParams.Insert("SYMBOL", strFirstSymbolOfRow == null ? "" : strFirstSymbolOfRow);
             spActivateToolService.InvokeHelperTool("LEVEL2", 0, iParams, true);
         }
 
         private void OnTlStpMnItmOptionChainClick(object sender, EventArgs e)
         {
-            IPxComDictionary iParams;
+            NETDataEngine.IPxComDictionary iParams;
 
             FPxComDictionaryClass objParams = new FPxComDictionaryClass();
-            iParams = (IPxComDictionary)objParams;
+            iParams = (NETDataEngine.IPxComDictionary)objParams;
             iParams.Insert("SYMBOL", strFirstSymbolOfRow == null ? "" : strFirstSymbolOfRow);
             spActivateToolService.InvokeHelperTool("OPTIONCHAIN", 0, iParams, true);
         }
 
         private void OnTlStpMnItmTimeSalesClick(object sender, EventArgs e)
         {
-            IPxComDictionary iParams;
+            NETDataEngine.IPxComDictionary iParams;
 
             FPxComDictionaryClass objParams = new FPxComDictionaryClass();
-            iParams = (IPxComDictionary)objParams;
+            iParams = (NETDataEngine.IPxComDictionary)objParams;
             iParams.Insert("SYMBOL", strFirstSymbolOfRow == null ? "" : strFirstSymbolOfRow);
             spActivateToolService.InvokeHelperTool("TIMEANDSALES", 0, iParams, true);
         }
 
         private void OnTlStpMnItmChartsClick(object sender, EventArgs e)
         {
-            IPxComDictionary iParams;
+            NETDataEngine.IPxComDictionary iParams;
 
             FPxComDictionaryClass objParams = new FPxComDictionaryClass();
-            iParams = (IPxComDictionary)objParams;
+            iParams = (NETDataEngine.IPxComDictionary)objParams;
             // Charts and research leave SYMBOL out entirely when there is no row symbol, rather
             // than sending an empty string.
             if (!string.IsNullOrEmpty(strFirstSymbolOfRow))
@@ -459,10 +451,10 @@ namespace ZenleVan
 
         private void OnTlStpMnItmResearchClick(object sender, EventArgs e)
         {
-            IPxComDictionary iParams;
+            NETDataEngine.IPxComDictionary iParams;
 
             FPxComDictionaryClass objParams = new FPxComDictionaryClass();
-            iParams = (IPxComDictionary)objParams;
+            iParams = (NETDataEngine.IPxComDictionary)objParams;
             iParams.Insert("URLKEY", "RESEARCH_SNAPSHOT_URL");
             if (!string.IsNullOrEmpty(strFirstSymbolOfRow))
             {

@@ -2,23 +2,18 @@ using System.Windows.Forms;
 using System;
 using NETDataEngine;
 using System.Xml.Serialization;
-using PxDotNetControl;
 using System.ComponentModel;
 
 using System.Data;
-using PatriotXDataMain;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinDataSource;
-using FloatingQuoteWindow;
 using NETPxCOMUtilities;
-using NETPxImplementation;
 using System.Security.Policy;
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinTree;
-using PatriotXDataMain.Exceptions;
 
 
 namespace ZenleVan

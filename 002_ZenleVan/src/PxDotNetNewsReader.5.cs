@@ -21,11 +21,9 @@ using NETPxCOMUtilities;
 using System.Runtime.InteropServices;
 
 
-using ADODB;
 
 
 
-using FloatingQuoteWindow;
 
 
 

@@ -168,6 +168,88 @@ namespace ZenleVan
             }
         }
 
+        /// <summary>
+        /// Fills a list tree from the table of that name that a service returned: one node per
+        /// list with its symbols as children. The lists and symbols together are the tree's total
+        /// options.
+        /// </summary>
+        private void AddNodeToLists(UltraTree utreeList, string strTableName, object objLists)
+        {
+            int iTotalOptions = 0;
+            utreeList.Nodes.Clear();
+            foreach (DataRow dr in ((DataSet)objLists).Tables[strTableName].Rows)
+            {
+                string strListName = (string)dr["LIST_NAME"];
+                UltraTreeNode ultraTreeNode = null;
+                foreach (UltraTreeNode utnList in utreeList.Nodes)
+                {
+                    if (utnList.Key == strListName)
+                    {
+                        ultraTreeNode = utnList;
+                    }
+                }
+                if (ultraTreeNode == null)
+                {
+                    ultraTreeNode = new UltraTreeNode();
+                    ultraTreeNode.Key = strListName;
+                    ultraTreeNode.Text = strListName;
+                    utreeList.Nodes.Add(ultraTreeNode);
+                    iTotalOptions++;
+                }
+                ultraTreeNode.Nodes.Add(strListName + ":" + (string)dr["SYMBOL"], (string)dr["SYMBOL"]);
+                iTotalOptions++;
+            }
+            if (utreeList == utreePositions)
+            {
+                iTotalPositionsOptions = iTotalOptions;
+            }
+            else if (utreeList == utreeWatchlists)
+            {
+                iTotalWatchlistOptions = iTotalOptions;
+            }
+            else
+            {
+                iTotalOpenOrdersOptions = iTotalOptions;
+            }
+        }
+
+        /// <summary>
+        /// Reloads the saved searches from the news service into the PROFILES table.
+        /// </summary>
+        public void GetAllSavedProfile()
+        {
+            RequerySavedItems(dsSavedProfiles, "PROFILES");
+        }
+
+        /// <summary>
+        /// Reloads the saved stories from the news service into the STORIES table, and their
+        /// display names, with the expiry date when there is one, into nvcSavedStories.
+        /// </summary>
+        public void GetAllSavedStories()
+        {
+            RequerySavedItems(dsSavedStories, "STORIES");
+            nvcSavedStories.Clear();
+            foreach (DataRow dr in dsSavedStories.Tables["STORIES"].Rows)
+            {
+                string strExpiryDate = dr["STORY_EXPIRY_DATE"].ToString();
+                nvcSavedStories.Add((string)dr[STR_STORY_NAME] + (strExpiryDate.Length > 8 ? " (expires " + strExpiryDate.Substring(0, 6) + strExpiryDate.Substring(8, 2) + ")" : ""));
+            }
+        }
+
+        private void RequerySavedItems(DataSet dsSaved, string strTableName)
+        {
+            FPxComDictionaryClass objPxDictionary = new FPxComDictionaryClass();
+            NETDataEngine.IPxComDictionary objDict = (NETDataEngine.IPxComDictionary)objPxDictionary;
+            objDict.Insert(STR_REQUEST_TYPE, strTableName);
+            DataTable dtSaved = (DataTable)spStreamingNewsSvc.Requery(objDict);
+            if (!dsSaved.Tables.Contains(strTableName))
+            {
+                dsSaved.Tables.Add(dtSaved.Clone());
+            }
+            dsSaved.Tables[strTableName].Clear();
+            dsSaved.Tables[strTableName].Merge(dtSaved);
+        }
+
         #endregion
 
         #region Saved Profiles

@@ -13,16 +13,11 @@ using Infragistics.Win.UltraWinTree;
 
 using NETDataEngine;
 using NETPxCOMUtilities;
-using FloatingQuoteWindow;
 using StreamingNewsFQW;
 using Infragistics.Win.UltraWinEditors;
 
 namespace ZenleVan
 {
-    [Guid("F65B3579-FEAA-4da5-BABA-1B9D195307FF")]
-    [ClassInterface(ClassInterfaceType.None)]
-    [ProgId("PxDotNetControl.NewsReader")]
-    [ComSourceInterfaces(typeof(IPxDotNetComponent))]
     public partial class PxDotNetNewsReader : UserControl, IPxDotNetNewsReader, NETDataEngine.IPxPreferenceServiceEvents
     {
         #region Delegates

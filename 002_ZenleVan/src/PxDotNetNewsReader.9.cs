@@ -7,13 +7,10 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using System.Windows.Forms;
-using ADODB;
 using ZenleVan;
-using FloatingQuoteWindow;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinMaskedEdit;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTree;
 using mshtml;
@@ -286,7 +283,7 @@ namespace ZenleVan
                 }
                 catch (Exception e)
                 {
-                    string strLog = string.Format(PxDotNetNewsReader.strLogFormat, "PxDotNetNewsReader::SetUpContextStripMenus", e.Message);
+                    string strLog = string.Format(this.strLogFormat, "PxDotNetNewsReader::SetUpContextStripMenus", e.Message);
                     m_IPxTrace.PrintCMask(MaskFlags.IP_MASK_ERR, strLog);
                     
                 }                    
@@ -322,7 +319,7 @@ namespace ZenleVan
           }
           catch (Exception ex)
           {
-              string strLog = string.Format(PxDotNetNewsReader.strLogFormat,"PxDotNetNewsReader::OnUbtnUpdateNewsClick",ex.Message);
+              string strLog = string.Format(this.strLogFormat,"PxDotNetNewsReader::OnUbtnUpdateNewsClick",ex.Message);
               m_IPxTrace.PrintCMask(MaskFlags.IP_MASK_ERR,strLog);
           }
         }
@@ -421,7 +418,7 @@ namespace ZenleVan
             }
             catch (Exception ex)
             {
-                string strLog = string.Format(PxDotNetNewsReader.strLogFormat, "PxDotNetNewsReader::OnUtreeProviderBeforeCheck", ex.Message);
+                string strLog = string.Format(this.strLogFormat, "PxDotNetNewsReader::OnUtreeProviderBeforeCheck", ex.Message);
                 m_IPxTrace.PrintCMask(MaskFlags.IP_MASK_ERR, strLog);
             }
         }
@@ -489,7 +486,7 @@ namespace ZenleVan
                     }
                     
                     string strError = string.Format(STR_MAX_TAB_ERROR, m_nMaxTabs, strPluralizedMaxTabs);
-                    MessageBox.Show(strError, STR_DRATEFEN_ATP, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(strError, STR_FIDELITY_ATP, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     int iTabIndx = utabctrlProfile.SelectedTab.Index;
                     this.utabctrlProfile.SelectedTab.Visible = false;
@@ -682,7 +679,7 @@ namespace ZenleVan
 
             string strError = strTemp + enter + strSymbols + enter + strTemp2 + strBefCentr + strTemp3;
 
-            MessageBox.Show(strError, STR_DRATEFEN_ATP, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(strError, STR_FIDELITY_ATP, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
         #endregion
 
@@ -796,7 +793,7 @@ namespace ZenleVan
             }
             catch (Exception e)
             {
-                string strError = string.Format(PxDotNetNewsReader.strLogFormat, "PxDotNetNewsReader::ExtractTradeSeedSymbol", e.Message);
+                string strError = string.Format(this.strLogFormat, "PxDotNetNewsReader::ExtractTradeSeedSymbol", e.Message);
                 m_IPxTrace.PrintCMask(MaskFlags.IP_MASK_ERR, strError);
             }
 

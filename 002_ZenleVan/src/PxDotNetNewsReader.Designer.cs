@@ -14,26 +14,9 @@ namespace ZenleVan
 
     using NETDataEngine;
 
-    using PortfolioX.Common;
-    using PortfolioX.Dto;
-    using PortfolioX.PxServ;
-    using PortfolioX.DataServer.Constants;
-    using PortfolioX.LocalEmulator;
-    using PortfolioX.Interfaces.Trading;
-    using PortfolioX.NewsReader;
-    using PortfolioX.TradingCommon;
-    using PortfolioX.UI.Common;
-    using PortfolioX.UI.NewsReader.Infragistics.DataSource;
     using System.Drawing.Imaging;
 
-    using PortfolioX.NewsReader.Interfaces;
-    using PortfolioX.NewsReader.dto;
 
-    using PortfolioX.NewsReader.Common;
-    using PortfolioX.NewsReader.PxNewsProfileServ;
-    using PortfolioX.NewsReader.Common.Config;
-    using PortfolioX.NewsReader.LocalEmulation;
-    using PortfolioX.UI.NewsReader;
 
 
     public partial class PxDotNetNewsReader : System.Windows.Forms.UserControl, IPxDotNetNewsReader, IPxPreferenceServiceEvents

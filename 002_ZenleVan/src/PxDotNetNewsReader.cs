@@ -1,11 +1,9 @@
 using System;
-using TELVOTIX;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using Infragistics.Shared;
-using PxCOMUtilities;
 using Infragistics.Win;
 using System.Drawing.Design;
 using System.Windows.Forms.Layout;
@@ -370,5 +368,68 @@ namespace ZenleVan
         }
         #endregion
 
+        #region Start and close
+        /// <summary>
+        /// Keeps the host's services, subscribes to the preference events, reads the preferences
+        /// and fills the filter lists, the symbol lists and the saved searches and stories.
+        /// </summary>
+        public void InitialUpdate(IPxCTrace pTrace, IPxActivateToolService pActivateToolService, IPxStreamingNewsService spStreamingNews, IPxOrderService spOrders, IPxWatchlistService spWatchLists, IPxService spPosition, IPxPreferenceService spPreferencesSvc, IPxConfigurationService spConfigSvc, IPxQuoteService quoteService, IPxMetricsService metricsService, long lHWnd, IPxChartFilterService pChartService, bool bIsLinked, IPxAccountService pAccountService)
+        {
+            m_IPxTrace = pTrace;
+            spActivateToolService = pActivateToolService;
+            spStreamingNewsSvc = spStreamingNews;
+            spOrderService = spOrders;
+            spWatchListService = spWatchLists;
+            spPositionService = spPosition;
+            fpPreferenceService = (FPxPreferenceService)spPreferencesSvc;
+            spConfigService = spConfigSvc;
+            spQuoteService = quoteService;
+            spMetricsService = metricsService;
+            spAccountService = pAccountService;
+            fpPreferenceService.PreferenceTableSet += PreferenceTableSet;
+            fpPreferenceService.PreferenceSetException += PreferenceSetException;
+
+            ReadPreferences(0);
+            objFQW = new StreamingNewsFQW.FloatingQuoteWindow(m_bEnableSteamingQuotes);
+
+            m_bIsLinked = bIsLinked;
+            toolStripButton4.Image = imageList1.Images[m_bIsLinked ? 0 : 1];
+            SetFidelityTime(true);
+            AddItemToList(eListToUpdate.ALL);
+            FillListsWithSymbols();
+            GetAllSavedProfile();
+            GetAllSavedStories();
+            if (!bUseTabs)
+            {
+                HideShowTab();
+            }
+            iSpliterTop = spltReader.SplitterDistance;
+            m_bInitialUpdate = true;
+        }
+
+        /// <summary>
+        /// Saves the tab layout and the active tab, stops every tab's profiles and lets go of the
+        /// services.
+        /// </summary>
+        public void Close()
+        {
+            SavePreferences(STR_STREAMING_NEWS_TAB_PREFERENCES, STR_DEFAULT_TABS, CreateStringForTabSetting());
+            if (utabctrlProfile.SelectedTab != null)
+            {
+                string strKey = utabctrlProfile.SelectedTab.Key;
+                SavePreferences(STR_STREAMING_NEWS_TAB_PREFERENCES, STR_ACTIVE_TAB_NAME, ((PxDotNetNewsHeadlines)utabctrlProfile.SelectedTab.TabPage.Controls[strKey]).TabName);
+            }
+            foreach (string strKey in dictStatusOfOpenProfiles.Keys)
+            {
+                spStreamingNewsSvc.StopHistoricProfile(strKey);
+                spStreamingNewsSvc.StopStreamingProfile(strKey);
+            }
+            dictStatusOfOpenProfiles.Clear();
+            dictProfilesSearchParameters.Clear();
+            fpPreferenceService.PreferenceTableSet -= PreferenceTableSet;
+            fpPreferenceService.PreferenceSetException -= PreferenceSetException;
+            m_bInitialUpdate = false;
+        }
+        #endregion
    }
 }

@@ -37,4 +37,13 @@ namespace PxStoryReader
         void CallPrint();
 
     }
+
+    /// <summary>
+    /// Source (event) interface of the story reader for COM clients; the control raises no events.
+    /// </summary>
+    [Guid("0E7C1D2B-6A4F-4B8E-8C3D-2F1A9B7E5D64"),
+    InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IPxStoryReaderComponent
+    {
+    }
 }

@@ -72,6 +72,69 @@ namespace PxStoryReader
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Keeps the host's services, subscribes to the preference and chart events and shows the
+        /// story through the floating quote window.
+        /// </summary>
+        public void SetUpStandAloneStory(NETDataEngine.IPxCTrace pTrace, NETDataEngine.IPxActivateToolService theActivateToolService, NETDataEngine.IPxStreamingNewsService theStreamingService, NETDataEngine.IPxQuoteService theQuoteService, NETDataEngine.IPxPreferenceService thePreferenceService, string strSymbol, string strStoryID, string strNewStoryXml, string strSymbolList, string strNewsType, string strSectors, string strKeywords, long lHWnd, NETDataEngine.IPxChartFilterService pChartService, bool bStreamQuotes, NETDataEngine.IPxAccountService pAccountService)
+        {
+            m_IPxTrace = pTrace;
+            spActivateToolService = theActivateToolService;
+            spStreamingNewsService = theStreamingService;
+            spQuoteService = theQuoteService;
+            fpPreferenceService = (FPxPreferenceService)thePreferenceService;
+            pChartSvc = pChartService;
+            fpChartService = (FPxChartFilterService)pChartService;
+            spAccountService = pAccountService;
+            SubscribeEvents(true);
+
+            objFQW = new StreamingNewsFQW.FloatingQuoteWindow(bStreamQuotes);
+            objFQW.SetKeywords(strKeywords);
+            this.wbwsrReaderBrowser.DocumentText = objFQW.ParseXMLforFloatingQuoteWindow(strNewStoryXml, strSymbolList, strNewsType, strSectors);
+        }
+
+        /// <summary>
+        /// Unsubscribes from the services' events and lets go of what SetUpStandAloneStory took.
+        /// </summary>
+        public void Close()
+        {
+            SubscribeEvents(false);
+            objFQW.SetStoryPreferences(false);
+            objFQW = null;
+            m_IPxTrace = null;
+            spActivateToolService = null;
+            spStreamingNewsService = null;
+            spQuoteService = null;
+            fpPreferenceService = null;
+            pChartSvc = null;
+            fpChartService = null;
+            spAccountService = null;
+        }
+
+        private void SubscribeEvents(bool bSubscribe)
+        {
+            if (bSubscribe)
+            {
+                fpPreferenceService.PreferenceTableSet += PreferenceTableSet;
+                fpPreferenceService.PreferenceSetException += PreferenceSetException;
+                fpChartService.ChartDataReceived += ChartDataReceived;
+                fpChartService.ChartRequestFailed += ChartRequestFailed;
+                fpChartService.FilterDataReceived += FilterDataReceived;
+                fpChartService.ChartObservationDataUpdated += ChartObservationDataUpdated;
+                fpChartService.FilterRequestFailed += FilterRequestFailed;
+            }
+            else
+            {
+                fpPreferenceService.PreferenceTableSet -= PreferenceTableSet;
+                fpPreferenceService.PreferenceSetException -= PreferenceSetException;
+                fpChartService.ChartDataReceived -= ChartDataReceived;
+                fpChartService.ChartRequestFailed -= ChartRequestFailed;
+                fpChartService.FilterDataReceived -= FilterDataReceived;
+                fpChartService.ChartObservationDataUpdated -= ChartObservationDataUpdated;
+                fpChartService.FilterRequestFailed -= FilterRequestFailed;
+            }
+        }
+
         private void OnSizeChanged(object sender, System.EventArgs e)
         {
             this.pnlReaderToolBar.Location = new System.Drawing.Point(this.Location.X, this.Location.Y);
