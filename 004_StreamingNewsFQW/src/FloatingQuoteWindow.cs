@@ -71,6 +71,11 @@ namespace StreamingNewsFQW
         }
 
         /// <summary>
+        /// The story page returned last, the one the story pane shows.
+        /// </summary>
+        public string StoryHtml { get; private set; }
+
+        /// <summary>
         /// Sets the keywords marked in the next parsed story: comma-separated, matched as whole
         /// words, case-insensitively. Null or "" marks nothing.
         /// </summary>
@@ -142,7 +147,8 @@ namespace StreamingNewsFQW
                 m_strChartHtml = string.Empty;
             }
             RefreshWindow();
-            return string.Format(STR_HEAD, Encode(strTitle)) + "<body class=\"story\">" + sbBody + "</body></html>";
+            StoryHtml = string.Format(STR_HEAD, Encode(strTitle)) + "<body class=\"story\">" + sbBody + "</body></html>";
+            return StoryHtml;
         }
 
         /// <summary>

@@ -114,71 +114,71 @@ namespace Infragistics.Win.Misc
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Invalidate(); }
     }
 
-    /// <summary>Shows its PopupControl as a drop-down window; it stays open until a click in another form, Esc or Close().</summary>
+    /// <summary>Shows its PopupControl in a borderless window that takes the keyboard; it stays open until a click
+    /// in another form, Esc or Close(). (A ToolStripDropDown neither took the keyboard nor closed on outside clicks under Mono.)</summary>
     public class UltraPopupControlContainer : Component, IMessageFilter
     {
-        private ToolStripDropDown dropDown;
+        private Form window;
 
         public UltraPopupControlContainer() { }
         public UltraPopupControlContainer(IContainer container) { if (container != null) container.Add(this); }
 
         public Control PopupControl { get; set; }
 
-        internal bool IsOpen { get { return dropDown != null && dropDown.Visible; } }
+        internal bool IsOpen { get { return window != null && window.Visible; } }
         internal event EventHandler ClosedUp;
 
         /// <summary>Opens the popup at the mouse position.</summary>
-        public void Show() { Open(Cursor.Position); }
+        public void Show() { Open(Form.ActiveForm, Cursor.Position); }
 
-        public void Close() { if (IsOpen) dropDown.Close(); }
-
-        internal void ShowUnder(Control owner) { Open(owner.PointToScreen(new Point(0, owner.Height))); }
-
-        private void Open(Point screen)
+        public void Close()
         {
-            if (PopupControl == null) return;
-            if (dropDown == null)
+            if (!IsOpen) return;
+            Application.RemoveMessageFilter(this);
+            window.Hide();
+            if (ClosedUp != null) ClosedUp(this, EventArgs.Empty);
+        }
+
+        internal void ShowUnder(Control owner) { Open(owner.FindForm(), owner.PointToScreen(new Point(0, owner.Height))); }
+
+        private void Open(Form owner, Point screen)
+        {
+            if (PopupControl == null || IsOpen) return;
+            if (window == null)
             {
-                dropDown = new ToolStripDropDown();
-                dropDown.Padding = Padding.Empty;
-                dropDown.Closed += delegate
-                {
-                    Application.RemoveMessageFilter(this);
-                    if (ClosedUp != null) ClosedUp(this, EventArgs.Empty);
-                };
+                window = new Form();
+                window.FormBorderStyle = FormBorderStyle.None;
+                window.ShowInTaskbar = false;
+                window.StartPosition = FormStartPosition.Manual;
+                window.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; Close(); } };
             }
-            ToolStripControlHost host = dropDown.Items.Count > 0 ? (ToolStripControlHost)dropDown.Items[0] : null;
-            if (host == null || host.Control != PopupControl)
+            if (PopupControl.Parent != window)
             {
-                dropDown.Items.Clear();
-                Size size = PopupControl.Size;
+                window.Controls.Clear();
                 PopupControl.Location = Point.Empty; // its place on the page it came from means nothing here
-                host = new ToolStripControlHost(PopupControl);
-                host.Margin = Padding.Empty;
-                host.Padding = Padding.Empty;
-                host.AutoSize = false;
-                host.Size = size;
-                dropDown.Items.Add(host);
+                window.Controls.Add(PopupControl);
             }
             PopupControl.Visible = true;
-            dropDown.Show(screen);
+            window.ClientSize = PopupControl.Size;
+            window.Location = screen;
+            if (owner != null && owner != window && window.Owner != owner) window.Owner = owner;
+            window.Show();
             Application.RemoveMessageFilter(this);
             Application.AddMessageFilter(this);
         }
 
-        /// <summary>Closes the popup on a mouse press in a form (a list or calendar dropped from the panel is no form) and on Esc.</summary>
+        /// <summary>Closes the popup on a mouse press in another form (a list or calendar dropped from the panel is no form) and on Esc.</summary>
         bool IMessageFilter.PreFilterMessage(ref Message m)
         {
             const int WM_KEYDOWN = 0x100, WM_LBUTTONDOWN = 0x201, WM_RBUTTONDOWN = 0x204, WM_MBUTTONDOWN = 0x207,
                 WM_NCLBUTTONDOWN = 0xA1, WM_NCRBUTTONDOWN = 0xA4;
             if (!IsOpen) return false;
-            Control target = Control.FromChildHandle(m.HWnd);
-            Control top = target;
-            while (top != null && top.Parent != null) top = top.Parent;
             switch (m.Msg)
             {
                 case WM_LBUTTONDOWN: case WM_RBUTTONDOWN: case WM_MBUTTONDOWN: case WM_NCLBUTTONDOWN: case WM_NCRBUTTONDOWN:
-                    if (top is Form) Close();
+                    Control top = Control.FromChildHandle(m.HWnd);
+                    while (top != null && top.Parent != null) top = top.Parent;
+                    if (top is Form && top != window) Close();
                     return false;
                 case WM_KEYDOWN:
                     if (((Keys)(int)m.WParam & Keys.KeyCode) != Keys.Escape) return false;
@@ -190,7 +190,7 @@ namespace Infragistics.Win.Misc
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && dropDown != null) { Application.RemoveMessageFilter(this); dropDown.Dispose(); }
+            if (disposing && window != null) { Application.RemoveMessageFilter(this); window.Dispose(); }
             base.Dispose(disposing);
         }
     }
