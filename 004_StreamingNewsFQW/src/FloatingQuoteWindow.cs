@@ -47,7 +47,8 @@ namespace StreamingNewsFQW
         private string m_strChartHtml = string.Empty;
         private string m_strQuoteHtml;
         private Form m_frmQuotes = null;
-        private WebBrowser m_browserQuotes = null;
+        private ListView m_lvQuotes = null;
+        private Label m_lblChart = null;
         #endregion
 
         /// <summary>
@@ -63,7 +64,7 @@ namespace StreamingNewsFQW
         }
 
         /// <summary>
-        /// The HTML page the floating quote window shows (also while it is hidden).
+        /// The floating quote window's content as an HTML page (kept also while it is hidden).
         /// </summary>
         public string QuoteHtml
         {
@@ -352,18 +353,25 @@ namespace StreamingNewsFQW
             }
             catch (Exception)
             {
-                // The window is only a view of QuoteHtml: a failure to show it loses nothing.
+                // The window is only a view of the state: a failure to show it loses nothing.
             }
         }
 
         private void ShowWindow()
         {
-            string strHtml;
             bool bShow;
+            List<ListViewItem> lstItems = new List<ListViewItem>();
+            string strChart;
             lock (m_objLock)
             {
-                strHtml = m_strQuoteHtml;
                 bShow = m_bEnableFloat && m_bStreamQuotes && m_lstSymbols.Count > 0;
+                foreach (string strSymbol in m_lstSymbols)
+                {
+                    string[] astrQuote;
+                    m_dictQuotes.TryGetValue(strSymbol, out astrQuote);
+                    lstItems.Add(new ListViewItem(new[] { strSymbol }.Concat(astrQuote ?? new string[0]).ToArray()));
+                }
+                strChart = WebUtility.HtmlDecode(Regex.Replace(m_strChartHtml, "<[^>]+>", string.Empty));
             }
             if (!bShow)
             {
@@ -377,11 +385,19 @@ namespace StreamingNewsFQW
             {
                 m_frmQuotes = new Form { Text = "Quotes", FormBorderStyle = FormBorderStyle.SizableToolWindow, ShowInTaskbar = false,
                     TopMost = true, StartPosition = FormStartPosition.WindowsDefaultLocation, ClientSize = new System.Drawing.Size(320, 160) };
-                m_browserQuotes = new WebBrowser { Dock = DockStyle.Fill, IsWebBrowserContextMenuEnabled = false, AllowWebBrowserDrop = false };
-                m_frmQuotes.Controls.Add(m_browserQuotes);
+                m_lvQuotes = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true };
+                m_lvQuotes.Columns.Add("Symbol", 70);
+                m_lvQuotes.Columns.Add("Last", 80);
+                m_lvQuotes.Columns.Add("Net Chg", 70);
+                m_lvQuotes.Columns.Add("% Chg", 70);
+                m_lblChart = new Label { Dock = DockStyle.Bottom, Height = 48, AutoEllipsis = true };
+                m_frmQuotes.Controls.Add(m_lvQuotes);
+                m_frmQuotes.Controls.Add(m_lblChart);
                 m_frmQuotes.FormClosing += OnQuotesFormClosing;
             }
-            m_browserQuotes.DocumentText = strHtml;
+            m_lvQuotes.Items.Clear();
+            m_lvQuotes.Items.AddRange(lstItems.ToArray());
+            m_lblChart.Text = strChart;
             if (!m_frmQuotes.Visible)
             {
                 m_frmQuotes.Show();
