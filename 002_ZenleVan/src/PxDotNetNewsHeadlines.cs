@@ -493,7 +493,7 @@ namespace ZenleVan
                     oDic.Clear();
                     NETDataEngine.IPxComDictionary iDic = (NETDataEngine.IPxComDictionary)oDic;
 
-                    string strSecId = objParentNewsReader.ExtractTradeSeedSymbol();
+                    string strSecId = objParentNewsReader.ExtractFirstSymbol(e.Cell.Row.Cells["Symbol"].Value.ToString()) ?? "";
                     string strSymbol;
 
                     // An empty seed symbol, or one starting with a dot, sends the request with an
@@ -687,6 +687,8 @@ namespace ZenleVan
                 }
                 else
                 {
+                    // Any other button clears a right click that no cell button has reset.
+                    bRightClick = false;
                     if ((e.Y <= iHeaderHeight) || (e.X > (this.ugNewsHeadlines.Width) - 15))
                     {
                         bOutOfRange = true;

@@ -276,7 +276,7 @@ namespace ZenleVan
             String strdicP;
             String strTemp;
             short sToolOption = 0;
-            strTemp = ExtractTradeSeedSymbol();
+            strTemp = strFirstSymbolOfRow == null ? "" : strFirstSymbolOfRow;
 
             //symbol
             if (string.IsNullOrEmpty(strTemp) || strTemp.Substring(0, 1) == ".")
@@ -339,7 +339,7 @@ namespace ZenleVan
             String strdicP;
             String strTemp;
             short sToolOption = 0;
-            strTemp = ExtractTradeSeedSymbol();
+            strTemp = strFirstSymbolOfRow == null ? "" : strFirstSymbolOfRow;
             // Mirrors the buy handler, with action "S" in place of "B".
             if (string.IsNullOrEmpty(strTemp) || strTemp.Substring(0, 1) == ".")
             {

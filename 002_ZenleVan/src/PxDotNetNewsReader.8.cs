@@ -619,8 +619,8 @@ namespace ZenleVan
                     {
                         chkAllOption.Checked = false;
                         uddbtnNewsProvider.Text = "";
-                        // Clearing while iterating CheckedIndices changes the collection.
-                        foreach (int item in chkdlstNewsProvider.CheckedIndices)
+                        // Iterates a copy, because clearing an item changes CheckedIndices.
+                        foreach (int item in new System.Collections.ArrayList(chkdlstNewsProvider.CheckedIndices))
                         {
                             chkdlstNewsProvider.SetItemChecked(item, false);
                         }

@@ -289,15 +289,19 @@ namespace ZenleVan
                 }                    
                 
             }
-            // This runs after the per-type branches and overrides them. It tests the symbol text
-            // box, not the row's first symbol, and only ever hides or disables items; nothing here
-            // restores them for a non-foreign symbol.
-            if (spQuoteService.IsForeignSecurity(utxtSymbol.Text))
+            // This runs after the per-type branches and overrides them for a foreign first symbol
+            // of the row; the hidden items come back for any other symbol.
+            if (spQuoteService.IsForeignSecurity(strFirstSymbolOfRow))
             {
                 this.tlStpMnItmBuyWrite.Visible = false;
                 this.tlStpMnItmDirectedTrading.Visible = false;
                 this.tlStpMnItmLevel2.Enabled = false;
                 this.tlStpMnItmOptionChain.Enabled = false;
+            }
+            else
+            {
+                this.tlStpMnItmBuyWrite.Visible = true;
+                this.tlStpMnItmDirectedTrading.Visible = true;
             }
         }
         #region Event Handlers
