@@ -158,6 +158,16 @@ namespace NewsReader.Tests
                     Assert.True(Item(host, "tlStpMnItmBuyWrite").Available);
                     Assert.True(Item(host, "tlStpMnItmDirectedTrading").Available);
                     Assert.True(Item(host, "tlStpMnItmOptionChain").Enabled);
+
+                    // A row without a symbol ("No Results" of a new tab) keeps only the symbol-free items.
+                    Item(host, "tlStpMnItmNewTab").PerformClick();
+                    Ui.Pump(() => host.Tabs.Tabs.Count == 3 && host.Tabs.SelectedTab.Index == 2);
+                    RightClick(host, 0);
+                    Assert.Equal("Find in all accounts", Item(host, "tlStpMnItmFindInAllAcct").Text);
+                    Assert.Equal(new[] { "tlStpMnItmAlert", "tlStpMnItmBuy", "tlStpMnItmBuyWrite", "tlStpMnItmSell" }, MENU_ITEMS.Where(s => Item(host, s).Enabled));
+                    Assert.False(Item(host, "tlStpMnItmSaveStoryAs").Enabled);
+                    Item(host, "tlStpMnItmBuy").PerformClick();
+                    Assert.Equal("TRADE 0 False {DICTIONARYLIST=SYMBOL=}", lstTools.Last());
                 });
             }
         }
