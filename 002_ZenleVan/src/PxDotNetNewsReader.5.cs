@@ -202,7 +202,7 @@ namespace ZenleVan
             }
             catch (Exception e)
             {
-                strListResult = string.Format(strLogFormat, "PxDotNetNewsReader::SetProfileStatusCurrentTab", e.Message);
+                strListResult = string.Format(strLogFormat, "PxDotNetNewsReader::SetProfileStatusCurrentTab", e.ToString());
                 m_IPxTrace.PrintCMask(MaskFlags.atpMaskException, strListResult);
             }
             finally
