@@ -202,7 +202,7 @@ namespace ZenleVan
             }
             catch (Exception e)
             {
-                strListResult = string.Format(strLogFormat, "PxDotNetNewsReader::SetProfileStatusCurrentTab", e.ToString());
+                strListResult = string.Format(strLogFormat, "PxDotNetNewsReader::SetProfileStatusCurrentTab", e.Message);
                 m_IPxTrace.PrintCMask(MaskFlags.atpMaskException, strListResult);
             }
             finally
