@@ -147,5 +147,153 @@ namespace NewsReader.Tests
                 });
             }
         }
+
+        /// <summary>The request keys of the streamed headlines the engine sends from now on.</summary>
+        private static List<string> StreamedKeys(TestHost host)
+        {
+            List<string> lstKeys = new List<string>();
+            host.Host.NewsService.NewsHeadlineUpdate += (key, filter, id, time, syms, headline, provider, synopsis, shown) => lstKeys.Add(key);
+            return lstKeys;
+        }
+
+        private static void StreamStory(TestHost host, string strLine)
+        {
+            File.AppendAllText(Path.Combine(host.DataFolder, "stories.txt"), strLine + Environment.NewLine);
+            host.Host.NewsService.RequestManualUpdateNews(new FPxComDictionaryClass());
+            Ui.Settle();
+        }
+
+        /// <summary>A right mouse button down on the selected tab, as before its menu opens.</summary>
+        private static void RightClickTab(TestHost host)
+        {
+            Ui.Call(host.Reader, "OnUtabctrlProfileMouseDown", host.Tabs, new MouseEventArgs(MouseButtons.Right, 1, 20, 10, 0));
+        }
+
+        [Fact]
+        public void NewTabAndCloseTabStopTheClosedTabsProfilesAndKeepTheLastTab()
+        {
+            using (TestHost host = new TestHost())
+            {
+                Ui.Run(() =>
+                {
+                    host.Start();
+                    ToolStripMenuItem mnuClose = Item<ToolStripMenuItem>(host, "tlStpMnItmCloseTabMenu");
+                    RightClickTab(host);
+                    Assert.False(mnuClose.Enabled);
+                    string strHeadlineKey = host.Tabs.SelectedTab.Key;
+                    OpenQuickSearch(host, "Earnings");
+                    string strEarningsKey = host.Tabs.SelectedTab.Key;
+                    Assert.True(mnuClose.Enabled);
+                    List<string> lstKeys = StreamedKeys(host);
+
+                    RightClickTab(host);
+                    Click(host, "OnTlStpMnItmCloseTabMenuClick");
+                    RightClickTab(host);
+                    Assert.Equal(1, host.Tabs.Tabs.Count);
+                    Assert.Equal("Headline News (10)", host.Tabs.Tabs[0].Text);
+                    Assert.False(mnuClose.Enabled);
+                    StreamStory(host, "N2002|0|IBM|BW|ERN TOP|45|IBM beats estimates again|Revenue rose.");
+                    Assert.Equal(new[] { strHeadlineKey }, lstKeys);
+
+                    Click(host, "OnTlStpMnItmNewTabClick");
+                    Assert.Equal(2, host.Tabs.Tabs.Count);
+                    Assert.Equal("new tab", host.Tabs.SelectedTab.Text);
+                    Assert.Equal(new[] { "No Results" }, host.Headlines);
+                    Assert.True(mnuClose.Enabled);
+                });
+            }
+        }
+
+        [Fact]
+        public void TabPastTheMaximumIsRefusedWithAMessage()
+        {
+            using (TestHost host = new TestHost())
+            {
+                Ui.Run(() =>
+                {
+                    Dictionary<string, string> dictItems = new Dictionary<string, string>(TestHost.DefaultApplicationItems);
+                    dictItems["STREAMING_NEWS/STREAMING_MAX_TABS"] = "2";
+                    host.Start(dictItems);
+                    Click(host, "OnTlStpMnItmNewTabClick");
+                    Click(host, "OnTlStpMnItmNewTabClick");
+                    Ui.Pump(() => host.Messages.Count > 0);
+                    Assert.Equal(2, host.Tabs.Tabs.Count);
+                    Assert.Contains("The maximum number of 2 tabs has been reached", host.Messages.Single());
+                });
+            }
+        }
+
+        [Fact]
+        public void NewTabEverySearchIsSavedAndDecidesWhetherASearchReusesTheTab()
+        {
+            using (TestHost host = new TestHost())
+            {
+                Ui.Run(() =>
+                {
+                    host.Start();
+                    Click(host, "OnTlStpMnItmNewTabClick");
+                    Click(host, "OnTlStpMnItmNewTabEverySearchClick");
+                    Assert.True(Item<ToolStripMenuItem>(host, "tlStpMnItmNewTabEverySearch").Checked);
+                    Assert.Equal("Y", Preference(host, "EVERYSEARCHNEWTAB"));
+                    Click(host, "OnUbtnMainSearchClick");
+                    Ui.Pump(() => host.Tabs.Tabs.Count == 3 && host.Grid.Rows.Count == 20);
+
+                    Click(host, "OnTlStpMnItmNewTabEverySearchClick");
+                    Assert.Equal("N", Preference(host, "EVERYSEARCHNEWTAB"));
+                    string strKey = host.Tabs.SelectedTab.Key;
+                    Click(host, "OnUbtnMainSearchClick");
+                    Assert.Equal(3, host.Tabs.Tabs.Count);
+                    Assert.Equal(strKey, host.Tabs.SelectedTab.Key);
+                });
+            }
+        }
+
+        [Fact]
+        public void ShowHideTabsTakesEffectThroughThePreferenceEvent()
+        {
+            using (TestHost host = new TestHost())
+            {
+                Ui.Run(() =>
+                {
+                    host.Start();
+                    ToolStripMenuItem mnuShowHide = Item<ToolStripMenuItem>(host, "tlStpMnItmShowHideTabs");
+                    Click(host, "OnTlStpMnItmShowHideTabsClick");
+                    Assert.Equal("N", Preference(host, "SHOW_DEFAULT_TAB"));
+                    Assert.Equal("Show Tabs", mnuShowHide.Text);
+                    Assert.False(Item<ToolStripMenuItem>(host, "tlStpMnItmNewTab").Enabled);
+                    Assert.Equal("CAPTION", host.Tools.Last().Key);
+                    Assert.Equal("Headline News", host.Tools.Last().Value["CAPTION_NAME"]);
+
+                    Click(host, "OnTlStpMnItmShowHideTabsClick");
+                    Assert.Equal("Y", Preference(host, "SHOW_DEFAULT_TAB"));
+                    Assert.Equal("Hide Tabs", mnuShowHide.Text);
+                    Assert.True(Item<ToolStripMenuItem>(host, "tlStpMnItmNewTab").Enabled);
+                    Assert.Equal("News", host.Tools.Last().Value["CAPTION_NAME"]);
+                });
+            }
+        }
+
+        [Fact]
+        public void SwitchingTabsBringsBackTheTabsFiltersAndStory()
+        {
+            using (TestHost host = new TestHost())
+            {
+                Ui.Run(() =>
+                {
+                    host.Start();
+                    OpenQuickSearch(host, "Earnings");
+                    Infragistics.Win.Misc.UltraDropDownButton btnNewsTypes = Item<Infragistics.Win.Misc.UltraDropDownButton>(host, "uddbtnNewsTypes");
+                    Assert.Equal("Earnings Release", btnNewsTypes.Text);
+                    List<string> lstStories = Stories(host);
+
+                    host.Tabs.SelectedTab = host.Tabs.Tabs[0];
+                    Ui.Pump(() => lstStories.Count > 0);
+                    Ui.Settle();
+                    Assert.Equal("US Markets", btnNewsTypes.Text);
+                    Assert.Equal(host.Grid.ActiveRow.Cells["ResourceID"].Value, lstStories.Last());
+                    Assert.Contains(host.Grid.ActiveRow.Cells["Headline"].Value.ToString(), host.Fqw.StoryHtml);
+                });
+            }
+        }
     }
 }
