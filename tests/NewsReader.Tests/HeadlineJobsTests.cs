@@ -295,5 +295,92 @@ namespace NewsReader.Tests
                 });
             }
         }
+
+        [Fact]
+        public void ScrollingToTheLastRowBringsTheNextPageOfHistory()
+        {
+            using (TestHost host = new TestHost())
+            {
+                Ui.Run(() =>
+                {
+                    host.Start();
+                    // A search with no criteria: every story, 20 a page.
+                    Click(host, "OnUbtnMainSearchClick");
+                    Ui.Pump(() => host.Grid.Rows.Count == 20);
+                    Ui.Settle();
+                    string strName = host.Page.TabName;
+                    Assert.Equal(strName + " (20)", host.Tabs.SelectedTab.Text);
+                    // The down arrow of the scroll bar, clicked until the last row is the first shown.
+                    DataGridView view = Ui.Field<DataGridView>(host.Grid, "view");
+                    ScrollBar sbVertical = (ScrollBar)typeof(DataGridView).GetProperty("VerticalScrollBar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                    for (int i = 0; i < 40 && host.Grid.Rows.Count == 20; i++)
+                    {
+                        int iOld = sbVertical.Value;
+                        sbVertical.Value = Math.Min(sbVertical.Maximum, iOld + sbVertical.SmallChange);
+                        typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sbVertical, new object[] { new ScrollEventArgs(ScrollEventType.SmallIncrement, iOld, sbVertical.Value) });
+                        Ui.Settle(30);
+                    }
+                    Ui.Pump(() => host.Grid.Rows.Count == 37);
+                    Ui.Settle();
+                    Assert.Equal(strName + " (37)", host.Tabs.SelectedTab.Text);
+                    Assert.Equal("Intel unit prices initial public offering", host.Headlines[36]);
+                    List<string> lstTimes = Column(host, "SortDateTime");
+                    Assert.Equal(lstTimes.OrderByDescending(t => t, StringComparer.Ordinal), lstTimes);
+                });
+            }
+        }
+
+        /// <summary>A left click on a column header of the selected tab's grid.</summary>
+        private static void ClickHeader(TestHost host, string strColumn)
+        {
+            DataGridView view = Ui.Field<DataGridView>(host.Grid, "view");
+            typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view,
+                new object[] { new DataGridViewCellMouseEventArgs(view.Columns[strColumn].Index, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+            Ui.Settle();
+        }
+
+        [Fact]
+        public void HeaderClickSortsAndDateTimeSortsByTime()
+        {
+            using (TestHost host = new TestHost())
+            {
+                Ui.Run(() =>
+                {
+                    host.Start();
+                    List<string> lstTimes = Column(host, "SortDateTime");
+                    ClickHeader(host, "DateTime");
+                    // "12/13 11:36 AM" is earlier than "12/13 07:06 PM" though it sorts after it as text.
+                    Assert.Equal(lstTimes.OrderBy(t => t, StringComparer.Ordinal), Column(host, "SortDateTime"));
+                    ClickHeader(host, "DateTime");
+                    Assert.Equal(lstTimes, Column(host, "SortDateTime"));
+                    ClickHeader(host, "Headline");
+                    Assert.Equal(host.Headlines.OrderBy(h => h, StringComparer.Ordinal), host.Headlines);
+                });
+            }
+        }
+
+        [Fact]
+        public void CloseSavesTheTabLayoutAndActiveTabAndStopsTheProfiles()
+        {
+            using (TestHost host = new TestHost())
+            {
+                Ui.Run(() =>
+                {
+                    host.Start();
+                    OpenQuickSearch(host, "Earnings");
+                    host.Tabs.SelectedTab = host.Tabs.Tabs[0];
+                    Ui.Settle();
+                    List<string> lstKeys = StreamedKeys(host);
+                    host.Host.Close();
+                    Ui.Settle();
+                    string strTabs = Preference(host, "DEFAULT_TABS");
+                    Assert.StartsWith("TABLAYOUT=&TABNAME%3DHeadline News&GRIDLAYOUT%3D", strTabs);
+                    Assert.Contains("=TABNAME%3DEarnings&GRIDLAYOUT%3D", strTabs);
+                    Assert.Equal("Headline News", Preference(host, "ACTIVE_TAB_NAME"));
+                    StreamStory(host, "N2003|0|IBM|BW|ERN TOP|45|IBM beats estimates again|Revenue rose.");
+                    Assert.Empty(lstKeys);
+                });
+            }
+        }
     }
 }
