@@ -489,6 +489,9 @@ namespace ZenleVan
                     MessageBox.Show(strError, STR_FIDELITY_ATP, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     int iTabIndx = utabctrlProfile.SelectedTab.Index;
+                    dictStatusOfOpenProfiles.Remove(utabctrlProfile.SelectedTab.Key);
+                    spStreamingNewsSvc.StopHistoricProfile(utabctrlProfile.SelectedTab.Key);
+                    spStreamingNewsSvc.StopStreamingProfile(utabctrlProfile.SelectedTab.Key);
                     this.utabctrlProfile.SelectedTab.Visible = false;
                     utabctrlProfile.Tabs.RemoveAt(iTabIndx);
                 }

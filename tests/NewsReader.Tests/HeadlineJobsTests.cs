@@ -148,6 +148,30 @@ namespace NewsReader.Tests
             }
         }
 
+        [Fact]
+        public void SearchWithNoResultShowsNoResultsUntilAMatchingHeadlineStreamsIn()
+        {
+            using (TestHost host = new TestHost())
+            {
+                Ui.Run(() =>
+                {
+                    host.Start();
+                    List<string> lstStories = Stories(host);
+                    Item<Infragistics.Win.UltraWinEditors.UltraTextEditor>(host, "utxtKeywords").Text = "volcano";
+                    Click(host, "OnUbtnAdvancedSearchClick");
+                    Ui.Pump(() => host.Tabs.Tabs.Count == 2);
+                    Ui.Settle();
+                    Assert.Equal(new[] { "No Results" }, host.Headlines);
+                    Assert.Equal(host.Page.TabName, host.Tabs.SelectedTab.Text);
+                    Assert.Empty(lstStories);
+
+                    StreamStory(host, "N2004|0|IBM|DJN|TOP|45|Volcano delays IBM data center shipments|Ash closed airports.");
+                    Ui.Pump(() => host.Grid.Rows.Count == 1 && host.Headlines[0] != "No Results");
+                    Assert.Equal(host.Page.TabName + " (1)", host.Tabs.SelectedTab.Text);
+                });
+            }
+        }
+
         /// <summary>The request keys of the streamed headlines the engine sends from now on.</summary>
         private static List<string> StreamedKeys(TestHost host)
         {
@@ -269,6 +293,34 @@ namespace NewsReader.Tests
                     Assert.Equal("Hide Tabs", mnuShowHide.Text);
                     Assert.True(Item<ToolStripMenuItem>(host, "tlStpMnItmNewTab").Enabled);
                     Assert.Equal("News", host.Tools.Last().Value["CAPTION_NAME"]);
+                });
+            }
+        }
+
+        [Fact]
+        public void ShowingTabsPastTheMaximumDropsTheSelectedTabWithItsProfiles()
+        {
+            using (TestHost host = new TestHost())
+            {
+                Ui.Run(() =>
+                {
+                    Dictionary<string, string> dictItems = new Dictionary<string, string>(TestHost.DefaultApplicationItems);
+                    dictItems["STREAMING_NEWS/STREAMING_MAX_TABS"] = "1";
+                    host.Start(dictItems);
+                    Click(host, "OnTlStpMnItmShowHideTabsClick");
+                    // Hidden tabs allow one more: a search from the default tab opens it.
+                    Click(host, "OnUbtnMainSearchClick");
+                    Ui.Pump(() => host.Tabs.Tabs.Count == 2 && host.Grid.Rows.Count == 20);
+                    string strDropped = host.Tabs.SelectedTab.Key;
+                    List<string> lstKeys = StreamedKeys(host);
+
+                    Click(host, "OnTlStpMnItmShowHideTabsClick");
+                    Ui.Pump(() => host.Messages.Count > 0);
+                    Assert.Contains("The maximum number of 1 tab has been reached", host.Messages.Single());
+                    Assert.Equal(1, host.Tabs.Tabs.Count);
+                    Assert.NotEqual(strDropped, host.Tabs.Tabs[0].Key);
+                    StreamStory(host, "N2005|0|IBM|BW|ERN TOP|45|IBM beats estimates again|Revenue rose.");
+                    Assert.Equal(new[] { host.Tabs.Tabs[0].Key }, lstKeys);
                 });
             }
         }
