@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Infragistics.Win.UltraWinGrid;
 using NETPxCOMUtilities;
 using Xunit;
 
@@ -16,13 +15,19 @@ namespace NewsReader.Tests
     /// </summary>
     public class HeadlineJobsTests
     {
-        private const string STR_NEW_STORY = "N2001|0|IBM|DJN|TOP|45|Fresh headline on IBM cloud deal|IBM signed a cloud contract.";
-
         /// <summary>Clicks a menu item of the news reader through its handler.</summary>
         private static void Click(TestHost host, string strHandler)
         {
             Ui.Call(host.Reader, strHandler, null, EventArgs.Empty);
             Ui.Settle(200);
+        }
+
+        /// <summary>A left click on a headline of the selected tab.</summary>
+        private static void SelectRow(TestHost host, int iRow)
+        {
+            host.Mouse("OnMouseDown", iRow, "Headline");
+            host.Mouse("OnMouseUp", iRow, "Headline");
+            host.Mouse("OnMouseClick", iRow, "Headline");
         }
 
         private static T Item<T>(TestHost host, string strField)
@@ -89,8 +94,8 @@ namespace NewsReader.Tests
                     host.Start();
                     OpenQuickSearch(host, "Earnings");
                     int iEarnings = host.Grid.Rows.Count;
-                    File.AppendAllText(Path.Combine(host.DataFolder, "stories.txt"), STR_NEW_STORY + Environment.NewLine);
-                    host.Host.NewsService.RequestManualUpdateNews(new FPxComDictionaryClass());
+                    // Top News: Headline News has it, Earnings not.
+                    StreamStory(host, "N2001|0|IBM|DJN|TOP|45|Fresh headline on IBM cloud deal|IBM signed a cloud contract.");
                     Ui.Pump(() => host.Tabs.Tabs[0].Text == "Headline News (11)");
                     Ui.Settle();
                     Assert.Equal("Earnings (" + iEarnings + ")", host.Tabs.Tabs[1].Text);
@@ -110,9 +115,7 @@ namespace NewsReader.Tests
                 {
                     host.Start();
                     List<string> lstStories = Stories(host);
-                    host.Mouse("OnMouseDown", 2, "Headline");
-                    host.Mouse("OnMouseUp", 2, "Headline");
-                    host.Mouse("OnMouseClick", 2, "Headline");
+                    SelectRow(host, 2);
                     Ui.Pump(() => lstStories.Count > 0);
                     Ui.Settle();
                     Assert.Equal(new[] { host.Grid.Rows[2].Cells["ResourceID"].Value.ToString() }, lstStories);
@@ -136,9 +139,7 @@ namespace NewsReader.Tests
                     // A headline whose story the engine no longer has.
                     Ui.Field<Infragistics.Win.UltraWinDataSource.UltraDataRow>(host.Grid.Rows[3], "<Data>k__BackingField").SetCellValue("ResourceID", "N9999");
                     Ui.Settle();
-                    host.Mouse("OnMouseDown", 3, "Headline");
-                    host.Mouse("OnMouseUp", 3, "Headline");
-                    host.Mouse("OnMouseClick", 3, "Headline");
+                    SelectRow(host, 3);
                     Ui.Pump(() => lstStories.Count > 0);
                     Ui.Settle();
                     // Mono's WebBrowser keeps no document: the error text goes to DocumentText.
