@@ -619,7 +619,6 @@ namespace ZenleVan
                     {
                         chkAllOption.Checked = false;
                         uddbtnNewsProvider.Text = "";
-                        // Iterates a copy, because clearing an item changes CheckedIndices.
                         foreach (int item in new System.Collections.ArrayList(chkdlstNewsProvider.CheckedIndices))
                         {
                             chkdlstNewsProvider.SetItemChecked(item, false);
