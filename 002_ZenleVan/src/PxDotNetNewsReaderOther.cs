@@ -542,9 +542,8 @@ namespace ZenleVan
             else
             {
                 //Need to display None in the User Droped Down Button Control
-                foreach (int index in chkdlstNewsTypes.CheckedIndices)
+                foreach (int index in new List<int>(System.Linq.Enumerable.Cast<int>(chkdlstNewsTypes.CheckedIndices)))
                 {                    
-                    // This changes CheckedIndices while it is being iterated.
                     chkdlstNewsTypes.SetItemChecked(index, false);                    
                     // "None" is set only inside the loop, so it stays as it was when no items were
                     // checked.
