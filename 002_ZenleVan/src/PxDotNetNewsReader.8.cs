@@ -619,8 +619,7 @@ namespace ZenleVan
                     {
                         chkAllOption.Checked = false;
                         uddbtnNewsProvider.Text = "";
-                        // Clearing while iterating CheckedIndices changes the collection.
-                        foreach (int item in chkdlstNewsProvider.CheckedIndices)
+                        foreach (int item in new List<int>(System.Linq.Enumerable.Cast<int>(chkdlstNewsProvider.CheckedIndices)))
                         {
                             chkdlstNewsProvider.SetItemChecked(item, false);
                         }

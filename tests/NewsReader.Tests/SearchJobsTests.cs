@@ -1,149 +1,397 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using HostServices;
 using Infragistics.Win.UltraWinTree;
+using NETPxCOMUtilities;
 using Xunit;
 
 namespace NewsReader.Tests
 {
     /// <summary>
-    /// The news reader's searches and saved items (PLAN §6 jobs 5-9), in the example host on the
-    /// stand-in engine.
+    /// The news reader's searches and saved items (PLAN §6 jobs 5-9) in the example host on the
+    /// stand-in engine: simple, advanced and quick searches, OpenNewsTool, saved searches and
+    /// saved stories.
     /// </summary>
     public class SearchJobsTests
     {
-        private static T F<T>(TestHost host, string strField)
+        private static T F<T>(object obj, string strField)
         {
-            return Ui.Field<T>(host.Reader, strField);
+            return Ui.Field<T>(obj, strField);
         }
 
-        private static void Click(TestHost host, string strHandler, object sender = null)
+        /// <summary>Sends a handler its event, as the control it is wired to would, and lets the engine answer.</summary>
+        private static void Click(object obj, string strHandler, object sender = null, EventArgs e = null)
         {
-            Ui.Call(host.Reader, strHandler, sender, EventArgs.Empty);
+            Ui.Call(obj, strHandler, sender, e ?? EventArgs.Empty);
+            Ui.Settle();
         }
 
-        /// <summary>Sets a check box of the refine panel and sends its click.</summary>
-        private static void Check(TestHost host, string strBox, bool bChecked, string strHandler)
+        private static void Type(TestHost host, string strField, string strText)
         {
-            F<CheckBox>(host, strBox).Checked = bChecked;
-            Click(host, strHandler);
+            F<Control>(host.Reader, strField).Text = strText;
         }
 
-        private static UltraTreeNode Node(TestHost host, string strTree, string strText)
+        /// <summary>Checks a node of a refine tree with the mouse and closes its drop-down.</summary>
+        private static void CheckNode(TestHost host, string strTree, string strText, string strMouseDown, string strClosedUp)
         {
-            return F<UltraTree>(host, strTree).Nodes.Cast<UltraTreeNode>().First(n => n.Text == strText);
+            Ui.Call(host.Reader, strMouseDown, null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            F<UltraTree>(host.Reader, strTree).Nodes.Cast<UltraTreeNode>().First(n => n.Text == strText).CheckedState = CheckState.Checked;
+            Click(host.Reader, strClosedUp);
         }
 
-        private static string[] TabTexts(TestHost host)
+        private static string Tab(TestHost host)
         {
-            return Enumerable.Range(0, host.Tabs.Tabs.Count).Select(i => host.Tabs.Tabs[i].Text).ToArray();
+            return host.Tabs.SelectedTab.Text;
         }
 
-        private static string[] Column(TestHost host, string strColumn)
+        private static string[] Ids(TestHost host)
         {
-            return Enumerable.Range(0, host.Grid.Rows.Count).Select(i => host.Grid.Rows[i].Cells[strColumn].Value.ToString()).ToArray();
+            return Enumerable.Range(0, host.Grid.Rows.Count).Select(i => host.Grid.Rows[i].Cells["ResourceID"].Value.ToString()).ToArray();
         }
 
-        /// <summary>Runs a search and waits for the tab it opens (or reuses) to have its rows.</summary>
-        private static void Search(TestHost host, string strHandler, int iTabs = 0)
+        private static string[] Symbols(TestHost host)
         {
-            Click(host, strHandler);
-            Ui.Settle(500);
+            return Enumerable.Range(0, host.Grid.Rows.Count).Select(i => host.Grid.Rows[i].Cells["Symbol"].Value.ToString()).ToArray();
         }
 
-        private static void Dump(TestHost host)
+        private static ToolStripItem[] MenuItems(TestHost host, string strMenu)
         {
-            Console.WriteLine("TABS: " + string.Join(" / ", TabTexts(host)));
-            Console.WriteLine("ROWS: " + string.Join(" / ", host.Headlines));
-            Console.WriteLine("SYMS: " + string.Join(" / ", Column(host, "Symbol")));
-            Console.WriteLine("TOOLS: " + string.Join(" / ", host.Tools.Select(t => t.Key + "{" + string.Join(",", t.Value.Select(kv => kv.Key + "=" + kv.Value)) + "}")));
-            Console.WriteLine("MSGS: " + string.Join(" / ", host.Messages));
+            ToolStripMenuItem menu = F<ToolStripMenuItem>(host.Reader, strMenu);
+            menu.ShowDropDown();
+            menu.HideDropDown();
+            return menu.DropDownItems.Cast<ToolStripItem>().ToArray();
+        }
+
+        /// <summary>Clicks the item of a drop-down menu whose text starts with the given text.</summary>
+        private static void MenuClick(TestHost host, string strMenu, string strHandler, string strText)
+        {
+            ToolStripItem item = MenuItems(host, strMenu).First(i => i.Text.StartsWith(strText));
+            Click(host.Reader, strHandler, F<ToolStripMenuItem>(host.Reader, strMenu), new ToolStripItemClickedEventArgs(item));
+        }
+
+        /// <summary>Picks Delete or Rename on the right-click menu of a saved item.</summary>
+        private static void RightMenuClick(TestHost host, string strMenu, string strHandler, string strItem, string strChoice)
+        {
+            ContextMenuStrip menu = new ContextMenuStrip();
+            menu.Tag = MenuItems(host, strMenu).First(i => i.Text.StartsWith(strItem));
+            Click(host.Reader, strHandler, menu, new ToolStripItemClickedEventArgs(new ToolStripMenuItem(strChoice)));
+        }
+
+        private static string Store(TestHost host, string strFile)
+        {
+            string strPath = Path.Combine(host.StoreFolder, strFile);
+            return File.Exists(strPath) ? File.ReadAllText(strPath) : "";
         }
 
         [Fact]
-        public void SimpleSearchBySymbolsOpensAResultsTabAndSeedsTheLinkedTool()
+        public void SimpleSearchTranslatesTheSymbolsOpensAResultsTabAndSeedsTheLinkedTool()
         {
             using (TestHost host = new TestHost())
             {
                 Ui.Run(() =>
                 {
                     host.Start();
-                    F<Control>(host, "utxtSymbol").Text = "ibm, msft";
-                    Search(host, "OnUbtnMainSearchClick", 2);
-                    Dump(host);
+                    Type(host, "utxtSymbol", "ibm, msft");
+                    Click(host.Reader, "OnUbtnMainSearchClick");
+
+                    Assert.Equal(2, host.Tabs.Tabs.Count);
+                    Assert.Equal("ibm... (5)", Tab(host));
+                    Assert.Equal(new[] { "N1002", "N1003", "N1020", "N1028", "N1036" }, Ids(host));
+                    Assert.All(Symbols(host), s => Assert.True(s.Contains("IBM") || s.Contains("MSFT")));
+                    KeyValuePair<string, Dictionary<string, string>> link = host.Tools.Single(t => t.Key == "LINK");
+                    Assert.Equal("IBM", link.Value["SYMBOL"]);
                 });
             }
         }
 
         [Fact]
-        public void Explore_UnknownAndEmpty()
+        public void AnUnknownSymbolIsNamedAndAnEmptySearchFindsAllNews()
         {
             using (TestHost host = new TestHost())
             {
                 Ui.Run(() =>
                 {
                     host.Start();
-                    F<Control>(host, "utxtSymbol").Text = "IBM ZZZQ";
-                    Click(host, "OnUbtnMainSearchClick");
-                    Ui.Pump(() => host.Messages.Count > 0);
-                    Dump(host);
-                    F<Control>(host, "utxtSymbol").Text = "";
-                    Search(host, "OnUbtnMainSearchClick", 2);
-                    Dump(host);
+                    Type(host, "utxtSymbol", "IBM ZZZQ");
+                    Click(host.Reader, "OnUbtnMainSearchClick");
+                    Ui.Pump(() => host.Messages.Count == 1);
+                    Assert.Contains("not recognized", host.Messages[0]);
+                    Assert.Contains("ZZZQ", host.Messages[0]);
+                    Assert.DoesNotContain("IBM", host.Messages[0]);
+                    Assert.Equal(1, host.Tabs.Tabs.Count);
+
+                    Type(host, "utxtSymbol", "");
+                    Click(host.Reader, "OnUbtnMainSearchClick");
+                    Assert.Equal(2, host.Tabs.Tabs.Count);
+                    Assert.Equal("Profile 1 (20)", Tab(host));
+                    Assert.Equal("N1001", Ids(host)[0]);
                 });
             }
         }
 
         [Fact]
-        public void Explore_Advanced()
+        public void AdvancedSearchByKeywordsAndNewsTypesThenClear()
         {
             using (TestHost host = new TestHost())
             {
                 Ui.Run(() =>
                 {
                     host.Start();
-                    Click(host, "OnUbtnToggleAdvancedSearchClick");
-                    F<Control>(host, "utxtKeywords").Text = "oil";
-                    Check(host, "chkNewsTypes", false, "OnChkNewsTypesClick");
-                    CheckedListBox lst = F<CheckedListBox>(host, "chkdlstNewsTypes");
-                    lst.SetItemChecked(lst.Items.IndexOf("Top News"), true);
-                    lst.SetItemChecked(lst.Items.IndexOf("US Markets"), true);
-                    Console.WriteLine("NT: " + F<Control>(host, "uddbtnNewsTypes").Text);
-                    Search(host, "OnUbtnAdvancedSearchClick", 2);
-                    Dump(host);
-                    Click(host, "OnUbtnClearClick");
-                    Console.WriteLine("after clear: kw=" + F<Control>(host, "utxtKeywords").Text + " nt=" + F<Control>(host, "uddbtnNewsTypes").Text);
-                    // timeframe last 1 days
-                    RadioButton rdo = F<RadioButton>(host, "rdoTimeFrameLast");
-                    rdo.PerformClick();
-                    F<ComboBox>(host, "cmbTimeFramePeriod").SelectedIndex = 0;
-                    F<ComboBox>(host, "cmbTimeFramePeriodValue").SelectedItem = "1";
-                    Click(host, "OnUddbtnTimeFrameClosed");
-                    Console.WriteLine("TF: " + F<Control>(host, "uddbtnTimeFrame").Text);
-                    Search(host, "OnUbtnAdvancedSearchClick", 3);
-                    Dump(host);
-                    Click(host, "OnUbtnClearClick");
-                    // providers: uncheck all, check Business Wire
-                    Check(host, "chkProviders", false, "OnChkProvidersClick");
-                    Console.WriteLine("PROV none: " + F<Control>(host, "uddbtnProvider").Text);
-                    Node(host, "utreeProvider", "Business Wire").CheckedState = CheckState.Checked;
-                    Console.WriteLine("PROV: " + F<Control>(host, "uddbtnProvider").Text);
-                    Search(host, "OnUbtnAdvancedSearchClick", 4);
-                    Dump(host);
-                    Click(host, "OnUbtnClearClick");
-                    Check(host, "chkSector", false, "OnChkSectorClick");
-                    Node(host, "utreeSector", "Health Care").CheckedState = CheckState.Checked;
-                    Console.WriteLine("SECT: " + F<Control>(host, "uddbtnSector").Text);
-                    Search(host, "OnUbtnAdvancedSearchClick", 5);
-                    Dump(host);
-                    Click(host, "OnUbtnClearClick");
-                    Check(host, "chkOrders", true, "OnChkOrdersClick");
-                    Console.WriteLine("LISTS: " + F<Control>(host, "uddbtnLists").Text);
-                    Search(host, "OnUbtnAdvancedSearchClick", 6);
-                    Dump(host);
+                    Click(host.Reader, "OnUbtnToggleAdvancedSearchClick");
+                    Type(host, "utxtKeywords", "oil");
+                    F<CheckBox>(host.Reader, "chkNewsTypes").Checked = false;
+                    Click(host.Reader, "OnChkNewsTypesClick");
+                    Assert.Equal("None", F<Control>(host.Reader, "uddbtnNewsTypes").Text);
+                    CheckedListBox lstTypes = F<CheckedListBox>(host.Reader, "chkdlstNewsTypes");
+                    Assert.Empty(lstTypes.CheckedItems);
+                    lstTypes.SetItemChecked(lstTypes.Items.IndexOf("Top News"), true);
+                    lstTypes.SetItemChecked(lstTypes.Items.IndexOf("US Markets"), true);
+                    Click(host.Reader, "OnUbtnAdvancedSearchClick");
+
+                    Assert.Equal("oil (3)", Tab(host));
+                    Assert.Equal(new[] { "N1001", "N1011", "N1033" }, Ids(host));
+
+                    Click(host.Reader, "OnUbtnClearClick");
+                    Assert.Equal("", F<Control>(host.Reader, "utxtKeywords").Text);
+                    Assert.Equal("All", F<Control>(host.Reader, "uddbtnNewsTypes").Text);
+                    Assert.Equal(lstTypes.Items.Count, lstTypes.CheckedItems.Count);
                 });
             }
+        }
+
+        [Fact]
+        public void AdvancedSearchByTimeframeProvidersSectorsAndLists()
+        {
+            using (TestHost host = new TestHost())
+            {
+                Ui.Run(() =>
+                {
+                    host.Start();
+                    Click(host.Reader, "OnUbtnToggleAdvancedSearchClick");
+                    Click(host.Reader, "OnUbtnClearClick");
+                    F<RadioButton>(host.Reader, "rdoTimeFrameLast").PerformClick();
+                    F<ComboBox>(host.Reader, "cmbTimeFramePeriod").SelectedIndex = 0;
+                    Click(host.Reader, "OnCmbTimeFramePeriodTextChanged");
+                    F<ComboBox>(host.Reader, "cmbTimeFramePeriodValue").SelectedItem = "1";
+                    Click(host.Reader, "OnUddbtnTimeFrameClosed");
+                    Assert.Equal("Last 1 Days", F<Control>(host.Reader, "uddbtnTimeFrame").Text);
+                    Click(host.Reader, "OnUbtnAdvancedSearchClick");
+                    Assert.Equal("Profile 1 (16)", Tab(host));
+
+                    Click(host.Reader, "OnUbtnClearClick");
+                    F<CheckBox>(host.Reader, "chkProviders").Checked = false;
+                    Click(host.Reader, "OnChkProvidersClick");
+                    CheckNode(host, "utreeProvider", "Business Wire", "OnUtreeProviderMouseDown", "OnUddbtnProviderClosedUp");
+                    Assert.Equal("Business Wire", F<Control>(host.Reader, "uddbtnProvider").Text);
+                    Click(host.Reader, "OnUbtnAdvancedSearchClick");
+                    Assert.Equal(new[] { "N1002", "N1012", "N1021", "N1029", "N1037" }, Ids(host));
+
+                    Click(host.Reader, "OnUbtnClearClick");
+                    F<CheckBox>(host.Reader, "chkSector").Checked = false;
+                    Click(host.Reader, "OnChkSectorClick");
+                    CheckNode(host, "utreeSector", "Health Care", "OnUtreeSectorMouseDown", "OnUddSectorClosedUp");
+                    Assert.Equal("Health Care", F<Control>(host.Reader, "uddbtnSector").Text);
+                    Click(host.Reader, "OnUbtnAdvancedSearchClick");
+                    Assert.Equal(new[] { "N1009", "N1024", "N1029" }, Ids(host));
+
+                    Click(host.Reader, "OnUbtnClearClick");
+                    F<CheckBox>(host.Reader, "chkOrders").Checked = true;
+                    Click(host.Reader, "OnChkOrdersClick");
+                    Click(host.Reader, "OnUbtnAdvancedSearchClick");
+                    Assert.Equal(new[] { "N1001", "N1003", "N1010", "N1020", "N1028", "N1033", "N1037" }, Ids(host));
+                    Assert.All(Symbols(host), s => Assert.Contains(s.Split(','), new[] { "MSFT", "INTC", "CVX" }.Contains));
+                });
+            }
+        }
+
+        [Fact]
+        public void AFilterOfNoneLeavesThatFilterOut()
+        {
+            using (TestHost host = new TestHost())
+            {
+                Ui.Run(() =>
+                {
+                    host.Start();
+                    Click(host.Reader, "OnUbtnToggleAdvancedSearchClick");
+                    Click(host.Reader, "OnUbtnClearClick");
+                    Type(host, "utxtKeywords", "shares");
+                    Click(host.Reader, "OnUbtnAdvancedSearchClick");
+                    string[] astrAll = Ids(host);
+                    Assert.NotEmpty(astrAll);
+                    foreach (string strFilter in new[] { "Providers", "Sector", "NewsTypes" })
+                    {
+                        F<CheckBox>(host.Reader, "chk" + strFilter).Checked = false;
+                        Click(host.Reader, "OnChk" + strFilter + "Click");
+                    }
+                    Assert.Equal("None", F<Control>(host.Reader, "uddbtnProvider").Text);
+                    Assert.Equal("None", F<Control>(host.Reader, "uddbtnSector").Text);
+                    Click(host.Reader, "OnUbtnAdvancedSearchClick");
+                    Assert.Equal(astrAll, Ids(host));
+                });
+            }
+        }
+
+        [Fact]
+        public void QuickSearchesOpenTheirTabsAndTheHostOpensSearches()
+        {
+            using (TestHost host = new TestHost())
+            {
+                Ui.Run(() =>
+                {
+                    host.Start();
+                    Dictionary<string, int> dictExpected = new Dictionary<string, int>
+                    {
+                        { "Headline News", 10 }, { "Positions News", 14 }, { "Watchlist News", 10 }, { "Open Orders News", 7 },
+                        { "Top Stories", 4 }, { "US Markets", 8 }, { "Earnings", 5 }, { "Mergers and Acquisitions", 3 },
+                        { "Upgrades and Downgrades", 3 }, { "Corporate Actions", 6 }, { "Insider Trading", 2 },
+                        { "Pre Market Movers", 2 }, { "Post Market Movers", 2 },
+                    };
+                    Assert.Equal(dictExpected.Keys, MenuItems(host, "tlStpMnItmQuickSearch").Where(i => !(i is ToolStripSeparator)).Select(i => i.Text));
+                    foreach (KeyValuePair<string, int> kv in dictExpected)
+                    {
+                        MenuClick(host, "tlStpMnItmQuickSearch", "OnTlStpMnItmQuickSearchDropDownItemClicked", kv.Key);
+                        Assert.Equal(kv.Key + " (" + kv.Value + ")", Tab(host));
+                    }
+                    MenuClick(host, "tlStpMnItmQuickSearch", "OnTlStpMnItmQuickSearchDropDownItemClicked", "Insider Trading");
+                    Assert.Equal(new[] { "N1007", "N1024" }, Ids(host));
+
+                    host.Reader.OpenNewsTool(true, "AAPL", "", "", "N");
+                    Ui.Settle(500);
+                    Assert.Equal("AAPL (3)", Tab(host));
+                    Assert.All(Symbols(host), s => Assert.Contains("AAPL", s));
+                    host.Reader.OpenNewsTool(true, "", "Earnings", "", "Y");
+                    Ui.Settle(500);
+                    Assert.Equal("Earnings (5)", Tab(host));
+                });
+            }
+        }
+
+        [Fact]
+        public void SavedSearchIsSavedRunAndDeleted()
+        {
+            using (TestHost host = new TestHost())
+            {
+                StreamingNewsService engine = new StreamingNewsService(host.DataFolder, host.StoreFolder);
+                for (int i = 1; i <= 48; i++)
+                {
+                    FPxComDictionaryClass objDict = new FPxComDictionaryClass();
+                    ((NETDataEngine.IPxComDictionary)objDict).Insert("REQUEST_TYPE", "SAVE");
+                    ((NETDataEngine.IPxComDictionary)objDict).Insert("PROFILE_NAME", "Search " + i);
+                    engine.ModifyProfileIntoDB(objDict);
+                }
+                Ui.Run(() =>
+                {
+                    host.Start();
+                    Click(host.Reader, "OnUbtnToggleAdvancedSearchClick");
+                    Type(host, "utxtKeywords", "oil");
+                    Click(host.Reader, "OnUbtnAdvancedSearchClick");
+                    Click(host.Reader, "OnTlStpMnItmSaveSearchAsClick");
+                    Control txtName = F<Control>(host.Page, "utxtSaveSearchName");
+                    Assert.Equal("oil", txtName.Text);
+                    txtName.Text = "  ";
+                    Assert.False(F<Control>(host.Page, "ubtnSave").Enabled);
+                    txtName.Text = "Oil news";
+                    Assert.True(F<Control>(host.Page, "ubtnSave").Enabled);
+                    Click(host.Page, "OnUbtnSaveClick");
+                    Assert.Equal("Oil news (3)", Tab(host));
+                    Assert.Contains("<PROFILE_NAME>Oil news</PROFILE_NAME>", Store(host, "SavedProfiles.xml"));
+                    Assert.Contains("<KEYWORDS>oil</KEYWORDS>", Store(host, "SavedProfiles.xml"));
+                    Assert.Contains(MenuItems(host, "tlStpMnItmSavedSearches"), i => i.Text == "Oil news");
+
+                    Click(host.Reader, "OnTlStpMnItmSaveSearchAsClick");
+                    Click(host.Page, "OnUbtnSaveClick");
+                    Ui.Pump(() => host.Messages.Count == 1);
+                    Assert.Contains("A search with this name already exists", host.Messages[0]);
+                    F<Control>(host.Page, "utxtSaveSearchName").Text = "Search 49";
+                    Click(host.Page, "OnUbtnSaveClick");
+                    F<Control>(host.Page, "utxtSaveSearchName").Text = "Search 51";
+                    Click(host.Page, "OnUbtnSaveClick");
+                    Ui.Pump(() => host.Messages.Count == 2);
+                    Assert.Contains("maximum number of 50 searches", host.Messages[1]);
+                    Assert.DoesNotContain("Search 51", Store(host, "SavedProfiles.xml"));
+
+                    Click(host.Reader, "OnUbtnClearClick");
+                    MenuClick(host, "tlStpMnItmQuickSearch", "OnTlStpMnItmQuickSearchDropDownItemClicked", "Earnings");
+                    MenuClick(host, "tlStpMnItmSavedSearches", "OnTlStpMnItmSavedSearchesDropDownItemClicked", "Oil news");
+                    Assert.Equal("Oil news (3)", Tab(host));
+                    Assert.Equal(new[] { "N1001", "N1011", "N1033" }, Ids(host));
+
+                    RightMenuClick(host, "tlStpMnItmSavedSearches", "OnTlStpMnItmDeleteClick", "Oil news", "Delete");
+                    Assert.DoesNotContain("Oil news", Store(host, "SavedProfiles.xml"));
+                    Assert.DoesNotContain(MenuItems(host, "tlStpMnItmSavedSearches"), i => i.Text == "Oil news");
+                });
+            }
+        }
+
+        [Fact]
+        public void SelectedStoryIsBookmarkedOpenedRenamedAndDeleted()
+        {
+            using (TestHost host = new TestHost())
+            {
+                Ui.Run(() =>
+                {
+                    host.Start();
+                    host.Mouse("OnMouseDown", 1, "Headline");
+                    host.Mouse("OnMouseUp", 1, "Headline");
+                    Ui.Settle();
+                    string strHeadline = host.Headlines[1];
+                    string strId = Ids(host)[1];
+                    Click(host.Reader, "OntlStpMnItmSaveSelectedStoryClick");
+                    Assert.Equal(strHeadline.Substring(0, 22) + "...", F<Control>(host.Page, "utxtSaveStoryName").Text);
+                    F<Control>(host.Page, "utxtSaveStoryName").Text = "My story";
+                    Click(host.Page, "OnubtnSaveStoryClick");
+                    Assert.Contains("<STORY_NAME>My story</STORY_NAME>", Store(host, "SavedStories.xml"));
+                    Assert.Contains("<STORY_ID>" + strId + "</STORY_ID>", Store(host, "SavedStories.xml"));
+                    Assert.Contains(MenuItems(host, "tlStpMnItmSavedStories"), i => i.Text.StartsWith("My story (expires "));
+
+                    MenuClick(host, "tlStpMnItmSavedStories", "OnTlStpMnItmSavedStoriesDropDownItemClicked", "My story");
+                    Ui.Pump(() => host.Host.StoryReaders.Count == 1);
+                    Assert.Equal("STORYCONTAINER", host.Tools.Last().Key);
+                    Assert.Equal(strId, host.Tools.Last().Value["STORYID"]);
+                    Assert.Contains(strHeadline, F<StreamingNewsFQW.FloatingQuoteWindow>(host.Host.StoryReaders[0], "objFQW").StoryHtml);
+
+                    Rename(host, "My story", "   ", false);
+                    Assert.Contains("<STORY_NAME>My story</STORY_NAME>", Store(host, "SavedStories.xml"));
+                    Rename(host, "My story", "Renamed story", true);
+                    Assert.Contains("<STORY_NAME>Renamed story</STORY_NAME>", Store(host, "SavedStories.xml"));
+                    Assert.Contains("<STORY_ID>" + strId + "</STORY_ID>", Store(host, "SavedStories.xml"));
+
+                    RightMenuClick(host, "tlStpMnItmSavedStories", "OnTlStpMnItmSavedStoryRightClick", "Renamed story", "Delete");
+                    Assert.DoesNotContain("Renamed story", Store(host, "SavedStories.xml"));
+                    Assert.DoesNotContain(MenuItems(host, "tlStpMnItmSavedStories"), i => i.Text.StartsWith("Renamed story"));
+                });
+            }
+        }
+
+        /// <summary>
+        /// Picks Rename on a bookmark and answers the rename dialog: types the name, then clicks
+        /// Rename when it is enabled, else Cancel. Asserts whether Rename was enabled.
+        /// </summary>
+        private static void Rename(TestHost host, string strOld, string strNew, bool bEnabled)
+        {
+            bool? bWasEnabled = null;
+            Timer tmrDialog = new Timer { Interval = 50 };
+            tmrDialog.Tick += delegate
+            {
+                Form frmRename = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "frmSaveRenameStory");
+                if (frmRename == null)
+                {
+                    return;
+                }
+                tmrDialog.Stop();
+                Control[] acontrols = frmRename.Controls.Cast<Control>().ToArray();
+                acontrols.First(c => c.Name == "utxtRenameStoryName").Text = strNew;
+                Button btnRename = (Button)acontrols.First(c => c.Name == "ubtnRenameStories");
+                bWasEnabled = btnRename.Enabled;
+                ((Button)(btnRename.Enabled ? btnRename : acontrols.First(c => c.Name == "ubtnCancelRenameStory"))).PerformClick();
+            };
+            tmrDialog.Start();
+            RightMenuClick(host, "tlStpMnItmSavedStories", "OnTlStpMnItmSavedStoryRightClick", strOld, "Rename");
+            tmrDialog.Dispose();
+            Assert.Equal(bEnabled, bWasEnabled);
         }
     }
 }
