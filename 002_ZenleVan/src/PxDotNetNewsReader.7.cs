@@ -397,14 +397,14 @@ namespace ZenleVan
 
                         eSearchOptionClicked QuickSearchOption;
                         // Names listed in lstDefaultValues are restored as quick searches and all
-                        // other names as advanced searches.
+                        // other names as saved searches.
                         if (lstDefaultValues.Contains(strSearchTabName))
                         {
                             QuickSearchOption = eSearchOptionClicked.QUICK_SEARCH;
                         }
                         else
                         {
-                            QuickSearchOption = eSearchOptionClicked.ADVANCED_SEARCH;
+                            QuickSearchOption = eSearchOptionClicked.SAVE_SEARCH;
                         }
                         string strTabKey = CreateTab(strSearchTabName, QuickSearchOption, true);
 

@@ -327,6 +327,40 @@ namespace NewsReader.Tests
         }
 
         [Fact]
+        public void ASavedSearchTabClosedWithTheReaderComesBackWithItsOwnCriteria()
+        {
+            string strStore = Path.Combine(Path.GetTempPath(), "newsreader-tests", "store-" + Guid.NewGuid().ToString("N"));
+            using (TestHost host = new TestHost(strStore))
+            {
+                Ui.Run(() =>
+                {
+                    host.Start();
+                    Click(host.Reader, "OnUbtnToggleAdvancedSearchClick");
+                    Click(host.Reader, "OnUbtnClearClick");
+                    Type(host, "utxtKeywords", "oil");
+                    Click(host.Reader, "OnUbtnAdvancedSearchClick");
+                    Click(host.Reader, "OnTlStpMnItmSaveSearchAsClick");
+                    F<Control>(host.Page, "utxtSaveSearchName").Text = "Oil news";
+                    Click(host.Page, "OnUbtnSaveClick");
+                    Assert.Equal("Oil news (4)", Tab(host));
+                });
+            }
+            using (TestHost host = new TestHost(strStore))
+            {
+                Ui.Run(() =>
+                {
+                    host.Start();
+                    Ui.Pump(() => host.Tabs.Tabs.Count == 2);
+                    host.Tabs.SelectedTab = host.Tabs.Tabs[1];
+                    Ui.Settle();
+                    Assert.Equal("Oil news (4)", Tab(host));
+                    Assert.Equal(new[] { "N1001", "N1011", "N1019", "N1033" }, Ids(host));
+                });
+            }
+            Directory.Delete(strStore, true);
+        }
+
+        [Fact]
         public void SelectedStoryIsBookmarkedOpenedRenamedAndDeleted()
         {
             using (TestHost host = new TestHost())
