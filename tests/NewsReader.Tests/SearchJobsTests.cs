@@ -124,7 +124,7 @@ namespace NewsReader.Tests
                     Assert.Equal(1, host.Tabs.Tabs.Count);
 
                     Type(host, "utxtSymbol", "");
-                    Click(host.Reader, "OnUbtnMainSearchClick");
+                    Click(host.Reader, "OnUtxtSymbolKeywordKeyUp", null, new KeyEventArgs(Keys.Return));
                     Assert.Equal(2, host.Tabs.Tabs.Count);
                     Assert.Equal("Profile 1 (20)", Tab(host));
                     Assert.Equal("N1001", Ids(host)[0]);
@@ -149,7 +149,7 @@ namespace NewsReader.Tests
                     Assert.Empty(lstTypes.CheckedItems);
                     lstTypes.SetItemChecked(lstTypes.Items.IndexOf("Top News"), true);
                     lstTypes.SetItemChecked(lstTypes.Items.IndexOf("US Markets"), true);
-                    Click(host.Reader, "OnUbtnAdvancedSearchClick");
+                    Click(host.Reader, "OnUtxtSymbolKeywordKeyUp", null, new KeyEventArgs(Keys.Return));
 
                     Assert.Equal("oil (3)", Tab(host));
                     Assert.Equal(new[] { "N1001", "N1011", "N1033" }, Ids(host));
