@@ -14,11 +14,6 @@ namespace NewsReader.Tests
     /// </summary>
     public class NewsReaderStartTests
     {
-        private static string[] TopNodes(TestHost host, string strTree)
-        {
-            return Ui.Field<UltraTree>(host.Reader, strTree).Nodes.Cast<UltraTreeNode>().Select(n => n.Text).ToArray();
-        }
-
         private static string[] DropDownTexts(TestHost host, string strMenu)
         {
             ToolStripMenuItem menu = Ui.Field<ToolStripMenuItem>(host.Reader, strMenu);
@@ -46,12 +41,12 @@ namespace NewsReader.Tests
                 Ui.Run(() =>
                 {
                     host.Start();
-                    Assert.Contains("Dow Jones", TopNodes(host, "utreeProvider"));
-                    Assert.Equal(10, TopNodes(host, "utreeSector").Length);
+                    Assert.Contains("Dow Jones", host.TopNodes("utreeProvider"));
+                    Assert.Equal(10, host.TopNodes("utreeSector").Length);
                     Assert.Contains("Earnings Release", Ui.Field<CheckedListBox>(host.Reader, "chkdlstNewsTypes").Items.Cast<string>());
-                    Assert.NotEmpty(TopNodes(host, "utreePositions"));
-                    Assert.NotEmpty(TopNodes(host, "utreeWatchlists"));
-                    Assert.NotEmpty(TopNodes(host, "utreeOrders"));
+                    Assert.NotEmpty(host.TopNodes("utreePositions"));
+                    Assert.NotEmpty(host.TopNodes("utreeWatchlists"));
+                    Assert.NotEmpty(host.TopNodes("utreeOrders"));
                     Assert.Contains("My oil search", DropDownTexts(host, "tlStpMnItmSavedSearches"));
                     Assert.Contains(DropDownTexts(host, "tlStpMnItmSavedStories"), t => t.StartsWith("IBM results (expires "));
 

@@ -199,6 +199,12 @@ namespace NewsReader.Tests
             typeof(Control).GetMethod(strMethod, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { e });
         }
 
+        /// <summary>The texts of the top nodes of one of the reader's trees.</summary>
+        public string[] TopNodes(string strTree)
+        {
+            return Ui.Field<Infragistics.Win.UltraWinTree.UltraTree>(Reader, strTree).Nodes.Cast<Infragistics.Win.UltraWinTree.UltraTreeNode>().Select(n => n.Text).ToArray();
+        }
+
         /// <summary>The floating quote window of the news reader.</summary>
         public StreamingNewsFQW.FloatingQuoteWindow Fqw
         {

@@ -65,11 +65,6 @@ namespace NewsReader.Tests
             File.AppendAllText(Path.Combine(host.DataFolder, strFile), strLine + Environment.NewLine);
         }
 
-        private static string[] TopNodes(TestHost host, string strTree)
-        {
-            return Ui.Field<UltraTree>(host.Reader, strTree).Nodes.Cast<UltraTreeNode>().Select(n => n.Text).ToArray();
-        }
-
         [Fact]
         public void HeadlineMenuOpensEachToolWithTheRowsFirstSymbol()
         {
@@ -198,10 +193,10 @@ namespace NewsReader.Tests
                     host.Host.NewsService.NewsCodeListUpdate -= host.Reader.OnNewsCodeListUpdate;
                     Append(host, "providers.txt", "ZZN|Zeta News|");
                     host.Host.NewsService.RequestManualUpdateNews(new FPxComDictionaryClass());
-                    Assert.DoesNotContain("Zeta News", TopNodes(host, "utreeProvider"));
+                    Assert.DoesNotContain("Zeta News", host.TopNodes("utreeProvider"));
                     host.Reader.OnNewsStatusUpdate(NewsStatusCodes.NsKeyComplete);
                     Ui.Settle();
-                    Assert.Contains("Zeta News", TopNodes(host, "utreeProvider"));
+                    Assert.Contains("Zeta News", host.TopNodes("utreeProvider"));
                     Assert.True(Item(host, "tlStpMnItmSaveSelectedStory").Enabled);
                     Assert.True(Item(host, "tlStpMnItmSaveStoryAs").Enabled);
                 });
@@ -223,8 +218,8 @@ namespace NewsReader.Tests
                     CheckedListBox chkdlstNewsTypes = Ui.Field<CheckedListBox>(host.Reader, "chkdlstNewsTypes");
                     Assert.Contains("Zeta Type", chkdlstNewsTypes.Items.Cast<string>());
                     Assert.Equal(new[] { "US Markets", "Top News" }, chkdlstNewsTypes.CheckedItems.Cast<string>());
-                    Assert.Contains("Real Estate", TopNodes(host, "utreeSector"));
-                    Assert.Contains("Dow Jones", TopNodes(host, "utreeProvider"));
+                    Assert.Contains("Real Estate", host.TopNodes("utreeSector"));
+                    Assert.Contains("Dow Jones", host.TopNodes("utreeProvider"));
                 });
             }
         }
