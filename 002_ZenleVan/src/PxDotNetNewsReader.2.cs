@@ -446,6 +446,8 @@ namespace ZenleVan
 
         private void NewsStoryFailedProcessor(string sStoryID, string sErrorText)
         {
+            PxDotNetNewsHeadlines page = (PxDotNetNewsHeadlines)utabctrlProfile.SelectedTab.TabPage.Controls[utabctrlProfile.SelectedTab.Key];
+            page.bDblClck = page.bSavedStoryClicked = false;
             if (sErrorText.Length > 0)
             {
                 NewsStoryBrowser.DocumentText = sErrorText;

@@ -234,6 +234,7 @@ namespace ZenleVan
                 string strExpiryDate = dr["STORY_EXPIRY_DATE"].ToString();
                 nvcSavedStories.Add((string)dr[STR_STORY_NAME] + (strExpiryDate.Length > 8 ? " (expires " + strExpiryDate.Substring(0, 6) + strExpiryDate.Substring(8, 2) + ")" : ""));
             }
+            bsSavedStories.ResetBindings(false);
         }
 
         private void RequerySavedItems(DataSet dsSaved, string strTableName)

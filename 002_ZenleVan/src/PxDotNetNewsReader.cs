@@ -391,6 +391,7 @@ namespace ZenleVan
 
             ReadPreferences(0);
             objFQW = new StreamingNewsFQW.FloatingQuoteWindow(m_bEnableSteamingQuotes);
+            objFQW.SetStoryPreferences(true);
 
             m_bIsLinked = bIsLinked;
             toolStripButton4.Image = imageList1.Images[m_bIsLinked ? 0 : 1];

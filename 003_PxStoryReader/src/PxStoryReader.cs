@@ -89,6 +89,7 @@ namespace PxStoryReader
             SubscribeEvents(true);
 
             objFQW = new StreamingNewsFQW.FloatingQuoteWindow(bStreamQuotes);
+            objFQW.SetStoryPreferences(true);
             objFQW.SetKeywords(strKeywords);
             this.wbwsrReaderBrowser.DocumentText = objFQW.ParseXMLforFloatingQuoteWindow(strNewStoryXml, strSymbolList, strNewsType, strSectors);
         }

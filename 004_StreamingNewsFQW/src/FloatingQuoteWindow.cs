@@ -390,7 +390,7 @@ namespace StreamingNewsFQW
                 m_lvQuotes.Columns.Add("Last", 80);
                 m_lvQuotes.Columns.Add("Net Chg", 70);
                 m_lvQuotes.Columns.Add("% Chg", 70);
-                m_lblChart = new Label { Dock = DockStyle.Bottom, Height = 48, AutoEllipsis = true };
+                m_lblChart = new Label { Dock = DockStyle.Bottom, Height = 48, AutoEllipsis = true, UseMnemonic = false };
                 m_frmQuotes.Controls.Add(m_lvQuotes);
                 m_frmQuotes.Controls.Add(m_lblChart);
                 m_frmQuotes.FormClosing += OnQuotesFormClosing;

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Security;
 using System.Text;
 using NETDataEngine;
 
@@ -55,9 +54,9 @@ namespace HostServices
         }
 
         /// <summary>
-        /// Makes the symbol's chart of the last ten days, &lt;CHART SYMBOL="IBM" NAME="..."&gt;&lt;PRICE
-        /// DATE="yyyyMMdd"&gt;185.20&lt;/PRICE&gt;...&lt;/CHART&gt; (oldest first, the last one the data
-        /// file's price), and raises ChartDataReceived; ChartRequestFailed for an unknown symbol.
+        /// Makes the symbol's chart of the last ten days as text, "IBM: 12/05 185.20, 12/06 ..." (oldest
+        /// first, the last one the data file's price), and raises ChartDataReceived; ChartRequestFailed
+        /// for an unknown symbol.
         /// </summary>
         public void RequestChart(string strSymbol)
         {
@@ -67,7 +66,7 @@ namespace HostServices
                 ChartRequestFailed?.Invoke(1, "No chart data for symbol " + strSymbol + ".", string.Empty, 0);
                 return;
             }
-            StringBuilder sbChart = new StringBuilder("<CHART SYMBOL=\"").Append(info.Symbol).Append("\" NAME=\"").Append(SecurityElement.Escape(info.Name)).Append("\">");
+            StringBuilder sbChart = new StringBuilder(info.Symbol).Append(":");
             int iPhase = 0;
             foreach (char c in info.Symbol)
             {
@@ -76,14 +75,14 @@ namespace HostServices
             for (int iDaysAgo = 9; iDaysAgo >= 0; iDaysAgo--)
             {
                 double dPrice = info.Last * (1 + 0.02 * Math.Sin(iPhase + iDaysAgo) * iDaysAgo / 9);
-                sbChart.Append("<PRICE DATE=\"").Append(DateTime.Today.AddDays(-iDaysAgo).ToString("yyyyMMdd", CultureInfo.InvariantCulture)).Append("\">")
-                    .Append(dPrice.ToString("0.00", CultureInfo.InvariantCulture)).Append("</PRICE>");
+                sbChart.Append(iDaysAgo == 9 ? " " : ", ").Append(DateTime.Today.AddDays(-iDaysAgo).ToString("MM/dd", CultureInfo.InvariantCulture)).Append(" ")
+                    .Append(dPrice.ToString("0.00", CultureInfo.InvariantCulture));
             }
             int iId;
             lock (m_dictChartData)
             {
                 iId = ++m_iLastId;
-                m_dictChartData[iId] = sbChart.Append("</CHART>").ToString();
+                m_dictChartData[iId] = sbChart.ToString();
             }
             ChartDataReceived?.Invoke(info.Symbol, iId);
         }

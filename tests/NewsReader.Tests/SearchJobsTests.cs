@@ -380,6 +380,9 @@ namespace NewsReader.Tests
                     Assert.Contains("<STORY_NAME>My story</STORY_NAME>", Store(host, "SavedStories.xml"));
                     Assert.Contains("<STORY_ID>" + strId + "</STORY_ID>", Store(host, "SavedStories.xml"));
                     Assert.Contains(MenuItems(host, "tlStpMnItmSavedStories"), i => i.Text.StartsWith("My story (expires "));
+                    Click(host.Reader, "OntlStpMnItmSaveSelectedStoryClick");
+                    Assert.Contains(host.Page.lstSaveStory.Items.Cast<object>(), i => i.ToString().StartsWith("My story (expires "));
+                    Click(host.Page, "OnUbtnCancelSaveStoryClick");
 
                     MenuClick(host, "tlStpMnItmSavedStories", "OnTlStpMnItmSavedStoriesDropDownItemClicked", "My story");
                     Ui.Pump(() => host.Host.StoryReaders.Count == 1);
@@ -396,6 +399,30 @@ namespace NewsReader.Tests
                     RightMenuClick(host, "tlStpMnItmSavedStories", "OnTlStpMnItmSavedStoryRightClick", "Renamed story", "Delete");
                     Assert.DoesNotContain("Renamed story", Store(host, "SavedStories.xml"));
                     Assert.DoesNotContain(MenuItems(host, "tlStpMnItmSavedStories"), i => i.Text.StartsWith("Renamed story"));
+                });
+            }
+        }
+
+        [Fact]
+        public void AfterABookmarkOfAMissingStoryAClickShowsTheHeadlinesStoryInThePane()
+        {
+            using (TestHost host = new TestHost())
+            {
+                Ui.Run(() =>
+                {
+                    host.Start();
+                    Click(host.Reader, "OntlStpMnItmSaveSelectedStoryClick");
+                    F<Control>(host.Page, "utxtSaveStoryName").Text = "Gone";
+                    Click(host.Page, "OnubtnSaveStoryClick");
+                    // The engine no longer has the bookmarked story.
+                    F<System.Data.DataSet>(host.Reader, "dsSavedStories").Tables["STORIES"].Rows[0]["STORY_ID"] = "N9999";
+                    MenuClick(host, "tlStpMnItmSavedStories", "OnTlStpMnItmSavedStoriesDropDownItemClicked", "Gone");
+                    int iTools = host.Tools.Count;
+                    host.Mouse("OnMouseDown", 2, "Headline");
+                    host.Mouse("OnMouseUp", 2, "Headline");
+                    Ui.Pump(() => host.Fqw.StoryHtml.Contains(host.Headlines[2]));
+                    Ui.Settle();
+                    Assert.Equal(iTools, host.Tools.Count);
                 });
             }
         }

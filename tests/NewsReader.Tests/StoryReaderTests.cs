@@ -68,7 +68,7 @@ namespace NewsReader.Tests
                 {
                     host.Start();
                     StreamingNewsFQW.FloatingQuoteWindow fqw = Fqw(OpenStory(host, "N1002", ""));
-                    Ui.Pump(() => fqw.QuoteHtml.Contains("<pre class=\"chart\">&lt;CHART SYMBOL=&quot;IBM&quot;"));
+                    Ui.Pump(() => fqw.QuoteHtml.Contains("<pre class=\"chart\">IBM: "));
                     host.Host.QuoteService.Tick();
                     Assert.Matches("<td class=\"symbol\">IBM</td><td class=\"last\">[0-9.]+</td>", fqw.QuoteHtml);
 
@@ -94,7 +94,7 @@ namespace NewsReader.Tests
         }
 
         [Fact]
-        public void StoryPreferencesTurnTheFloatOnUntilClosed()
+        public void FloatShowsWithTheStoryUntilClosed()
         {
             using (TestHost host = new TestHost())
             {
@@ -103,8 +103,6 @@ namespace NewsReader.Tests
                     host.Start();
                     PxStoryReader.PxStoryReader reader = OpenStory(host, "N1002", "");
                     StreamingNewsFQW.FloatingQuoteWindow fqw = Fqw(reader);
-                    host.Host.PreferenceService.SetPreferences("StreamingNewsStoryPreferences", "ENABLE_FLOAT", "Y", "|");
-                    Ui.Settle();
                     Assert.True(Ui.Field<Form>(fqw, "m_frmQuotes").Visible);
 
                     reader.FindForm().Close();

@@ -313,9 +313,10 @@ namespace NewsReader.Tests
                     Assert.Matches("<td class=\"symbol\">XOM</td><td class=\"last\">[0-9]+\\.[0-9]{2}</td>", strHtml);
                     Assert.Matches("<td class=\"symbol\">CVX</td><td class=\"last\">[0-9]+\\.[0-9]{2}</td>", strHtml);
                     Assert.DoesNotContain(">IBM<", strHtml);
+                    Assert.True(Ui.Field<Form>(host.Fqw, "m_frmQuotes").Visible);
 
                     host.Host.ChartService.RequestChart("XOM");
-                    Assert.Contains("<pre class=\"chart\">&lt;CHART SYMBOL=&quot;XOM&quot;", host.Fqw.QuoteHtml);
+                    Assert.Contains("<pre class=\"chart\">XOM: ", host.Fqw.QuoteHtml);
                     host.Host.ChartService.RequestChart("ZZZ");
                     Assert.Contains("Chart request failed: No chart data for symbol ZZZ.", host.Fqw.QuoteHtml);
                     Assert.DoesNotContain("class=\"chart\"", host.Fqw.QuoteHtml);
