@@ -28,9 +28,11 @@ namespace NewsHost
         public readonly PxDotNetNewsReader NewsReader = new PxDotNetNewsReader();
         public readonly List<PxStoryReader.PxStoryReader> StoryReaders = new List<PxStoryReader.PxStoryReader>();
         private readonly Timer m_tmrQuotes = new Timer();
+        private readonly string m_strDataFolder;
 
         public NewsHostForm(string strDataFolder, string strStoreFolder, IDictionary<string, string> dictApplicationItems, IDictionary<string, string> dictUserInformation, int iQuoteTickSeconds)
         {
+            m_strDataFolder = strDataFolder;
             Trace = new TraceService();
             ActivateToolService = new ActivateToolService(Trace);
             NewsService = new StreamingNewsService(strDataFolder, strStoreFolder);
@@ -92,7 +94,8 @@ namespace NewsHost
         }
 
         /// <summary>
-        /// A story container (a double-clicked headline, an opened bookmark) opens a story reader;
+        /// A story container (a double-clicked headline, an opened bookmark) opens a story reader
+        /// with a chart service of its own, and requests the chart of the story's first symbol;
         /// the host's other tools are only traced by the activate-tool service.
         /// </summary>
         private void OnToolInvoked(string strToolName, short sOption, FPxComDictionaryClass objDict, bool bFlag)
@@ -102,6 +105,7 @@ namespace NewsHost
                 return;
             }
             PxStoryReader.PxStoryReader objReader = new PxStoryReader.PxStoryReader();
+            ChartService objChartService = new ChartService(m_strDataFolder);
             Form frmStory = new Form();
             frmStory.Text = objDict["HEADLINE"];
             frmStory.Width = 700;
@@ -114,9 +118,9 @@ namespace NewsHost
                 objReader.Close();
             };
             frmStory.Show(this);
-            objReader.SetUpStandAloneStory(Trace, ActivateToolService, NewsService, QuoteService, PreferenceService, objDict["SYMBOL"], objDict["STORYID"], objDict["STORYTEXT"], objDict["SYMBOLLIST"], objDict["NEWSTYPE"], objDict["SECTORS"], objDict["KEYWORDS"], frmStory.Handle.ToInt64(), ChartService, ConfigurationService.GetApplicationItem("STREAMING_NEWS", "ENABLE_STREAMING_QUOTES").ToUpper() == "TRUE", AccountService);
+            objReader.SetUpStandAloneStory(Trace, ActivateToolService, NewsService, QuoteService, PreferenceService, objDict["SYMBOL"], objDict["STORYID"], objDict["STORYTEXT"], objDict["SYMBOLLIST"], objDict["NEWSTYPE"], objDict["SECTORS"], objDict["KEYWORDS"], frmStory.Handle.ToInt64(), objChartService, ConfigurationService.GetApplicationItem("STREAMING_NEWS", "ENABLE_STREAMING_QUOTES").ToUpper() == "TRUE", AccountService);
             StoryReaders.Add(objReader);
-            ChartService.RequestChart(objDict["SYMBOL"]);
+            objChartService.RequestChart(objDict["SYMBOL"].Split(',')[0]);
         }
 
         private void OnStreamingTick(string strSymbol, string strLast, string strNetChange, string strPerChange)
@@ -147,8 +151,8 @@ namespace NewsHost
         }
 
         /// <summary>
-        /// The news reader takes chart results from its host; the story readers subscribe to the
-        /// chart service themselves.
+        /// The news reader takes chart results from its host; each story reader subscribes to its
+        /// own chart service.
         /// </summary>
         private void OnChartDataReceived(string strResult, int iData)
         {

@@ -67,12 +67,13 @@ namespace NewsReader.Tests
                 Ui.Run(() =>
                 {
                     host.Start();
-                    StreamingNewsFQW.FloatingQuoteWindow fqw = Fqw(OpenStory(host, "N1002", ""));
+                    PxStoryReader.PxStoryReader reader = OpenStory(host, "N1002", "");
+                    StreamingNewsFQW.FloatingQuoteWindow fqw = Fqw(reader);
                     Ui.Pump(() => fqw.QuoteHtml.Contains("<pre class=\"chart\">IBM: "));
                     host.Host.QuoteService.Tick();
                     Assert.Matches("<td class=\"symbol\">IBM</td><td class=\"last\">[0-9.]+</td>", fqw.QuoteHtml);
 
-                    host.Host.ChartService.RequestChart("NOSUCH");
+                    Ui.Field<HostServices.ChartService>(reader, "fpChartService").RequestChart("NOSUCH");
                     Ui.Pump(() => fqw.QuoteHtml.Contains("<div class=\"chartfailed\">"));
                 });
             }
