@@ -251,6 +251,9 @@ namespace Infragistics.Win.UltraWinTabControl
                 }
                 if (keep != null && wanted.Contains(keep.TabPage)) strip.SelectedTab = keep.TabPage;
                 else if (strip.SelectedTab == null && strip.TabCount > 0) strip.SelectedIndex = 0;
+                // Mono shows and hides pages by index as the selection changes: a selected page taken out and put back
+                // left another page on show.
+                foreach (Control page in strip.TabPages) page.Visible = page == strip.SelectedTab;
             }
             finally { syncing = false; }
             RaiseIfChanged();

@@ -327,6 +327,31 @@ namespace NewsReader.Tests
         }
 
         [Fact]
+        public void ASavedSearchRunNextToTheSelectedTabShowsItsOwnHeadlines()
+        {
+            using (TestHost host = new TestHost())
+            {
+                FPxComDictionaryClass objDict = new FPxComDictionaryClass();
+                ((NETDataEngine.IPxComDictionary)objDict).Insert("REQUEST_TYPE", "SAVE");
+                ((NETDataEngine.IPxComDictionary)objDict).Insert("PROFILE_NAME", "Oil news");
+                ((NETDataEngine.IPxComDictionary)objDict).Insert("KEYWORDS", "oil");
+                new StreamingNewsService(host.DataFolder, host.StoreFolder).ModifyProfileIntoDB(objDict);
+                Ui.Run(() =>
+                {
+                    host.Start();
+                    MenuClick(host, "tlStpMnItmQuickSearch", "OnTlStpMnItmQuickSearchDropDownItemClicked", "Earnings");
+                    host.Tabs.SelectedTab = host.Tabs.Tabs[0];
+                    Ui.Settle();
+                    MenuClick(host, "tlStpMnItmSavedSearches", "OnTlStpMnItmSavedSearchesDropDownItemClicked", "Oil news");
+                    Assert.Equal("Oil news (4)", Tab(host));
+                    // The page on show, of the three, is the selected tab's.
+                    Assert.Same(host.Tabs.SelectedTab.TabPage, Enumerable.Range(0, 3).Select(i => host.Tabs.Tabs[i].TabPage).Single(p => p.Visible));
+                    Assert.Equal(new[] { "N1001", "N1011", "N1019", "N1033" }, Ids(host));
+                });
+            }
+        }
+
+        [Fact]
         public void ASavedSearchTabClosedWithTheReaderComesBackWithItsOwnCriteria()
         {
             string strStore = Path.Combine(Path.GetTempPath(), "newsreader-tests", "store-" + Guid.NewGuid().ToString("N"));
