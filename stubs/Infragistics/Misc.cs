@@ -17,6 +17,10 @@ namespace Infragistics.Win.Misc
     {
         private Appearance appearance;
 
+        // Mono lays a button's text out in the client area less 4 px a side and draws whole lines only, so a button under
+        // about 22 px high showed no text: the negative padding gives the text the client area.
+        public UltraButton() { Padding = new Padding(-4); }
+
         public Appearance Appearance
         {
             get { return appearance; }
@@ -199,11 +203,21 @@ namespace Infragistics.Win.Misc
     public class UltraDropDownButton : Button
     {
         private DateTime closedAt = DateTime.MinValue;
+        private Appearance appearance;
+
+        // The text gets the client area as in UltraButton, less 12 px for the arrow, and ends in "..." when it is too long.
+        public UltraDropDownButton() { Padding = new Padding(-4, -4, 8, -4); AutoEllipsis = true; }
 
         public event CancelEventHandler DroppingDown;
         public event EventHandler ClosedUp;
 
-        public Appearance Appearance { get; set; }
+        /// <summary>TextHAlignAsString "Left" puts the text at the left.</summary>
+        public Appearance Appearance
+        {
+            get { return appearance; }
+            set { appearance = value; TextAlign = value != null && value.TextHAlignAsString == "Left" ? ContentAlignment.MiddleLeft : ContentAlignment.MiddleCenter; }
+        }
+
         public UIElementButtonStyle ButtonStyle { get; set; }
         public object PopupItemKey { get; set; }
         public object PopupItemProvider { get; set; }
