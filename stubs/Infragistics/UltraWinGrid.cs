@@ -44,7 +44,7 @@ namespace Infragistics.Win.UltraWinGrid
             view.MouseDoubleClick += OnViewMouseDoubleClick;
             view.CellMouseClick += OnViewCellMouseClick;
             view.ColumnHeaderMouseClick += OnViewHeaderClick;
-            view.VerticalScrollValueChanged += delegate { if (quiet == 0) Post(ref scrollPosted, CheckScroll); };
+            view.Scroll += delegate { if (quiet == 0) Post(ref scrollPosted, CheckScroll); };
             view.CellFormatting += OnViewCellFormatting;
             MouseEventHandler forward = delegate(object s, MouseEventArgs e)
             {
@@ -256,10 +256,14 @@ namespace Infragistics.Win.UltraWinGrid
             if (AfterSelectChange != null) AfterSelectChange(this, new AfterSelectChangeEventArgs());
         }
 
-        // AfterRowRegionScroll when scrolling brought another row to the top.
+        // AfterRowRegionScroll when scrolling brought another row to the top (on the grid's Scroll: Mono's DataGridView
+        // moves its top row there, also while the bar's value stays at its end).
         private void CheckScroll()
         {
             scrollPosted = false;
+            quiet++;  // the settling's own Scrolls post no check
+            view.SettleTopRow();
+            quiet--;
             UltraGridRow first = FirstVisibleRow();
             if (first == null || first.ViewRow.Index == lastFirstRow) return;
             lastFirstRow = first.ViewRow.Index;
@@ -400,10 +404,8 @@ namespace Infragistics.Win.UltraWinGrid
         public GridView()
         {
             DoubleBuffered = true;
-            VerticalScrollBar.ValueChanged += delegate { if (VerticalScrollValueChanged != null) VerticalScrollValueChanged(this, EventArgs.Empty); };
         }
 
-        public event EventHandler VerticalScrollValueChanged;
         public event MouseEventHandler FillerMouseDown;
 
         public bool VerticalScrollVisible { get { return VerticalScrollBar.Visible; } }
@@ -440,6 +442,20 @@ namespace Infragistics.Win.UltraWinGrid
             bool overflow = DataRowCount * rowHeight > view;
             if (overflow) filler.Height = Math.Max(filler.MinimumHeight, view - rowHeight);
             if (filler.Visible != overflow) filler.Visible = overflow;
+        }
+
+        /// <summary>In one Scroll Mono's DataGridView moves its top row at most as far as the rows shown from the old top row
+        /// allow, so a track click, a thumb drag or the wheel stopped short of the last row; the same Scroll, raised again
+        /// until the top row stays, puts it where the scroll bar's value says.</summary>
+        public void SettleTopRow()
+        {
+            int top = ColumnHeadersVisible ? ColumnHeadersHeight + 2 : 2;
+            for (int i = 0, row = -2; i < Rows.Count && VerticalScrollBar.Visible && row != HitTest(3, top).RowIndex; i++)
+            {
+                row = HitTest(3, top).RowIndex;
+                typeof(ScrollBar).GetMethod("OnScroll", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(VerticalScrollBar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, VerticalScrollBar.Value) });
+            }
         }
 
         protected override void OnClientSizeChanged(EventArgs e)

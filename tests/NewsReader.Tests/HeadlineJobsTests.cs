@@ -383,6 +383,34 @@ namespace NewsReader.Tests
             }
         }
 
+        [Fact]
+        public void ScrollingByTheTrackToTheLastRowBringsTheNextPageOfHistory()
+        {
+            using (TestHost host = new TestHost())
+            {
+                Ui.Run(() =>
+                {
+                    host.Start();
+                    Click(host, "OnUbtnMainSearchClick");
+                    Ui.Pump(() => host.Grid.Rows.Count == 20);
+                    Ui.Settle();
+                    // Clicks on the track under the thumb until the thumb is at the end, as the scroll bar takes them:
+                    // Scroll, then the value.
+                    DataGridView view = Ui.Field<DataGridView>(host.Grid, "view");
+                    ScrollBar sbVertical = (ScrollBar)typeof(DataGridView).GetProperty("VerticalScrollBar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                    while (sbVertical.Value < sbVertical.Maximum - sbVertical.LargeChange + 1)
+                    {
+                        int iOld = sbVertical.Value, iNew = Math.Min(sbVertical.Maximum - sbVertical.LargeChange + 1, iOld + sbVertical.LargeChange);
+                        typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sbVertical, new object[] { new ScrollEventArgs(ScrollEventType.LargeIncrement, iOld, iNew) });
+                        sbVertical.Value = iNew;
+                        Ui.Settle(30);
+                    }
+                    Ui.Pump(() => host.Grid.Rows.Count == 37);
+                    Assert.Equal("Intel unit prices initial public offering", host.Headlines[36]);
+                });
+            }
+        }
+
         /// <summary>A left click on a column header of the selected tab's grid.</summary>
         private static void ClickHeader(TestHost host, string strColumn)
         {
