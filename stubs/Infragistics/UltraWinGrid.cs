@@ -482,6 +482,16 @@ namespace Infragistics.Win.UltraWinGrid
                 e.Handled = true;
                 return;
             }
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex] is DataGridViewTextBoxColumn && e.FormattedValue is string)
+            {
+                // Drawn as Mono draws a text cell, but with NoPrefix: Mono took "&" for a mnemonic and dropped it.
+                e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
+                TextRenderer.DrawText(e.Graphics, (string)e.FormattedValue, e.CellStyle.Font, new Rectangle(e.CellBounds.X, e.CellBounds.Y, e.CellBounds.Width - 2, e.CellBounds.Height - 2),
+                    (e.State & DataGridViewElementStates.Selected) != 0 ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor,
+                    TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.TextBoxControl | TextFormatFlags.NoPrefix);
+                e.Handled = true;
+                return;
+            }
             base.OnCellPainting(e);
         }
 
