@@ -270,12 +270,10 @@ namespace Infragistics.Win.UltraWinGrid
             if (AfterRowRegionScroll != null) AfterRowRegionScroll(this, new RowScrollRegionEventArgs(new RowScrollRegion(first)));
         }
 
-        // The row under the top edge of the data area (Mono does not keep FirstDisplayedScrollingRowIndex).
         private UltraGridRow FirstVisibleRow()
         {
             if (view.DataRowCount == 0 || !view.IsHandleCreated) return null;
-            int top = view.ColumnHeadersVisible ? view.ColumnHeadersHeight : 0;
-            return RowAt(view.HitTest(Math.Min(3, Math.Max(0, view.Width - 1)), top + 2).RowIndex);
+            return RowAt(view.TopRowIndex);
         }
 
         internal void RunQuiet(Action action)
@@ -449,13 +447,19 @@ namespace Infragistics.Win.UltraWinGrid
         /// until the top row stays, puts it where the scroll bar's value says.</summary>
         public void SettleTopRow()
         {
-            int top = ColumnHeadersVisible ? ColumnHeadersHeight + 2 : 2;
-            for (int i = 0, row = -2; i < Rows.Count && VerticalScrollBar.Visible && row != HitTest(3, top).RowIndex; i++)
+            System.Reflection.MethodInfo onScroll = typeof(ScrollBar).GetMethod("OnScroll", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            for (int i = 0, row = TopRowIndex, last = -2; i < Rows.Count && VerticalScrollBar.Visible && row != last; i++)
             {
-                row = HitTest(3, top).RowIndex;
-                typeof(ScrollBar).GetMethod("OnScroll", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(VerticalScrollBar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, VerticalScrollBar.Value) });
+                last = row;
+                onScroll.Invoke(VerticalScrollBar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, VerticalScrollBar.Value) });
+                row = TopRowIndex;
             }
+        }
+
+        /// <summary>The index of the row under the top edge of the data area (Mono does not keep FirstDisplayedScrollingRowIndex).</summary>
+        public int TopRowIndex
+        {
+            get { return HitTest(Math.Min(3, Math.Max(0, Width - 1)), (ColumnHeadersVisible ? ColumnHeadersHeight : 0) + 2).RowIndex; }
         }
 
         protected override void OnClientSizeChanged(EventArgs e)

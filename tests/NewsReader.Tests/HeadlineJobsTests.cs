@@ -364,13 +364,12 @@ namespace NewsReader.Tests
                     string strName = host.Page.TabName;
                     Assert.Equal(strName + " (20)", host.Tabs.SelectedTab.Text);
                     // The down arrow of the scroll bar, clicked until the last row is the first shown.
-                    DataGridView view = Ui.Field<DataGridView>(host.Grid, "view");
-                    ScrollBar sbVertical = (ScrollBar)typeof(DataGridView).GetProperty("VerticalScrollBar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                    ScrollBar sbVertical = VerticalScrollBar(host);
                     for (int i = 0; i < 40 && host.Grid.Rows.Count == 20; i++)
                     {
                         int iOld = sbVertical.Value;
                         sbVertical.Value = Math.Min(sbVertical.Maximum, iOld + sbVertical.SmallChange);
-                        typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sbVertical, new object[] { new ScrollEventArgs(ScrollEventType.SmallIncrement, iOld, sbVertical.Value) });
+                        RaiseScroll(sbVertical, new ScrollEventArgs(ScrollEventType.SmallIncrement, iOld, sbVertical.Value));
                         Ui.Settle(30);
                     }
                     Ui.Pump(() => host.Grid.Rows.Count == 37);
@@ -396,12 +395,11 @@ namespace NewsReader.Tests
                     Ui.Settle();
                     // Clicks on the track under the thumb until the thumb is at the end, as the scroll bar takes them:
                     // Scroll, then the value.
-                    DataGridView view = Ui.Field<DataGridView>(host.Grid, "view");
-                    ScrollBar sbVertical = (ScrollBar)typeof(DataGridView).GetProperty("VerticalScrollBar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                    ScrollBar sbVertical = VerticalScrollBar(host);
                     while (sbVertical.Value < sbVertical.Maximum - sbVertical.LargeChange + 1)
                     {
                         int iOld = sbVertical.Value, iNew = Math.Min(sbVertical.Maximum - sbVertical.LargeChange + 1, iOld + sbVertical.LargeChange);
-                        typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sbVertical, new object[] { new ScrollEventArgs(ScrollEventType.LargeIncrement, iOld, iNew) });
+                        RaiseScroll(sbVertical, new ScrollEventArgs(ScrollEventType.LargeIncrement, iOld, iNew));
                         sbVertical.Value = iNew;
                         Ui.Settle(30);
                     }
@@ -409,6 +407,19 @@ namespace NewsReader.Tests
                     Assert.Equal("Intel unit prices initial public offering", host.Headlines[36]);
                 });
             }
+        }
+
+        /// <summary>The vertical scroll bar of the selected tab's grid.</summary>
+        private static ScrollBar VerticalScrollBar(TestHost host)
+        {
+            DataGridView view = Ui.Field<DataGridView>(host.Grid, "view");
+            return (ScrollBar)typeof(DataGridView).GetProperty("VerticalScrollBar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+        }
+
+        /// <summary>Raises the scroll bar's Scroll, as a user's click on it does.</summary>
+        private static void RaiseScroll(ScrollBar sbVertical, ScrollEventArgs e)
+        {
+            typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sbVertical, new object[] { e });
         }
 
         /// <summary>A left click on a column header of the selected tab's grid.</summary>
