@@ -213,11 +213,11 @@ namespace ZenleVan
                         structProfileTemp.eSearchOption = PxDotNetNewsReader.eSearchOptionClicked.SAVE_SEARCH;
                         objParentNewsReader.dictStatusOfOpenProfiles[this.Name] = structProfileTemp;
                         // The tab text starts with TabName, so the remaining suffix is kept and
-                        // the new name placed in front. This must run before TabName is
-                        // reassigned.
+                        // the new name, as TabName shortens it, placed in front. The suffix must
+                        // be taken before TabName is reassigned.
                         string strProfileText = objParentNewsReader.utabctrlProfile.SelectedTab.Text.Substring(TabName.Length);
-                        objParentNewsReader.utabctrlProfile.SelectedTab.Text = strProfileName + strProfileText;
                         TabName = strProfileName;
+                        objParentNewsReader.utabctrlProfile.SelectedTab.Text = TabName + strProfileText;
                     }
                 }
 
@@ -580,7 +580,8 @@ namespace ZenleVan
                 // row has that height. An empty grid throws here and the catch below logs it.
                 iRowHeight = ugNewsHeadlines.Rows[0].Height;
 
-                string strColumnCaption = (string)ugNewsHeadlines.ActiveRow.GetCellValue(ugNewsHeadlines.ActiveRow.Cells["Headline"].Column);
+                // Until a row is activated there is no active row, and so no caption to test.
+                string strColumnCaption = ugNewsHeadlines.ActiveRow == null ? "" : (string)ugNewsHeadlines.ActiveRow.GetCellValue(ugNewsHeadlines.ActiveRow.Cells["Headline"].Column);
                 // A "No Results" row has no symbol for the context menu.
                 if (strColumnCaption.Equals("No Results"))
                 {
@@ -631,7 +632,7 @@ namespace ZenleVan
                             // there does not select a row.
                             if (e.X < this.ugNewsHeadlines.Width - 15)
                             {
-                                if (!(this.ugNewsHeadlines.ActiveRow.Index.Equals(iSelectedIndex)))
+                                if (this.ugNewsHeadlines.ActiveRow == null || !(this.ugNewsHeadlines.ActiveRow.Index.Equals(iSelectedIndex)))
                                 {
                                     if (iOldSelectedIndex != iSelectedIndex)                                                                                                                                               
                                     {

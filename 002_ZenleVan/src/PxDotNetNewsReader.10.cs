@@ -35,6 +35,8 @@ namespace ZenleVan
                             // branch.
                             System.GC.Collect();
                         }
+                        // The hidden reader that lent its rename controls goes with the dialog.
+                        objParentNewsReader.Dispose();
                     }
                     base.Dispose(disposing);
                     // Finalization is suppressed even when Dispose is entered with disposing

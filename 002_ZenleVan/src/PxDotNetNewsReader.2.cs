@@ -351,7 +351,13 @@ namespace ZenleVan
 
                 if (strStoryShown.Equals("Y"))
                 {
-                    gridObject.DisplayLayout.Rows[0].Appearance.FontData.Bold = DefaultableBoolean.False;
+                    // History rows are added below the newer ones, so the new row is found by
+                    // its story id.
+                    for (int iRow = 0; iRow < gridObject.DisplayLayout.Rows.Count; iRow++)
+                    {
+                        if (szStoryID.Equals(gridObject.DisplayLayout.Rows[iRow].GetCellValue(gridObject.DisplayLayout.Rows[iRow].Cells["ResourceID"].Column)))
+                            gridObject.DisplayLayout.Rows[iRow].Appearance.FontData.Bold = DefaultableBoolean.False;
+                    }
                 }
 
                 //Update Tab Name to display the count
@@ -399,14 +405,14 @@ namespace ZenleVan
                     strHeadline = Encoding.UTF8.GetString(objEncoding.GetBytes(strHeadline));
                     strNewStoryXml = Encoding.UTF8.GetString(objEncoding.GetBytes(strNewStoryXml));
 
-                    dictValue.Insert("SYMBOL", strSymbolList.Equals(null) ? "" : strSymbolList);
-                    dictValue.Insert(STR_STORYID, strStoryID.Equals(null) ? "" : strStoryID);
-                    dictValue.Insert("STORYTEXT", strNewStoryXml.Equals(null) ? "" : strNewStoryXml);
-                    dictValue.Insert(STR_HEADLINE, strHeadline.Equals(null) ? "" : strHeadline);
-                    dictValue.Insert("SYMBOLLIST", strSymbolList.Equals(null) ? "" : strSymbolList);
-                    dictValue.Insert("NEWSTYPE", strNewsType.Equals(null) ? "" : strNewsType);
-                    dictValue.Insert(STR_SECTORS, strSectors.Equals(null) ? "" : strSectors);
-                    dictValue.Insert(STR_KEYWORDS, strTempKeywords.Equals(null) ? "" : strTempKeywords);
+                    dictValue.Insert("SYMBOL", strSymbolList == null ? "" : strSymbolList);
+                    dictValue.Insert(STR_STORYID, strStoryID == null ? "" : strStoryID);
+                    dictValue.Insert("STORYTEXT", strNewStoryXml == null ? "" : strNewStoryXml);
+                    dictValue.Insert(STR_HEADLINE, strHeadline == null ? "" : strHeadline);
+                    dictValue.Insert("SYMBOLLIST", strSymbolList == null ? "" : strSymbolList);
+                    dictValue.Insert("NEWSTYPE", strNewsType == null ? "" : strNewsType);
+                    dictValue.Insert(STR_SECTORS, strSectors == null ? "" : strSectors);
+                    dictValue.Insert(STR_KEYWORDS, strTempKeywords == null ? "" : strTempKeywords);
                     if (page.bDblClck)
                     {
                         //Invoke helper as per double click

@@ -195,10 +195,6 @@ namespace ZenleVan
 
                 EnableDisableClearButton();
 
-                // The seeded flag is cleared once the symbol has been restored, so later typing is
-                // stripped of "=" again; an exception before this point leaves the flag set.
-                bIsSeededCurrency = false;
-
             }
             catch (Exception e)
             {
@@ -207,6 +203,9 @@ namespace ZenleVan
             }
             finally
             {
+                // The seeded flag is cleared once the profile has been restored, even after an
+                // exception, so later typing is stripped of "=" again.
+                bIsSeededCurrency = false;
             }
         }
 
@@ -645,9 +644,9 @@ namespace ZenleVan
             // to today's date when the call fails.
             DateTime datPreviousYear = datFidelityTime;
 
-            // 366 days are subtracted in a leap year once past 28 January; e.g. 1 March 2024 minus
+            // 366 days are subtracted when the year back holds a 29 February; e.g. 1 March 2024 minus
             // 366 days gives 1 March 2023, while 1 March 2023 minus 365 days gives 1 March 2022.
-            if (DateTime.IsLeapYear(datFidelityTime.Year) && datFidelityTime.DayOfYear > 28 && datFidelityTime.Month >= 2)
+            if ((datFidelityTime - datFidelityTime.AddYears(-1)).Days == 366)
             {
                 TimeSpan tsLeapYear = new TimeSpan(366, 0, 0, 0);
                 datPreviousYear = datPreviousYear.Subtract(tsLeapYear);
@@ -752,13 +751,12 @@ namespace ZenleVan
                         {
                             expirydate = ((string)dr["STORY_EXPIRY_DATE"]);
                         }
-                        // Only strings longer than eight characters get a suffix; characters 0-5
-                        // are kept plus characters 8-9, e.g. "12/31/2025" becomes "12/31/25". A
-                        // nine-character value throws and stops the rest of the menu from being
-                        // filled.
+                        // Only strings longer than eight characters get a suffix; the century
+                        // after the last "/" is dropped, e.g. "12/31/2025" becomes "12/31/25" and
+                        // "1/15/2025" becomes "1/15/25".
                         if (expirydate.Length > 8)
                         {
-                            expirydate = expirydate.Substring(0, 6) + expirydate.Substring(8, 2);
+                            expirydate = expirydate.Remove(expirydate.LastIndexOf('/') + 1, 2);
                             objdropdownitem.Text += " (expires ";
                             objdropdownitem.Text += expirydate;
                             objdropdownitem.Text += ")";

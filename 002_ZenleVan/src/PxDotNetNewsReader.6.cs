@@ -232,7 +232,7 @@ namespace ZenleVan
             foreach (DataRow dr in dsSavedStories.Tables["STORIES"].Rows)
             {
                 string strExpiryDate = dr["STORY_EXPIRY_DATE"].ToString();
-                nvcSavedStories.Add((string)dr[STR_STORY_NAME] + (strExpiryDate.Length > 8 ? " (expires " + strExpiryDate.Substring(0, 6) + strExpiryDate.Substring(8, 2) + ")" : ""));
+                nvcSavedStories.Add((string)dr[STR_STORY_NAME] + (strExpiryDate.Length > 8 ? " (expires " + strExpiryDate.Remove(strExpiryDate.LastIndexOf('/') + 1, 2) + ")" : ""));
             }
             bsSavedStories.ResetBindings(false);
         }

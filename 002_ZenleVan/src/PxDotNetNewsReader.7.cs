@@ -274,10 +274,10 @@ namespace ZenleVan
                             // and 0,0 is what gets saved.
                             dictSplitterParameter.TryGetValue(strKey, out objSplitParam);
 
-                            // The tab name and grid layout are written without escaping, so an
-                            // "&", "=" or "%3D" inside them would break the parsing in
-                            // ReadPreferencesForTabs.
-                            strTabInfo = strTabInfo + strTabName + strEqualAndPer + objNewsHeadline.TabName
+                            // "%", "&" and "=" in the tab name are escaped, so that
+                            // ReadPreferencesForTabs can split the tabs and their fields and
+                            // unescape the name.
+                            strTabInfo = strTabInfo + strTabName + strEqualAndPer + objNewsHeadline.TabName.Replace("%", "%25").Replace(strAnd, "%26").Replace(strEqual, strEqualAndPer)
                                 + strAnd + strGridLayout + strEqualAndPer + objNewsHeadline.GetStringForTabSetting()
                                 + strAnd + strSplitInfo + strEqualAndPer + objSplitParam.iProfileSize.ToString() + strComma + objSplitParam.iSplitterHeight.ToString();
                             // iLoop never equals iLoop - 1, so "=" follows every tab, including
@@ -347,14 +347,15 @@ namespace ZenleVan
                     {
                         string[] arrayEqandPerSplitter = null;
                         // Each pair is split on "%3D" so that a plain "=" can act as the separator
-                        // between tabs.
-                        arrayEqandPerSplitter = arrayAndSplitter[iAndCount].Split(strEqandPerSeparator, StringSplitOptions.None);
+                        // between tabs. Only the first "%3D" splits, as the escaped tab name may
+                        // hold more.
+                        arrayEqandPerSplitter = arrayAndSplitter[iAndCount].Split(strEqandPerSeparator, 2, StringSplitOptions.None);
                         // A pair without "%3D" throws here, and a key repeated within one tab
                         // makes Add throw; either one ends restoring for all remaining tabs.
                         dictTabParam.Add(arrayEqandPerSplitter[0].ToString(), arrayEqandPerSplitter[1].ToString());
                     }
 
-                    string strSearchTabName = dictTabParam["TABNAME"];
+                    string strSearchTabName = Uri.UnescapeDataString(dictTabParam["TABNAME"]);
 
                     // The tab just requested through OpenNewsTool as a quick search is skipped
                     // here because OpenNewsToolProcessor has already created it.
@@ -502,6 +503,7 @@ namespace ZenleVan
                                 {
                                     nodeChild.CheckedState = CheckState.Checked;
                                     strFirstNodeName = nodeChild.Text;
+                                    iSelectedNodeCount++;
                                     break;
                                 }
                             }

@@ -52,6 +52,7 @@ namespace ZenleVan
                 while (toContinueReOrg)
                 {
                     toChange = true;
+                    int iPassStartNumber = iNextTabNumber;
                     for (int iTabLoop = 0; iTabLoop < iTabCount; iTabLoop++)
                     {
                         strTabName = utabctrlProfile.Tabs[iTabLoop].Text;
@@ -134,22 +135,23 @@ namespace ZenleVan
                                 else if ((iNextTabNumber + 1) < iTabNUmber)
                                 {
                                     // A gap in numbering, such as a tab above N+1, clears toChange
-                                    // so the outer loop keeps running and the for loop scans the
-                                    // tabs again.
+                                    // so the outer loop scans the tabs again if this pass renamed
+                                    // a tab.
                                     toChange = false;
                                 }
                                 // Reaching the last tab through a tab that is not a saved search
                                 // ends the while loop after this pass. If the last tab is a saved
-                                // search or has no number, this never runs, and only toChange
-                                // decides whether the loop stops.
+                                // search or has no number, this never runs, and the check after
+                                // the pass decides whether the loop stops.
                                 if (iTabLoop == iTabCount - 1) { toContinueReOrg = false; }
                             }
 
                         }
 
                     }
-                    // With no gap seen, one pass is enough and the loop stops here.
-                    if (toChange)
+                    // With no gap seen, one pass is enough and the loop stops here; so does a pass
+                    // that renamed no tab, since the next pass would find the same gap again.
+                    if (toChange || iNextTabNumber == iPassStartNumber)
                     {
                         break;
                     }
@@ -194,6 +196,7 @@ namespace ZenleVan
                 while (toContinueReOrg)
                 {
                     toChange = true;
+                    int iPassStartNumber = iNextTabNumber;
                     for (int iTabLoop = 0; iTabLoop < iTabCount; iTabLoop++)
                     {
                         strTabName = utabctrlProfile.Tabs[iTabLoop].Text;
@@ -266,7 +269,7 @@ namespace ZenleVan
                         }
 
                     }
-                    if (toChange)
+                    if (toChange || iNextTabNumber == iPassStartNumber)
                     {
                         break;
                     }
@@ -390,7 +393,7 @@ namespace ZenleVan
                     strSelectedTabName = strSelectedTabName.Remove(strSelectedTabName.IndexOf('('));
                 }
                 // The result is not kept. This only makes a name with no number throw into the
-                // catch, which leaves iTab at 0 and gives "Profile 0".
+                // catch, which gives it the next free "Profile" name as a name without "Profile".
                 Convert.ToInt16(strSelectedTabName);
 
                 // A saved search takes one more than the highest profile number on the other tabs.
@@ -429,6 +432,7 @@ namespace ZenleVan
                     while (toContinueReOrg)
                     {
                         toChange = true;
+                        int iPassStartNumber = iTab;
                         for (int iTabLoop = 0; iTabLoop < iTabCount; iTabLoop++)
                         {
 
@@ -469,11 +473,10 @@ namespace ZenleVan
                                             strTempTabname = strTempTabname.Remove(strTempTabname.IndexOf('('));
                                             strTempTabname = strTempTabname.Trim();
                                         }
-                                        // Index 9 assumes the tab text starts with a
-                                        // nine-character "Profile N" prefix, so N is one digit.
-                                        // With two digits, part of the old number stays in the
-                                        // suffix.
-                                        strExtratedInfo = utabctrlProfile.Tabs[iTabLoop].Text.Substring(9);
+                                        // The tab text starts with its TabName "Profile N", so
+                                        // the suffix is the text after that name, whatever the
+                                        // number of digits.
+                                        strExtratedInfo = utabctrlProfile.Tabs[iTabLoop].Text.Substring(dotNetNextHeadlines.TabName.Length);
                                         utabctrlProfile.Tabs[iTabLoop].Text = strTempTabname + strExtratedInfo;
                                         dotNetNextHeadlines.TabName = strTempTabname;
                                         strSelectedTabName = strTempTabname;
@@ -489,7 +492,7 @@ namespace ZenleVan
                             }
 
                         }
-                        if (toChange)
+                        if (toChange || iTab == iPassStartNumber)
                         {
                             break;
                         }
@@ -502,10 +505,9 @@ namespace ZenleVan
             {
                 string strLogString = String.Format(strLogFormat, "PxDotNetNewsReader::GetNewProfileNameForDupName", ExceptionSource.Message);
                 m_IPxTrace.PrintCMask(MaskFlags.MASK_TRACE_POSITION_CALC_ERROR, strLogString);
+                return GetNewNameForDupName(strSelectedTabNameProp, true);
             }
 
-            // Runs even after a logged exception, so a name is always returned and always written
-            // to TabName.
             strSelectedTabNameProp = strSelectedTabNameProp + " " + iTab;
             strSelectedTabNameProp = strSelectedTabNameProp.Trim();
             dotNetNewsHeadlines.TabName = strSelectedTabNameProp;
@@ -680,6 +682,8 @@ namespace ZenleVan
                 // handler.
                 menu.Tag = sender;
                 menu.ItemClicked += new ToolStripItemClickedEventHandler(OnTlStpMnItmDeleteClick);
+                // The menu is disposed once it has closed and its click has been handled.
+                menu.Closed += delegate { BeginInvoke(new MethodInvoker(menu.Dispose)); };
             }
         }
         /// <summary>
@@ -712,6 +716,8 @@ namespace ZenleVan
 
                 menu.Tag = sender;
                 menu.ItemClicked += new ToolStripItemClickedEventHandler(OnTlStpMnItmSavedStoryRightClick);
+                // The menu is disposed once it has closed and its click has been handled.
+                menu.Closed += delegate { BeginInvoke(new MethodInvoker(menu.Dispose)); };
             }
 
         }

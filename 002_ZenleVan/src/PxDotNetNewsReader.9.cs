@@ -316,9 +316,10 @@ namespace ZenleVan
             try
             {
                 structProfile objProf   =  dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key] ;
-                // objProf is a struct copy; passing it by ref lets SetProfileStatusCurrentTab fill
-                // it in without touching the dictionary entry.
+                // objProf is a struct copy; SetProfileStatusCurrentTab fills it in by ref, and it
+                // is stored back into the dictionary entry.
                 SetProfileStatusCurrentTab( ref objProf);          
+                dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key] = objProf;
                 CreateSearchString(utabctrlProfile.SelectedTab.Key,false,eSearchCriteria.NEXT_HISTORICAL_SEARCH);               
           }
           catch (Exception ex)

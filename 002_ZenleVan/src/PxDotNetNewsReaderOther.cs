@@ -90,7 +90,8 @@ namespace ZenleVan
                             string checkCharacter = strKeywords[iKeywordCounter];
                             // A token that opens with a double quote starts a quoted phrase; the
                             // tokens after it are appended without a "+" prefix until a token
-                            // ending in a quote closes the phrase.
+                            // ending in a quote closes the phrase. A quoted single word, such as
+                            // "oil", opens and closes its phrase at once.
                             if (checkCharacter[0].Equals('"'))
                             {
                                 if (anotherSearch)
@@ -100,7 +101,7 @@ namespace ZenleVan
                                     strKeyword += '"';
                                 }
                                 strKeyword = strKeyword + "+" + checkCharacter + " ";
-                                anotherSearch = true;
+                                anotherSearch = !(checkCharacter.Length > 1 && checkCharacter[checkCharacter.Length - 1].Equals('"'));
                             }
                             else if (checkCharacter[checkCharacter.Length - 1].Equals('"'))
                             {

@@ -138,7 +138,7 @@ namespace PxStoryReader
 
         private void OnSizeChanged(object sender, System.EventArgs e)
         {
-            this.pnlReaderToolBar.Location = new System.Drawing.Point(this.Location.X, this.Location.Y);
+            this.pnlReaderToolBar.Location = new System.Drawing.Point(this.ClientRectangle.X, this.ClientRectangle.Y);
         }
        
         public void PreferenceTableSet(string strPreferenceName)
