@@ -326,6 +326,50 @@ namespace NewsReader.Tests
             }
         }
 
+        private static string[] TabTexts(TestHost host)
+        {
+            return Enumerable.Range(0, host.Tabs.Tabs.Count).Select(i => host.Tabs.Tabs[i].Text).ToArray();
+        }
+
+        [Fact]
+        public void ProfileTabsAreRenamedPastNineAndPastAGapInTheirNumbers()
+        {
+            using (TestHost host = new TestHost())
+            {
+                Ui.Run(() =>
+                {
+                    Dictionary<string, string> dictItems = new Dictionary<string, string>(TestHost.DefaultApplicationItems);
+                    dictItems["STREAMING_NEWS/STREAMING_MAX_TABS"] = "12";
+                    host.Start(dictItems);
+                    Click(host, "OnTlStpMnItmNewTabEverySearchClick");
+                    for (int i = 1; i <= 10; i++)
+                    {
+                        Click(host, "OnUbtnMainSearchClick");
+                        Ui.Pump(() => host.Tabs.Tabs.Count == i + 1 && host.Tabs.SelectedTab.Text == "Profile " + i + " (20)");
+                    }
+                    // A search without a name on Profile 9 gives it a new profile name, and Profile 10 takes Profile 9.
+                    Click(host, "OnTlStpMnItmNewTabEverySearchClick");
+                    host.Tabs.SelectedTab = host.Tabs.Tabs[9];
+                    Ui.Settle();
+                    Click(host, "OnUbtnMainSearchClick");
+                    Assert.Equal("Profile 9 (20)", host.Tabs.Tabs[10].Text);
+
+                    // A saved search named Profile 15 leaves a gap that no renumbering closes; a new tab is last.
+                    Click(host, "OnTlStpMnItmNewTabClick");
+                    foreach (string[] astrSave in new[] { new[] { "10", "Profile 15" }, new[] { "1", "Oil news" } })
+                    {
+                        host.Tabs.SelectedTab = host.Tabs.Tabs[int.Parse(astrSave[0])];
+                        Ui.Settle();
+                        Click(host, "OnTlStpMnItmSaveSearchAsClick");
+                        Ui.Field<Control>(host.Page, "utxtSaveSearchName").Text = astrSave[1];
+                        Ui.Call(host.Page, "OnUbtnSaveClick", null, EventArgs.Empty);
+                    }
+                    Assert.Equal(new[] { "Headline News (10)", "Oil news (20)", "Profile 1 (20)", "Profile 2 (20)", "Profile 3 (20)", "Profile 4 (20)", "Profile 5 (20)",
+                        "Profile 6 (20)", "Profile 7 (20)", "Profile 8 (20)", "Profile 15 (20)", "new tab" }, TabTexts(host));
+                });
+            }
+        }
+
         [Fact]
         public void SwitchingTabsBringsBackTheTabsFiltersAndStory()
         {
@@ -363,6 +407,8 @@ namespace NewsReader.Tests
                     Ui.Settle();
                     string strName = host.Page.TabName;
                     Assert.Equal(strName + " (20)", host.Tabs.SelectedTab.Text);
+                    // A sector unchecked, and not searched, is set back with the tab's profile by the next page.
+                    UncheckFirstSector(host);
                     // The down arrow of the scroll bar, clicked until the last row is the first shown.
                     ScrollBar sbVertical = VerticalScrollBar(host);
                     for (int i = 0; i < 40 && host.Grid.Rows.Count == 20; i++)
@@ -378,8 +424,18 @@ namespace NewsReader.Tests
                     Assert.Equal("Intel unit prices initial public offering", host.Headlines[36]);
                     List<string> lstTimes = Column(host, "SortDateTime");
                     Assert.Equal(lstTimes.OrderByDescending(t => t, StringComparer.Ordinal), lstTimes);
+                    Assert.True(Item<CheckBox>(host, "chkSector").Checked);
+                    UncheckFirstSector(host);
+                    Assert.False(Item<CheckBox>(host, "chkSector").Checked);
                 });
             }
+        }
+
+        private static void UncheckFirstSector(TestHost host)
+        {
+            Ui.Call(host.Reader, "OnUtreeSectorMouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Item<Infragistics.Win.UltraWinTree.UltraTree>(host, "utreeSector").Nodes.Cast<Infragistics.Win.UltraWinTree.UltraTreeNode>().First().CheckedState = CheckState.Unchecked;
+            Ui.Settle(100);
         }
 
         [Fact]

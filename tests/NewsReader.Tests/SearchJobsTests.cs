@@ -137,6 +137,8 @@ namespace NewsReader.Tests
         {
             using (TestHost host = new TestHost())
             {
+                // Crude and oil, but not the phrase "crude oil".
+                File.AppendAllText(Path.Combine(host.DataFolder, "stories.txt"), "N2010|50|XOM|DJN|ERN|10|Exxon output steady|Crude supplies rose while oil demand held." + Environment.NewLine);
                 Ui.Run(() =>
                 {
                     host.Start();
@@ -158,6 +160,11 @@ namespace NewsReader.Tests
                     Assert.Equal("", F<Control>(host.Reader, "utxtKeywords").Text);
                     Assert.Equal("All", F<Control>(host.Reader, "uddbtnNewsTypes").Text);
                     Assert.Equal(lstTypes.Items.Count, lstTypes.CheckedItems.Count);
+
+                    // A quoted word, then a quoted phrase: both are required.
+                    Type(host, "utxtKeywords", "\"oil\" \"crude oil\"");
+                    Click(host.Reader, "OnUtxtSymbolKeywordKeyUp", null, new KeyEventArgs(Keys.Return));
+                    Assert.Equal(new[] { "N1001", "N1033" }, Ids(host));
                 });
             }
         }
@@ -365,9 +372,9 @@ namespace NewsReader.Tests
                     Type(host, "utxtKeywords", "oil");
                     Click(host.Reader, "OnUbtnAdvancedSearchClick");
                     Click(host.Reader, "OnTlStpMnItmSaveSearchAsClick");
-                    F<Control>(host.Page, "utxtSaveSearchName").Text = "Oil news";
+                    F<Control>(host.Page, "utxtSaveSearchName").Text = "Oil & gas = news";
                     Click(host.Page, "OnUbtnSaveClick");
-                    Assert.Equal("Oil news (4)", Tab(host));
+                    Assert.Equal("Oil & gas = news (4)", Tab(host));
                 });
             }
             using (TestHost host = new TestHost(strStore))
@@ -378,7 +385,7 @@ namespace NewsReader.Tests
                     Ui.Pump(() => host.Tabs.Tabs.Count == 2);
                     host.Tabs.SelectedTab = host.Tabs.Tabs[1];
                     Ui.Settle();
-                    Assert.Equal("Oil news (4)", Tab(host));
+                    Assert.Equal("Oil & gas = news (4)", Tab(host));
                     Assert.Equal(new[] { "N1001", "N1011", "N1019", "N1033" }, Ids(host));
                 });
             }
@@ -390,9 +397,22 @@ namespace NewsReader.Tests
         {
             using (TestHost host = new TestHost())
             {
+                // A bookmark whose expiry date has a one-digit month, before another.
+                StreamingNewsService engine = new StreamingNewsService(host.DataFolder, host.StoreFolder);
+                foreach (string strName in new[] { "Old one", "Other" })
+                {
+                    FPxComDictionaryClass objDict = new FPxComDictionaryClass();
+                    ((NETDataEngine.IPxComDictionary)objDict).Insert("REQUEST_TYPE", "SAVE");
+                    ((NETDataEngine.IPxComDictionary)objDict).Insert("STORY_NAME", strName);
+                    engine.ModifyStoryIntoDB(objDict);
+                }
+                string strStories = Path.Combine(host.StoreFolder, "SavedStories.xml");
+                File.WriteAllText(strStories, new System.Text.RegularExpressions.Regex("<STORY_EXPIRY_DATE>[^<]*").Replace(File.ReadAllText(strStories), "<STORY_EXPIRY_DATE>1/15/2027", 1));
                 Ui.Run(() =>
                 {
                     host.Start();
+                    Assert.Contains(MenuItems(host, "tlStpMnItmSavedStories"), i => i.Text == "Old one (expires 1/15/27)");
+                    Assert.Contains(MenuItems(host, "tlStpMnItmSavedStories"), i => i.Text.StartsWith("Other (expires "));
                     host.Mouse("OnMouseDown", 1, "Headline");
                     host.Mouse("OnMouseUp", 1, "Headline");
                     Ui.Settle();
@@ -407,6 +427,7 @@ namespace NewsReader.Tests
                     Assert.Contains(MenuItems(host, "tlStpMnItmSavedStories"), i => i.Text.StartsWith("My story (expires "));
                     Click(host.Reader, "OntlStpMnItmSaveSelectedStoryClick");
                     Assert.Contains(host.Page.lstSaveStory.Items.Cast<object>(), i => i.ToString().StartsWith("My story (expires "));
+                    Assert.Contains(host.Page.lstSaveStory.Items.Cast<object>(), i => i.ToString() == "Old one (expires 1/15/27)");
                     Click(host.Page, "OnUbtnCancelSaveStoryClick");
 
                     MenuClick(host, "tlStpMnItmSavedStories", "OnTlStpMnItmSavedStoriesDropDownItemClicked", "My story");

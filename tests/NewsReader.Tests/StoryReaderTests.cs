@@ -50,11 +50,17 @@ namespace NewsReader.Tests
                 Ui.Run(() =>
                 {
                     host.Start();
-                    string strHtml = Fqw(OpenStory(host, "N1002", "revenue")).StoryHtml;
+                    PxStoryReader.PxStoryReader reader = OpenStory(host, "N1002", "revenue");
+                    string strHtml = Fqw(reader).StoryHtml;
                     Assert.Contains("<h3 class=\"headline\">IBM reports quarterly", strHtml);
                     Assert.Contains("<b class=\"keyword\">revenue</b>", strHtml);
                     Assert.Contains("<span>Symbols:</span> IBM", strHtml);
                     Assert.Contains("<p>", strHtml);
+                    // Placed away from its window's corner and resized, the reader keeps its toolbar at its own top-left.
+                    reader.Dock = DockStyle.None;
+                    reader.Location = new System.Drawing.Point(40, 30);
+                    reader.Width -= 50;
+                    Assert.Equal(System.Drawing.Point.Empty, Ui.Field<Panel>(reader, "pnlReaderToolBar").Location);
                 });
             }
         }
