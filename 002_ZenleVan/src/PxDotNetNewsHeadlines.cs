@@ -597,12 +597,13 @@ namespace ZenleVan
 
                     int iTradeColumnFrom = 0;
 
-                    // Sums the widths of columns 1 up to the Trade column's visible position to
-                    // find its left edge. Columns are indexed by band index, not by visible
-                    // position, so this matches the screen only while the two orders agree.
-                    for (int intLoopCounter = 1; intLoopCounter < iVisibleColumnPosition; intLoopCounter++)
+                    // Sums the widths of the shown columns before the Trade column's visible position
+                    // to find its left edge, in whatever order the columns are shown.
+                    for (int intLoopCounter = 0; intLoopCounter < this.ugNewsHeadlines.DisplayLayout.Bands[0].Columns.Count; intLoopCounter++)
                     {
-                        iTradeColumnFrom = iTradeColumnFrom + this.ugNewsHeadlines.DisplayLayout.Bands[0].Columns[intLoopCounter].Width;
+                        UltraGridColumn objColumn = this.ugNewsHeadlines.DisplayLayout.Bands[0].Columns[intLoopCounter];
+                        if (!objColumn.Hidden && objColumn.Header.VisiblePosition < iVisibleColumnPosition)
+                            iTradeColumnFrom = iTradeColumnFrom + objColumn.Width;
                     }
                     int iTradeColumnX1Axis = iTradeColumnFrom;
                     int iTradeColumnX2Axis = iTradeColumnX1Axis + this.ugNewsHeadlines.DisplayLayout.Bands[0].Columns["Trade"].Width;

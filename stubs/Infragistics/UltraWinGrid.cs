@@ -714,6 +714,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         internal ColumnsCollection(UltraGridBand band) { this.band = band; }
 
+        public int Count { get { return items.Count; } }
         public UltraGridColumn this[int index] { get { return items[index]; } }
 
         public UltraGridColumn this[string key]
