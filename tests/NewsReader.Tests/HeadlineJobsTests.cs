@@ -229,6 +229,14 @@ namespace NewsReader.Tests
             }
         }
 
+        /// <summary>Starts the host with the configuration's maximum number of tabs set.</summary>
+        private static void StartWithMaxTabs(TestHost host, string strMaxTabs)
+        {
+            Dictionary<string, string> dictItems = new Dictionary<string, string>(TestHost.DefaultApplicationItems);
+            dictItems["STREAMING_NEWS/STREAMING_MAX_TABS"] = strMaxTabs;
+            host.Start(dictItems);
+        }
+
         [Fact]
         public void TabPastTheMaximumIsRefusedWithAMessage()
         {
@@ -236,9 +244,7 @@ namespace NewsReader.Tests
             {
                 Ui.Run(() =>
                 {
-                    Dictionary<string, string> dictItems = new Dictionary<string, string>(TestHost.DefaultApplicationItems);
-                    dictItems["STREAMING_NEWS/STREAMING_MAX_TABS"] = "2";
-                    host.Start(dictItems);
+                    StartWithMaxTabs(host, "2");
                     Click(host, "OnTlStpMnItmNewTabClick");
                     Click(host, "OnTlStpMnItmNewTabClick");
                     Ui.Pump(() => host.Messages.Count > 0);
@@ -305,9 +311,7 @@ namespace NewsReader.Tests
             {
                 Ui.Run(() =>
                 {
-                    Dictionary<string, string> dictItems = new Dictionary<string, string>(TestHost.DefaultApplicationItems);
-                    dictItems["STREAMING_NEWS/STREAMING_MAX_TABS"] = "1";
-                    host.Start(dictItems);
+                    StartWithMaxTabs(host, "1");
                     Click(host, "OnTlStpMnItmShowHideTabsClick");
                     // Hidden tabs allow one more: a search from the default tab opens it.
                     Click(host, "OnUbtnMainSearchClick");
@@ -338,9 +342,7 @@ namespace NewsReader.Tests
             {
                 Ui.Run(() =>
                 {
-                    Dictionary<string, string> dictItems = new Dictionary<string, string>(TestHost.DefaultApplicationItems);
-                    dictItems["STREAMING_NEWS/STREAMING_MAX_TABS"] = "12";
-                    host.Start(dictItems);
+                    StartWithMaxTabs(host, "12");
                     Click(host, "OnTlStpMnItmNewTabEverySearchClick");
                     for (int i = 1; i <= 10; i++)
                     {
