@@ -329,7 +329,7 @@ namespace ZenleVan
             this.ubtnSaveStory.Size = new System.Drawing.Size(58, 22);
             this.ubtnSaveStory.TabIndex = 2;
             this.ubtnSaveStory.Text = "Save";
-            this.ubtnSaveStory.Click += new System.EventHandler(this.OnubtnSaveStoryClick);
+            this.ubtnSaveStory.Click += new System.EventHandler(this.OnUbtnSaveStoryClick);
             // 
             // ugNewsHeadlines
             // 
@@ -516,7 +516,7 @@ namespace ZenleVan
             // 
             // timerStory
             // 
-            this.timerStory.Tick += new System.EventHandler(this.timer1_Tick);
+            this.timerStory.Tick += new System.EventHandler(this.timerStory_Tick);
             // 
             // PxDotNetNewsHeadlines
             // 

@@ -231,7 +231,7 @@ namespace ZenleVan
 
         // News Headline from
         // user clicking Save button in save story popup
-        public void OnubtnSaveStoryClick(object sender, System.EventArgs e)
+        public void OnUbtnSaveStoryClick(object sender, System.EventArgs e)
         {
             try
             {
@@ -274,7 +274,7 @@ namespace ZenleVan
             }
             catch (Exception exp)
             {
-                string strLog = String.Format(objParentNewsReader.strLogFormat, "PxDotNetNewsHeadlines::OnubtnSaveStoryClick", exp.Message);
+                string strLog = String.Format(objParentNewsReader.strLogFormat, "PxDotNetNewsHeadlines::OnUbtnSaveStoryClick", exp.Message);
                 m_IPxTrace.PrintCMask(MaskFlags.MaskExceptionHandling, strLog);
             }
         }
@@ -828,7 +828,7 @@ namespace ZenleVan
 
         // News Headline from
         // user Changing SelectedIndex in grid        
-        private void timer1_Tick(object sender, System.EventArgs e)
+        private void timerStory_Tick(object sender, System.EventArgs e)
         {
 
             // One-shot tick: the timer is stopped so that it fires once per settled selection.

@@ -106,7 +106,7 @@ namespace ZenleVan
             this.tlStpMnItmTopStories = new System.Windows.Forms.ToolStripMenuItem();
             this.tlStpMnItmUSMarkets = new System.Windows.Forms.ToolStripMenuItem();
             this.tlStpMnItmEarnings = new System.Windows.Forms.ToolStripMenuItem();
-            this.tlStpMnItmMergersAndAcquistions = new System.Windows.Forms.ToolStripMenuItem();
+            this.tlStpMnItmMergersAndAcquisitions = new System.Windows.Forms.ToolStripMenuItem();
             this.tlStpMnItmUpgradesAndDowngrades = new System.Windows.Forms.ToolStripMenuItem();
             this.tlStpMnItmCorporateActions = new System.Windows.Forms.ToolStripMenuItem();
             this.tlStpMnItmInsiderTrading = new System.Windows.Forms.ToolStripMenuItem();
@@ -165,7 +165,7 @@ namespace ZenleVan
             this.ulblTimeframe = new Infragistics.Win.Misc.UltraLabel();
             this.ulblSector = new Infragistics.Win.Misc.UltraLabel();
             this.ulblProvider = new Infragistics.Win.Misc.UltraLabel();
-            this.ulblPositions = new Infragistics.Win.Misc.UltraLabel();
+            this.ulblLists = new Infragistics.Win.Misc.UltraLabel();
             this.uddbtnTimeFrame = new Infragistics.Win.Misc.UltraDropDownButton();
             this.uddbtnProvider = new Infragistics.Win.Misc.UltraDropDownButton();
             this.uddbtnSector = new Infragistics.Win.Misc.UltraDropDownButton();
@@ -207,7 +207,7 @@ namespace ZenleVan
             this.tlStpMnItmSelectAll = new System.Windows.Forms.ToolStripMenuItem();
             this.tlStpMnItmCopy = new System.Windows.Forms.ToolStripMenuItem();
             this.SearchCombo = new Infragistics.Win.UltraWinGrid.UltraCombo();
-            this.upccQuickSearch = new Infragistics.Win.Misc.UltraDropDownButton();
+            this.uddbtnQuickSearch = new Infragistics.Win.Misc.UltraDropDownButton();
             this.btnSavedSearch = new Infragistics.Win.Misc.UltraDropDownButton();
             this.tooltipShow = new System.Windows.Forms.ToolTip(this.components);
             this.saveSearchContainer = new Infragistics.Win.Misc.UltraPopupControlContainer(this.components);
@@ -278,7 +278,7 @@ namespace ZenleVan
             this.chkdlstNewsTypes.Size = new System.Drawing.Size(194, 109);
             this.chkdlstNewsTypes.TabIndex = 2;
             this.chkdlstNewsTypes.ThreeDCheckBoxes = true;
-            this.chkdlstNewsTypes.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.OnChkdlstNewsTyesItemCheck);
+            this.chkdlstNewsTypes.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.OnChkdlstNewsTypesItemCheck);
             // 
             // upccSector
             // 
@@ -589,7 +589,7 @@ namespace ZenleVan
             this.tlStpMnItmTopStories,
             this.tlStpMnItmUSMarkets,
             this.tlStpMnItmEarnings,
-            this.tlStpMnItmMergersAndAcquistions,
+            this.tlStpMnItmMergersAndAcquisitions,
             this.tlStpMnItmUpgradesAndDowngrades,
             this.tlStpMnItmCorporateActions,
             this.tlStpMnItmInsiderTrading,
@@ -652,11 +652,11 @@ namespace ZenleVan
             this.tlStpMnItmEarnings.Size = new System.Drawing.Size(215, 22);
             this.tlStpMnItmEarnings.Text = "Earnings";
             // 
-            // tlStpMnItmMergersAndAcquistions
+            // tlStpMnItmMergersAndAcquisitions
             // 
-            this.tlStpMnItmMergersAndAcquistions.Name = "tlStpMnItmMergersAndAcquistions";
-            this.tlStpMnItmMergersAndAcquistions.Size = new System.Drawing.Size(215, 22);
-            this.tlStpMnItmMergersAndAcquistions.Text = "Mergers and Acquisitions";
+            this.tlStpMnItmMergersAndAcquisitions.Name = "tlStpMnItmMergersAndAcquisitions";
+            this.tlStpMnItmMergersAndAcquisitions.Size = new System.Drawing.Size(215, 22);
+            this.tlStpMnItmMergersAndAcquisitions.Text = "Mergers and Acquisitions";
             // 
             // tlStpMnItmUpgradesAndDowngrades
             // 
@@ -737,7 +737,7 @@ namespace ZenleVan
             this.tlStpMnItmSaveSelectedStory.Name = "tlStpMnItmSaveSelectedStory";
             this.tlStpMnItmSaveSelectedStory.Size = new System.Drawing.Size(194, 22);
             this.tlStpMnItmSaveSelectedStory.Text = "Bookmark Selected Story";
-            this.tlStpMnItmSaveSelectedStory.Click += new System.EventHandler(this.OntlStpMnItmSaveSelectedStoryClick);
+            this.tlStpMnItmSaveSelectedStory.Click += new System.EventHandler(this.OnTlStpMnItmSaveSelectedStoryClick);
             // 
             // toolStripSeparator3
             // 
@@ -1198,7 +1198,7 @@ namespace ZenleVan
             this.tlpnlAdvancedToolbar.Controls.Add(this.ulblTimeframe, 2, 0);
             this.tlpnlAdvancedToolbar.Controls.Add(this.ulblSector, 4, 0);
             this.tlpnlAdvancedToolbar.Controls.Add(this.ulblProvider, 3, 0);
-            this.tlpnlAdvancedToolbar.Controls.Add(this.ulblPositions, 5, 0);
+            this.tlpnlAdvancedToolbar.Controls.Add(this.ulblLists, 5, 0);
             this.tlpnlAdvancedToolbar.Controls.Add(this.uddbtnTimeFrame, 2, 1);
             this.tlpnlAdvancedToolbar.Controls.Add(this.uddbtnProvider, 3, 1);
             this.tlpnlAdvancedToolbar.Controls.Add(this.uddbtnSector, 4, 1);
@@ -1342,7 +1342,7 @@ namespace ZenleVan
             this.ulblProvider.TabIndex = 6;
             this.ulblProvider.Text = "Providers";
             // 
-            // ulblPositions
+            // ulblLists
             // 
             appearance15_6.BackColor = System.Drawing.Color.Transparent;
             appearance15_6.BackColor2 = System.Drawing.Color.Transparent;
@@ -1350,15 +1350,15 @@ namespace ZenleVan
             appearance15_6.ForeColor = System.Drawing.Color.White;
             appearance15_6.TextHAlignAsString = "Center";
             appearance15_6.TextVAlignAsString = "Bottom";
-            this.ulblPositions.Appearance = appearance15_6;
-            this.ulblPositions.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.ulblPositions.Font = new System.Drawing.Font("Tahoma", 8.25F);
-            this.ulblPositions.Location = new System.Drawing.Point(481, 1);
-            this.ulblPositions.Margin = new System.Windows.Forms.Padding(1, 1, 1, 0);
-            this.ulblPositions.Name = "ulblPositions";
-            this.ulblPositions.Size = new System.Drawing.Size(90, 17);
-            this.ulblPositions.TabIndex = 8;
-            this.ulblPositions.Text = "Lists";
+            this.ulblLists.Appearance = appearance15_6;
+            this.ulblLists.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ulblLists.Font = new System.Drawing.Font("Tahoma", 8.25F);
+            this.ulblLists.Location = new System.Drawing.Point(481, 1);
+            this.ulblLists.Margin = new System.Windows.Forms.Padding(1, 1, 1, 0);
+            this.ulblLists.Name = "ulblLists";
+            this.ulblLists.Size = new System.Drawing.Size(90, 17);
+            this.ulblLists.TabIndex = 8;
+            this.ulblLists.Text = "Lists";
             // 
             // uddbtnTimeFrame
             // 
@@ -1424,7 +1424,7 @@ namespace ZenleVan
             this.uddbtnSector.TabIndex = 23;
             this.uddbtnSector.Text = "All";
             this.tooltipShow.SetToolTip(this.uddbtnSector, "Select sectors and click search above.");
-            this.uddbtnSector.ClosedUp += new System.EventHandler(this.OnUddSectorClosedUp);
+            this.uddbtnSector.ClosedUp += new System.EventHandler(this.OnUddbtnSectorClosedUp);
             // 
             // uddbtnLists
             // 
@@ -1623,7 +1623,7 @@ namespace ZenleVan
             this.tlStpMnItmSaveStoryAs.Name = "tlStpMnItmSaveStoryAs";
             this.tlStpMnItmSaveStoryAs.Size = new System.Drawing.Size(196, 22);
             this.tlStpMnItmSaveStoryAs.Text = "Save Bookmark";
-            this.tlStpMnItmSaveStoryAs.Click += new System.EventHandler(this.OntlStpMnItmSaveStoryAsClick); 
+            this.tlStpMnItmSaveStoryAs.Click += new System.EventHandler(this.OnTlStpMnItmSaveStoryAsClick); 
             // 
             // tlStpSpFirst
             // 
@@ -1873,19 +1873,19 @@ namespace ZenleVan
             this.SearchCombo.Size = new System.Drawing.Size(127, 22);
             this.SearchCombo.TabIndex = 6;
             // 
-            // upccQuickSearch
+            // uddbtnQuickSearch
             // 
             appearance24.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
-            this.upccQuickSearch.Appearance = appearance24;
-            this.upccQuickSearch.ButtonStyle = Infragistics.Win.UIElementButtonStyle.Flat;
-            this.upccQuickSearch.Location = new System.Drawing.Point(364, 7);
-            this.upccQuickSearch.Name = "upccQuickSearch";
-            this.upccQuickSearch.Size = new System.Drawing.Size(96, 23);
-            this.upccQuickSearch.Style = Infragistics.Win.Misc.SplitButtonDisplayStyle.DropDownButtonOnly;
-            this.upccQuickSearch.TabIndex = 7;
-            this.upccQuickSearch.Text = "Quick Search";
-            this.upccQuickSearch.UseFlatMode = Infragistics.Win.DefaultableBoolean.False;
-            this.upccQuickSearch.UseOsThemes = Infragistics.Win.DefaultableBoolean.False;
+            this.uddbtnQuickSearch.Appearance = appearance24;
+            this.uddbtnQuickSearch.ButtonStyle = Infragistics.Win.UIElementButtonStyle.Flat;
+            this.uddbtnQuickSearch.Location = new System.Drawing.Point(364, 7);
+            this.uddbtnQuickSearch.Name = "uddbtnQuickSearch";
+            this.uddbtnQuickSearch.Size = new System.Drawing.Size(96, 23);
+            this.uddbtnQuickSearch.Style = Infragistics.Win.Misc.SplitButtonDisplayStyle.DropDownButtonOnly;
+            this.uddbtnQuickSearch.TabIndex = 7;
+            this.uddbtnQuickSearch.Text = "Quick Search";
+            this.uddbtnQuickSearch.UseFlatMode = Infragistics.Win.DefaultableBoolean.False;
+            this.uddbtnQuickSearch.UseOsThemes = Infragistics.Win.DefaultableBoolean.False;
             // 
             // btnSavedSearch
             // 
@@ -1912,7 +1912,7 @@ namespace ZenleVan
             // 
             this.Controls.Add(this.spltReader);
             this.Controls.Add(this.SearchCombo);
-            this.Controls.Add(this.upccQuickSearch);
+            this.Controls.Add(this.uddbtnQuickSearch);
             this.Controls.Add(this.btnSavedSearch);
             this.Controls.Add(this.AdvancedSearch);
             this.Name = "PxDotNetNewsReader";

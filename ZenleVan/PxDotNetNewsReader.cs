@@ -120,7 +120,7 @@ namespace ZenleVan
         private System.Windows.Forms.SplitContainer spltReader;
         private System.Windows.Forms.WebBrowser NewsStoryBrowser;
         private Infragistics.Win.UltraWinGrid.UltraCombo SearchCombo;
-        private Infragistics.Win.Misc.UltraDropDownButton upccQuickSearch;
+        private Infragistics.Win.Misc.UltraDropDownButton uddbtnQuickSearch;
         private Infragistics.Win.Misc.UltraDropDownButton btnSavedSearch;
         private Infragistics.Win.Misc.UltraButton AdvancedSearch;
         public Infragistics.Win.UltraWinTabControl.UltraTabControl utabctrlProfile;
@@ -174,7 +174,7 @@ namespace ZenleVan
         /// This stays 0 until a splitter position is stored. Because the field is public, code
         /// outside the control can read or set it.
         /// </summary>
-        public int iSpliterTop = 0;
+        public int iSplitterTop = 0;
         private System.Windows.Forms.Panel pnlSector;
         private System.Windows.Forms.CheckBox chkSector;
         private Infragistics.Win.Misc.UltraPopupControlContainer upccSector;
@@ -209,7 +209,7 @@ namespace ZenleVan
         private System.Windows.Forms.ToolStripMenuItem tlStpMnItmWatchlistNews;
         private System.Windows.Forms.ToolStripMenuItem tlStpMnItmOpenOrders;
         private System.Windows.Forms.ToolStripMenuItem tlStpMnItmUSMarkets;
-        private System.Windows.Forms.ToolStripMenuItem tlStpMnItmMergersAndAcquistions;
+        private System.Windows.Forms.ToolStripMenuItem tlStpMnItmMergersAndAcquisitions;
         private System.Windows.Forms.ToolStripMenuItem tlStpMnItmTopStories;
         private System.Windows.Forms.ToolStripMenuItem tlStpMnItmEarnings;
         private System.Windows.Forms.ToolStripSeparator tlStpSpSavedSearches;
@@ -247,7 +247,7 @@ namespace ZenleVan
         private Infragistics.Win.Misc.UltraLabel ulblTimeframe;
         private Infragistics.Win.Misc.UltraLabel ulblSector;
         private Infragistics.Win.Misc.UltraLabel ulblProvider;
-        private Infragistics.Win.Misc.UltraLabel ulblPositions;
+        private Infragistics.Win.Misc.UltraLabel ulblLists;
         private Infragistics.Win.Misc.UltraDropDownButton uddbtnTimeFrame;
         private Infragistics.Win.Misc.UltraDropDownButton uddbtnProvider;
         private Infragistics.Win.Misc.UltraDropDownButton uddbtnSector;
@@ -277,7 +277,7 @@ namespace ZenleVan
         /// <summary>
         /// This defaults to false, so streaming quotes stay off until configuration turns them on.
         /// </summary>
-        internal bool m_bEnableSteamingQuotes = false;
+        internal bool m_bEnableStreamingQuotes = false;
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripButton toolStripButton1;
         private System.Windows.Forms.ToolStripButton toolStripButton2;
@@ -340,7 +340,7 @@ namespace ZenleVan
         /// <summary>
         /// The rename target starts as a fresh default structStory, so the field is never null.
         /// </summary>
-        private structStory stRenameStroy = new structStory();
+        private structStory stRenameStory = new structStory();
         /// <summary>
         /// The count of open profiles starts at zero.
         /// </summary>
@@ -390,7 +390,7 @@ namespace ZenleVan
             fpPreferenceService.PreferenceSetException += PreferenceSetException;
 
             ReadPreferences(0);
-            objFQW = new StreamingNewsFQW.FloatingQuoteWindow(m_bEnableSteamingQuotes);
+            objFQW = new StreamingNewsFQW.FloatingQuoteWindow(m_bEnableStreamingQuotes);
             objFQW.SetStoryPreferences(true);
 
             m_bIsLinked = bIsLinked;
@@ -404,7 +404,7 @@ namespace ZenleVan
             {
                 HideShowTab();
             }
-            iSpliterTop = spltReader.SplitterDistance;
+            iSplitterTop = spltReader.SplitterDistance;
             m_bInitialUpdate = true;
         }
 

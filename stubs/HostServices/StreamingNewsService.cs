@@ -675,7 +675,7 @@ namespace HostServices
         }
 
         /// <summary>
-        /// The filters of a search header (newsreader-jobs §4.1).
+        /// The filters of a search header.
         /// </summary>
         private sealed class Filter
         {

@@ -417,7 +417,7 @@ namespace ZenleVan
                         string strTempName = strNamePreviousTab.Substring(0, 7);
                         if (strTempName.Equals("Profile"))
                         {
-                            SavePofileNameReorganized(iSelectedTabIndex, strNamePreviousTab);
+                            SaveProfileNameReorganized(iSelectedTabIndex, strNamePreviousTab);
                         }
                     }
                 }
@@ -514,7 +514,7 @@ namespace ZenleVan
             string strDefaultTabPreference = string.Empty;
             string strFlashHeadlines = "N";
             string strUseTabs = "Y";
-            CallMe objDelHide;
+            MethodInvoker objDelHide;
 
             string strConfigMaxTabs = spConfigService.GetApplicationItem(STR_CONFIG_STREAMING_NEWS, STR_CONFIG_STREAMING_MAX_TABS);
             string strConfigStreamingQuotes = spConfigService.GetApplicationItem(STR_CONFIG_STREAMING_NEWS, STR_CONFIG_ENABLE_STREAMING_QUOTES);
@@ -534,7 +534,7 @@ namespace ZenleVan
                 }
             }
 
-            m_bEnableSteamingQuotes = false;
+            m_bEnableStreamingQuotes = false;
 
             if (!string.IsNullOrEmpty(strConfigStreamingQuotes))
             {
@@ -543,7 +543,7 @@ namespace ZenleVan
                 strConfigStreamingQuotes = strConfigStreamingQuotes.ToUpper();
                 if (strConfigStreamingQuotes.Equals(STR_TRUE))
                 {
-                    m_bEnableSteamingQuotes = true;
+                    m_bEnableStreamingQuotes = true;
                 }
             }
 
@@ -595,7 +595,7 @@ namespace ZenleVan
                         iCallCount = iCallCount + 1;
                         bOldUseTab = bUseTabs;
 
-                        objDelHide = new CallMe(HideShowTab);
+                        objDelHide = new MethodInvoker(HideShowTab);
                         this.BeginInvoke(objDelHide);
                     }
                     break;
@@ -706,7 +706,7 @@ namespace ZenleVan
                         objdropdownitem = new ToolStripMenuItem();
                         objdropdownitem.Name = ((string)dr[STR_PROFILE_NAME]);
                         objdropdownitem.Text = ((string)dr[STR_PROFILE_NAME]);
-                        objdropdownitem.MouseDown += new MouseEventHandler(OnTlSampleItemMouseDown);
+                        objdropdownitem.MouseDown += new MouseEventHandler(OnTlStpMnItmSavedSearchMouseDown);
                         tlStpMnItmSavedSearches.DropDownItems.Add(objdropdownitem);
                     }
                 }
@@ -761,7 +761,7 @@ namespace ZenleVan
                             objdropdownitem.Text += expirydate;
                             objdropdownitem.Text += ")";
                         }
-                        objdropdownitem.MouseDown += new MouseEventHandler(OnTlSampleItemSaveStoryMouseDown);
+                        objdropdownitem.MouseDown += new MouseEventHandler(OnTlStpMnItmSavedStoryMouseDown);
                         tlStpMnItmSavedStories.DropDownItems.Add(objdropdownitem);
                     }
                 }

@@ -63,7 +63,7 @@ namespace ZenleVan
         {
             // The splitter position is kept so that later size changes can return the tab control
             // to this height.
-            iSpliterTop = e.SplitY;
+            iSplitterTop = e.SplitY;
             utabctrlProfile.Height = e.SplitY - utabctrlProfile.Location.Y;
             CalculateSplitter();
         }
@@ -72,7 +72,7 @@ namespace ZenleVan
         {
             // The tab control height is held at the last splitter position, measured from the
             // control's own top edge.
-            utabctrlProfile.Height = iSpliterTop - utabctrlProfile.Location.Y;
+            utabctrlProfile.Height = iSplitterTop - utabctrlProfile.Location.Y;
         }
 
         #endregion
@@ -464,7 +464,7 @@ namespace ZenleVan
             strFirstNodeName = string.Empty;
 
             IterateAllNodes(utreeUISearch, CheckState.Unchecked, false);
-            ArrayProfileNodes = strNodeStatus.Split(strAndSeparator, StringSplitOptions.RemoveEmptyEntries);
+            ArrayProfileNodes = strNodeStatus.Split(strPipeSeparator, StringSplitOptions.RemoveEmptyEntries);
 
             // A single token is either a bare node name or the "None," form written by
             // GetNodeStatusInString; it checks a matching parent together with all of its

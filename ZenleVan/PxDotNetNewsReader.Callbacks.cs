@@ -52,7 +52,7 @@ namespace ZenleVan
 
         private Boolean bIsStreamingConnected = true;
         private string[] strCommaSeparator = new string[] { "," };
-        private string[] strAndSeparator = new string[] { "|" };
+        private string[] strPipeSeparator = new string[] { "|" };
         private string[] strColonSeparator = new string[] { ":" };
 
         private string strSymbol = String.Empty;

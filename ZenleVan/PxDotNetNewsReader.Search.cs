@@ -749,7 +749,7 @@ namespace ZenleVan
             }
 
             //Height of the tab control based on the gap between the top and bottom of the News Reader
-            utabctrlProfile.Height = iSpliterTop - utabctrlProfile.Location.Y;
+            utabctrlProfile.Height = iSplitterTop - utabctrlProfile.Location.Y;
 
 
         }
@@ -810,7 +810,7 @@ namespace ZenleVan
                     }
 
                     //To Set the height of the tab control based on the gap with the spliter control
-                    utabctrlProfile.Height = iSpliterTop - utabctrlProfile.Location.Y;
+                    utabctrlProfile.Height = iSplitterTop - utabctrlProfile.Location.Y;
 
                     // Each tab page holds its headlines control under the same key as the tab.
                     PxDotNetNewsHeadlines focusHeadlines = (PxDotNetNewsHeadlines)utabctrlProfile.SelectedTab.TabPage.Controls[utabctrlProfile.SelectedTab.Key];

@@ -193,7 +193,7 @@ namespace ZenleVan
                 //the reorg should not be done for non-profile type tabs
                 if (strSubWord.Equals("Profile"))
                 {
-                    PofileNameReorganized(iIndex, strName);
+                    ProfileNameReorganized(iIndex, strName);
                 }
             }
         }
@@ -217,7 +217,7 @@ namespace ZenleVan
             SaveSearch();
         }
 
-        private void OntlStpMnItmSaveStoryAsClick(object sender, EventArgs e)
+        private void OnTlStpMnItmSaveStoryAsClick(object sender, EventArgs e)
         {
             SaveStory();
         }
@@ -680,7 +680,7 @@ namespace ZenleVan
             */
             bIsSectorNodeUserClickEvent = true;
         }
-        private void OnChkdlstNewsTyesItemCheck(object sender, ItemCheckEventArgs e)
+        private void OnChkdlstNewsTypesItemCheck(object sender, ItemCheckEventArgs e)
         {
             try
             {
@@ -711,7 +711,7 @@ namespace ZenleVan
             }
             catch (Exception ex)
             {
-                string strMsg = string.Format(strLogFormat, "PxDotNetNewsReader::OnChkdlstNewsTyesItemCheck", ex.Message);
+                string strMsg = string.Format(strLogFormat, "PxDotNetNewsReader::OnChkdlstNewsTypesItemCheck", ex.Message);
                 m_IPxTrace.PrintCMask(MaskFlags.m_logERROR, strMsg);
             }
         }

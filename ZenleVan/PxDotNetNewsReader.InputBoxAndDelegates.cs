@@ -107,14 +107,14 @@ namespace ZenleVan
 
                 /// <summary>
                 /// Closes first and then resets the parent's rename state, so the parent's
-                /// InitRenameStroyStruct runs after the modal loop has been told to end.
+                /// InitRenameStoryStruct runs after the modal loop has been told to end.
                 /// </summary>
                 private void OnUbtnCancelRenameStoryClick(object sender, System.EventArgs e)
                 {
                     try
                     {
                         this.Close();
-                        objParentNewsReader.InitRenameStroyStruct();
+                        objParentNewsReader.InitRenameStoryStruct();
                     }
                     catch (Exception ex)
                     {
@@ -185,12 +185,6 @@ namespace ZenleVan
             #endregion Events
 
             #region Delegates
-
-            /// <summary>
-            /// Parameterless callback type, usable with Control.Invoke to marshal work onto the UI
-            /// thread.
-            /// </summary>
-            public delegate void CallMe();
 
             /// <summary>
             /// Updates the current view of a news headline.

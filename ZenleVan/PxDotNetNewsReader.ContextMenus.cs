@@ -505,7 +505,7 @@ namespace ZenleVan
             
             // Height is recomputed from the splitter top after the move, so the tab control always
             // ends at the splitter whichever way it shifted.
-            utabctrlProfile.Height = iSpliterTop - utabctrlProfile.Location.Y;
+            utabctrlProfile.Height = iSplitterTop - utabctrlProfile.Location.Y;
            
             //Sending Caption name to container
             NETPxCOMUtilities.IPxComDictionary objdictionary = new NETPxCOMUtilities.FPxComDictionaryClass();
@@ -891,7 +891,7 @@ namespace ZenleVan
         /// </summary>
         /// <param name="sender"> Message sender</param>
         /// <param name="e"> Event associated with mouse click</param>
-        private void OntlStpMnItmSaveSelectedStoryClick(object sender, System.EventArgs e)
+        private void OnTlStpMnItmSaveSelectedStoryClick(object sender, System.EventArgs e)
         {
             SaveStory();
         }

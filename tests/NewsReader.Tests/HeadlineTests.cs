@@ -13,7 +13,7 @@ namespace NewsReader.Tests
     /// The news reader's headlines, stories, tabs, paging, sorting and close, in the example host
     /// on the stand-in engine.
     /// </summary>
-    public class HeadlineJobsTests
+    public class HeadlineTests
     {
         /// <summary>Clicks a menu item of the news reader through its handler.</summary>
         private static void Click(TestHost host, string strHandler)

@@ -20,7 +20,7 @@ namespace ZenleVan
     {
         #region Methods
 
-        private void PofileNameReorganized(int iSelectedTab, string strSelectedTabName)
+        private void ProfileNameReorganized(int iSelectedTab, string strSelectedTabName)
         {
             try
             {
@@ -160,15 +160,15 @@ namespace ZenleVan
             }
             catch (Exception ExceptionSource)
             {
-                string strLogString = String.Format(strLogFormat, "PxDotNetNewsReader::PofileNameReorganized", ExceptionSource.Message);
+                string strLogString = String.Format(strLogFormat, "PxDotNetNewsReader::ProfileNameReorganized", ExceptionSource.Message);
                 m_IPxTrace.PrintCMask(MaskFlags.MASK_TRACE_POSITION_CALC_ERROR, strLogString);
             }
         }
         /// <summary>
-        /// Same renumbering as PofileNameReorganized, but saved-search tabs are renumbered too,
+        /// Same renumbering as ProfileNameReorganized, but saved-search tabs are renumbered too,
         /// because there is no SAVE_SEARCH check.
         /// </summary>
-        private void SavePofileNameReorganized(int iSelectedTab, string strSelectedTabName)
+        private void SaveProfileNameReorganized(int iSelectedTab, string strSelectedTabName)
         {
             try
             {
@@ -278,7 +278,7 @@ namespace ZenleVan
             }
             catch (Exception ExceptionSource)
             {
-                string strLogString = String.Format(strLogFormat, "PxDotNetNewsReader::SavePofileNameReorganized", ExceptionSource.Message);
+                string strLogString = String.Format(strLogFormat, "PxDotNetNewsReader::SaveProfileNameReorganized", ExceptionSource.Message);
                 m_IPxTrace.PrintCMask(MaskFlags.MASK_TRACE_POSITION_CALC_ERROR, strLogString);
 
             }
@@ -290,7 +290,7 @@ namespace ZenleVan
         /// "Profile 1" and "Profile 4", it becomes "Profile 5". With no numbered tabs, M is 0 and
         /// the result is "Profile 1".
         /// </summary>
-        private void DeletePofileNameReorganized(string strkey, string strSelectedTabName)
+        private void DeleteProfileNameReorganized(string strkey, string strSelectedTabName)
         {
             try
             {
@@ -352,7 +352,7 @@ namespace ZenleVan
             }
             catch (Exception ExceptionSource)
             {
-                string strLogString = String.Format(strLogFormat, "PxDotNetNewsReader::DeletePofileNameReorganized", ExceptionSource.Message);
+                string strLogString = String.Format(strLogFormat, "PxDotNetNewsReader::DeleteProfileNameReorganized", ExceptionSource.Message);
                 m_IPxTrace.PrintCMask(MaskFlags.MASK_TRACE_POSITION_CALC_ERROR, strLogString);
             }
         }
@@ -662,7 +662,7 @@ namespace ZenleVan
         /// <summary>
         /// Right-click on a saved-search item shows a one-item Delete menu at the cursor.
         /// </summary>
-        private void OnTlSampleItemMouseDown(object sender, MouseEventArgs e)
+        private void OnTlStpMnItmSavedSearchMouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {
@@ -699,7 +699,7 @@ namespace ZenleVan
         /// <summary>
         /// This is the same pattern for saved stories, with both Delete and Rename.
         /// </summary>
-        private void OnTlSampleItemSaveStoryMouseDown(object sender, MouseEventArgs e)
+        private void OnTlStpMnItmSavedStoryMouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {
@@ -727,7 +727,7 @@ namespace ZenleVan
             {
                 ToolStripMenuItem tsmiBuffer = (ToolStripMenuItem)((ContextMenuStrip)sender).Tag;
                 // Dispatch uses the item text, so these labels must match the strings added in
-                // OnTlSampleItemSaveStoryMouseDown.
+                // OnTlStpMnItmSavedStoryMouseDown.
                 string strEventName = e.ClickedItem.ToString();
                 switch (strEventName)
                 {
@@ -736,9 +736,9 @@ namespace ZenleVan
                         DeleteStory(tsmiBuffer.Name);
                         break;
                     case "Rename":
-                        // This fills stRenameStroy before the dialog opens, so RenameStoriesClick
+                        // This fills stRenameStory before the dialog opens, so RenameStoriesClick
                         // can use it.
-                        GetRenameStroyDetails(tsmiBuffer.Name, ref stRenameStroy);
+                        GetRenameStoryDetails(tsmiBuffer.Name, ref stRenameStory);
                         tlStpMnItmSavedStories.DropDown.Close();
                         InputBox objInputBox = new InputBox();
                         InputBoxResult RenameResult = objInputBox.Show(tsmiBuffer.Name);

@@ -11,11 +11,11 @@ using Xunit;
 namespace NewsReader.Tests
 {
     /// <summary>
-    /// The news reader's searches and saved items (PLAN §6 jobs 5-9) in the example host on the
+    /// The news reader's searches and saved items in the example host on the
     /// stand-in engine: simple, advanced and quick searches, OpenNewsTool, saved searches and
     /// saved stories.
     /// </summary>
-    public class SearchJobsTests
+    public class SearchTests
     {
         private static T F<T>(object obj, string strField)
         {
@@ -199,7 +199,7 @@ namespace NewsReader.Tests
                     Click(host.Reader, "OnUbtnClearClick");
                     F<CheckBox>(host.Reader, "chkSector").Checked = false;
                     Click(host.Reader, "OnChkSectorClick");
-                    CheckNode(host, "utreeSector", "Health Care", "OnUtreeSectorMouseDown", "OnUddSectorClosedUp");
+                    CheckNode(host, "utreeSector", "Health Care", "OnUtreeSectorMouseDown", "OnUddbtnSectorClosedUp");
                     Assert.Equal("Health Care", F<Control>(host.Reader, "uddbtnSector").Text);
                     Click(host.Reader, "OnUbtnAdvancedSearchClick");
                     Assert.Equal(new[] { "N1009", "N1024", "N1029" }, Ids(host));
@@ -418,14 +418,14 @@ namespace NewsReader.Tests
                     Ui.Settle();
                     string strHeadline = host.Headlines[1];
                     string strId = Ids(host)[1];
-                    Click(host.Reader, "OntlStpMnItmSaveSelectedStoryClick");
+                    Click(host.Reader, "OnTlStpMnItmSaveSelectedStoryClick");
                     Assert.Equal(strHeadline.Substring(0, 22) + "...", F<Control>(host.Page, "utxtSaveStoryName").Text);
                     F<Control>(host.Page, "utxtSaveStoryName").Text = "My story";
-                    Click(host.Page, "OnubtnSaveStoryClick");
+                    Click(host.Page, "OnUbtnSaveStoryClick");
                     Assert.Contains("<STORY_NAME>My story</STORY_NAME>", Store(host, "SavedStories.xml"));
                     Assert.Contains("<STORY_ID>" + strId + "</STORY_ID>", Store(host, "SavedStories.xml"));
                     Assert.Contains(MenuItems(host, "tlStpMnItmSavedStories"), i => i.Text.StartsWith("My story (expires "));
-                    Click(host.Reader, "OntlStpMnItmSaveSelectedStoryClick");
+                    Click(host.Reader, "OnTlStpMnItmSaveSelectedStoryClick");
                     Assert.Contains(host.Page.lstSaveStory.Items.Cast<object>(), i => i.ToString().StartsWith("My story (expires "));
                     Assert.Contains(host.Page.lstSaveStory.Items.Cast<object>(), i => i.ToString() == "Old one (expires 1/15/27)");
                     Click(host.Page, "OnUbtnCancelSaveStoryClick");
@@ -457,9 +457,9 @@ namespace NewsReader.Tests
                 Ui.Run(() =>
                 {
                     host.Start();
-                    Click(host.Reader, "OntlStpMnItmSaveSelectedStoryClick");
+                    Click(host.Reader, "OnTlStpMnItmSaveSelectedStoryClick");
                     F<Control>(host.Page, "utxtSaveStoryName").Text = "Gone";
-                    Click(host.Page, "OnubtnSaveStoryClick");
+                    Click(host.Page, "OnUbtnSaveStoryClick");
                     // The engine no longer has the bookmarked story.
                     F<System.Data.DataSet>(host.Reader, "dsSavedStories").Tables["STORIES"].Rows[0]["STORY_ID"] = "N9999";
                     MenuClick(host, "tlStpMnItmSavedStories", "OnTlStpMnItmSavedStoriesDropDownItemClicked", "Gone");

@@ -94,7 +94,7 @@ namespace ZenleVan
                     {
                         string strStory_ID = "";
                         string strHeadline = "";
-                        GetStroyIdAndHeadline(e.ClickedItem.Name, ref strStory_ID, ref strHeadline);
+                        GetStoryIdAndHeadline(e.ClickedItem.Name, ref strStory_ID, ref strHeadline);
                         NETPxCOMUtilities.IPxComDictionary objDict = new FPxComDictionaryClass();
                         NETDataEngine.IPxComDictionary objPxDictionary = (NETDataEngine.IPxComDictionary)objDict;
                         PxDotNetNewsHeadlines objPxDotNetNewsHeadlines = (PxDotNetNewsHeadlines)utabctrlProfile.SelectedTab.TabPage.Controls[utabctrlProfile.SelectedTab.Key];
@@ -558,12 +558,12 @@ namespace ZenleVan
         }
 
         /// <summary>
-        /// Get StroyId And HeadLine for the given story name
+        /// Get StoryId And HeadLine for the given story name
         /// </summary>
         /// <param name="strStoryName"></param>
-        /// <param name="strStroyId"></param>
+        /// <param name="strStoryId"></param>
         /// <param name="strHeadline"></param>
-        public void GetStroyIdAndHeadline(string strStoryName, ref string strStroyId, ref string strHeadline)
+        public void GetStoryIdAndHeadline(string strStoryName, ref string strStoryId, ref string strHeadline)
         {
             try
             {
@@ -576,13 +576,13 @@ namespace ZenleVan
                 // arguments keep their incoming values.
                 foreach (DataRow dr in SelectedRows)
                 {
-                    strStroyId = (string)dr["STORY_ID"];
+                    strStoryId = (string)dr["STORY_ID"];
                     strHeadline = (string)dr[STR_HEADLINE];
                 }
             }
             catch (Exception ex)
             {
-                string strLog = string.Format(strLogFormat, "PxDotNetNewsReader::GetStroyIdAndHeadline", ex.Message);
+                string strLog = string.Format(strLogFormat, "PxDotNetNewsReader::GetStoryIdAndHeadline", ex.Message);
                 m_IPxTrace.PrintCMask(MaskFlags.MASK_WARNING, strLog);
             }
         }
@@ -591,8 +591,8 @@ namespace ZenleVan
         /// Method to get the story details of the rename story opetion
         /// </summary>
         /// <param name="strStoryName"></param>
-        /// <param name="stRenameStroy"></param>
-        public void GetRenameStroyDetails(string strStoryName, ref structStory stRenameStroy)
+        /// <param name="stRenameStory"></param>
+        public void GetRenameStoryDetails(string strStoryName, ref structStory stRenameStory)
         {
             try
             {
@@ -606,17 +606,17 @@ namespace ZenleVan
                 // values.
                 foreach (DataRow dr in SelectedRows)
                 {
-                    stRenameStroy.strStoryID = (string)dr["STORY_ID"];
-                    stRenameStroy.strHeadline = (string)dr[STR_HEADLINE];
-                    stRenameStroy.strStoryName = (string)dr[STR_STORY_NAME];
-                    stRenameStroy.strSymbol = (string)dr[STR_SYMBOLS];
-                    stRenameStroy.strTimeframe = (string)dr["DATE_TIME"];
-                    stRenameStroy.strProviders = (string)dr[STR_PROVIDERS];
+                    stRenameStory.strStoryID = (string)dr["STORY_ID"];
+                    stRenameStory.strHeadline = (string)dr[STR_HEADLINE];
+                    stRenameStory.strStoryName = (string)dr[STR_STORY_NAME];
+                    stRenameStory.strSymbol = (string)dr[STR_SYMBOLS];
+                    stRenameStory.strTimeframe = (string)dr["DATE_TIME"];
+                    stRenameStory.strProviders = (string)dr[STR_PROVIDERS];
                 }
             }
             catch (Exception ex)
             {
-                string strLog = string.Format(strLogFormat, "PxDotNetNewsReader::GetRenameStroyDetails", ex.Message);
+                string strLog = string.Format(strLogFormat, "PxDotNetNewsReader::GetRenameStoryDetails", ex.Message);
                 m_IPxTrace.PrintCMask(MaskFlags.MASK_WARNING, strLog);
             }
         }
@@ -683,7 +683,7 @@ namespace ZenleVan
                             string strPrefix = strTabName.Substring(0, 7);
                             if (!strPrefix.Equals("Profile"))
                                 break;
-                            DeletePofileNameReorganized(objPxDotNetNewsHeadlines.Name, strTabName);
+                            DeleteProfileNameReorganized(objPxDotNetNewsHeadlines.Name, strTabName);
                             break;
                         }
                     }
@@ -735,7 +735,7 @@ namespace ZenleVan
             try
             {
                 // Renaming to the current name does nothing, and no service call is made.
-                if (strNewStoryName.Equals(stRenameStroy.strStoryName))
+                if (strNewStoryName.Equals(stRenameStory.strStoryName))
                     return;
                 // Duplicate bookmark names are refused with a warning, and the stored name is left
                 // unchanged.
@@ -745,7 +745,7 @@ namespace ZenleVan
                     return;
                 }
                 else
-                    RenameStory(strNewStoryName, stRenameStroy);
+                    RenameStory(strNewStoryName, stRenameStory);
             }
             catch (Exception ex)
             {
@@ -755,21 +755,21 @@ namespace ZenleVan
         }
 
         /// <summary>
-        /// Init RenameStroyStruct structure instance
+        /// Init RenameStoryStruct structure instance
         /// </summary>
-        public void InitRenameStroyStruct()
+        public void InitRenameStoryStruct()
         {
             // Resets every field to an empty string, so a later rename without loaded details
             // sends empty values.
-            stRenameStroy.Init("", "", "", "", "", "");
+            stRenameStory.Init("", "", "", "", "", "");
         }
 
         /// <summary>
         /// Rename Selected story
         /// </summary>
         /// <param name="strStoryName"></param>
-        /// <param name="stRenameStroy"></param>
-        public void RenameStory(string strStoryName, structStory stRenameStroy)
+        /// <param name="stRenameStory"></param>
+        public void RenameStory(string strStoryName, structStory stRenameStory)
         {
             try
             {
@@ -778,13 +778,13 @@ namespace ZenleVan
                 // The old name and the new name are both sent. All other stored fields are passed
                 // back unchanged with the request.
                 objDict.Insert(STR_REQUEST_TYPE, "RENAME");
-                objDict.Insert(STR_HEADLINE, stRenameStroy.strHeadline);
-                objDict.Insert(STR_STORY_NAME, stRenameStroy.strStoryName);
+                objDict.Insert(STR_HEADLINE, stRenameStory.strHeadline);
+                objDict.Insert(STR_STORY_NAME, stRenameStory.strStoryName);
                 objDict.Insert(STR_STORY_NEW_NAME, strStoryName);
-                objDict.Insert(STR_SYMBOLS, stRenameStroy.strSymbol);
-                objDict.Insert(STR_TIMEFRAME, stRenameStroy.strTimeframe);
-                objDict.Insert(STR_PROVIDERS, stRenameStroy.strProviders);
-                objDict.Insert(STR_STORYID, stRenameStroy.strStoryID);
+                objDict.Insert(STR_SYMBOLS, stRenameStory.strSymbol);
+                objDict.Insert(STR_TIMEFRAME, stRenameStory.strTimeframe);
+                objDict.Insert(STR_PROVIDERS, stRenameStory.strProviders);
+                objDict.Insert(STR_STORYID, stRenameStory.strStoryID);
                 spStreamingNewsSvc.ModifyStoryIntoDB(objDict);
                 GetAllSavedStories();
             }

@@ -379,7 +379,7 @@ namespace ZenleVan
             }
         }
 
-        private void OnUddSectorClosedUp(Object sender, EventArgs e)
+        private void OnUddbtnSectorClosedUp(Object sender, EventArgs e)
         {
             try
             {
@@ -419,7 +419,7 @@ namespace ZenleVan
             }
             catch (Exception ex)
             {
-                String strMessage = String.Format(strLogFormat, "PxDotNetNewsReader::OnUddSectorClosedUp", (ex.Message));
+                String strMessage = String.Format(strLogFormat, "PxDotNetNewsReader::OnUddbtnSectorClosedUp", (ex.Message));
                 m_IPxTrace.PrintCMask(MaskFlags.ERRORS, strMessage);
             }
         }
@@ -531,7 +531,7 @@ namespace ZenleVan
                     objRow.SetCellValue("Provider", "");
                     objRow.SetCellValue("Trade", "");
 
-                    if (strPreviousTabName.Contains("Profile")) PofileNameReorganized(1, strPreviousTabName);
+                    if (strPreviousTabName.Contains("Profile")) ProfileNameReorganized(1, strPreviousTabName);
                 }
             }
             else if (bShowTabs || !tlStpMnItmNewTabEverySearch.Checked)

@@ -16,7 +16,7 @@ namespace NewsReader.Tests
     /// lists, the toolbar, Copy and Select All, and the quotes and charts of the floating quote
     /// window, in the example host on the stand-in engine.
     /// </summary>
-    public class ToolJobsTests
+    public class ToolTests
     {
         private static readonly string[] MENU_ITEMS = { "tlStpMnItmFindInAllAcct", "tlStpMnItmAlert", "tlStpMnItmBuy", "tlStpMnItmBuyWrite", "tlStpMnItmSell",
             "tlStpMnItmDirectedTrading", "tlStpMnItmQuote", "tlStpMnItmLevel2", "tlStpMnItmOptionChain", "tlStpMnItmTimeSales", "tlStpMnItmCharts", "tlStpMnItmResearch" };
