@@ -436,9 +436,9 @@ namespace Infragistics.Win.UltraWinGrid
         {
             if (filler == null) return;
             int rowHeight = DataRowCount > 0 ? Rows[0].Height : RowTemplate.Height;
-            int view = ClientSize.Height - (ColumnHeadersVisible ? ColumnHeadersHeight : 0) - (HorizontalScrollBar.Visible ? HorizontalScrollBar.Height : 0);
-            bool overflow = DataRowCount * rowHeight > view;
-            if (overflow) filler.Height = Math.Max(filler.MinimumHeight, view - rowHeight);
+            int dataAreaHeight = ClientSize.Height - (ColumnHeadersVisible ? ColumnHeadersHeight : 0) - (HorizontalScrollBar.Visible ? HorizontalScrollBar.Height : 0);
+            bool overflow = DataRowCount * rowHeight > dataAreaHeight;
+            if (overflow) filler.Height = Math.Max(filler.MinimumHeight, dataAreaHeight - rowHeight);
             if (filler.Visible != overflow) filler.Visible = overflow;
         }
 

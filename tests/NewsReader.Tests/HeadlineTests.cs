@@ -30,7 +30,7 @@ namespace NewsReader.Tests
             host.Mouse("OnMouseClick", iRow, "Headline");
         }
 
-        private static T Item<T>(TestHost host, string strField)
+        private static T Field<T>(TestHost host, string strField)
         {
             return Ui.Field<T>(host.Reader, strField);
         }
@@ -158,7 +158,7 @@ namespace NewsReader.Tests
                 {
                     host.Start();
                     List<string> lstStories = Stories(host);
-                    Item<Infragistics.Win.UltraWinEditors.UltraTextEditor>(host, "utxtKeywords").Text = "volcano";
+                    Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(host, "utxtKeywords").Text = "volcano";
                     Click(host, "OnUbtnAdvancedSearchClick");
                     Ui.Pump(() => host.Tabs.Tabs.Count == 2);
                     Ui.Settle();
@@ -202,7 +202,7 @@ namespace NewsReader.Tests
                 Ui.Run(() =>
                 {
                     host.Start();
-                    ToolStripMenuItem mnuClose = Item<ToolStripMenuItem>(host, "tlStpMnItmCloseTabMenu");
+                    ToolStripMenuItem mnuClose = Field<ToolStripMenuItem>(host, "tlStpMnItmCloseTabMenu");
                     RightClickTab(host);
                     Assert.False(mnuClose.Enabled);
                     string strHeadlineKey = host.Tabs.SelectedTab.Key;
@@ -264,7 +264,7 @@ namespace NewsReader.Tests
                     host.Start();
                     Click(host, "OnTlStpMnItmNewTabClick");
                     Click(host, "OnTlStpMnItmNewTabEverySearchClick");
-                    Assert.True(Item<ToolStripMenuItem>(host, "tlStpMnItmNewTabEverySearch").Checked);
+                    Assert.True(Field<ToolStripMenuItem>(host, "tlStpMnItmNewTabEverySearch").Checked);
                     Assert.Equal("Y", Preference(host, "EVERYSEARCHNEWTAB"));
                     Click(host, "OnUbtnMainSearchClick");
                     Ui.Pump(() => host.Tabs.Tabs.Count == 3 && host.Grid.Rows.Count == 20);
@@ -287,18 +287,18 @@ namespace NewsReader.Tests
                 Ui.Run(() =>
                 {
                     host.Start();
-                    ToolStripMenuItem mnuShowHide = Item<ToolStripMenuItem>(host, "tlStpMnItmShowHideTabs");
+                    ToolStripMenuItem mnuShowHide = Field<ToolStripMenuItem>(host, "tlStpMnItmShowHideTabs");
                     Click(host, "OnTlStpMnItmShowHideTabsClick");
                     Assert.Equal("N", Preference(host, "SHOW_DEFAULT_TAB"));
                     Assert.Equal("Show Tabs", mnuShowHide.Text);
-                    Assert.False(Item<ToolStripMenuItem>(host, "tlStpMnItmNewTab").Enabled);
+                    Assert.False(Field<ToolStripMenuItem>(host, "tlStpMnItmNewTab").Enabled);
                     Assert.Equal("CAPTION", host.Tools.Last().Key);
                     Assert.Equal("Headline News", host.Tools.Last().Value["CAPTION_NAME"]);
 
                     Click(host, "OnTlStpMnItmShowHideTabsClick");
                     Assert.Equal("Y", Preference(host, "SHOW_DEFAULT_TAB"));
                     Assert.Equal("Hide Tabs", mnuShowHide.Text);
-                    Assert.True(Item<ToolStripMenuItem>(host, "tlStpMnItmNewTab").Enabled);
+                    Assert.True(Field<ToolStripMenuItem>(host, "tlStpMnItmNewTab").Enabled);
                     Assert.Equal("News", host.Tools.Last().Value["CAPTION_NAME"]);
                 });
             }
@@ -381,7 +381,7 @@ namespace NewsReader.Tests
                 {
                     host.Start();
                     OpenQuickSearch(host, "Earnings");
-                    Infragistics.Win.Misc.UltraDropDownButton btnNewsTypes = Item<Infragistics.Win.Misc.UltraDropDownButton>(host, "uddbtnNewsTypes");
+                    Infragistics.Win.Misc.UltraDropDownButton btnNewsTypes = Field<Infragistics.Win.Misc.UltraDropDownButton>(host, "uddbtnNewsTypes");
                     Assert.Equal("Earnings Release", btnNewsTypes.Text);
                     List<string> lstStories = Stories(host);
 
@@ -426,9 +426,9 @@ namespace NewsReader.Tests
                     Assert.Equal("Intel unit prices initial public offering", host.Headlines[36]);
                     List<string> lstTimes = Column(host, "SortDateTime");
                     Assert.Equal(lstTimes.OrderByDescending(t => t, StringComparer.Ordinal), lstTimes);
-                    Assert.True(Item<CheckBox>(host, "chkSector").Checked);
+                    Assert.True(Field<CheckBox>(host, "chkSector").Checked);
                     UncheckFirstSector(host);
-                    Assert.False(Item<CheckBox>(host, "chkSector").Checked);
+                    Assert.False(Field<CheckBox>(host, "chkSector").Checked);
                 });
             }
         }
@@ -436,7 +436,7 @@ namespace NewsReader.Tests
         private static void UncheckFirstSector(TestHost host)
         {
             Ui.Call(host.Reader, "OnUtreeSectorMouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-            Item<Infragistics.Win.UltraWinTree.UltraTree>(host, "utreeSector").Nodes.Cast<Infragistics.Win.UltraWinTree.UltraTreeNode>().First().CheckedState = CheckState.Unchecked;
+            Field<Infragistics.Win.UltraWinTree.UltraTree>(host, "utreeSector").Nodes.Cast<Infragistics.Win.UltraWinTree.UltraTreeNode>().First().CheckedState = CheckState.Unchecked;
             Ui.Settle(100);
         }
 

@@ -29,13 +29,13 @@ namespace NewsReader.Tests
             {
                 StreamingNewsService engine = new StreamingNewsService(host.DataFolder, host.StoreFolder);
                 FPxComDictionaryClass objDict = new FPxComDictionaryClass();
-                ((NETDataEngine.IPxComDictionary)objDict).Insert("REQUEST_TYPE", "SAVE");
-                ((NETDataEngine.IPxComDictionary)objDict).Insert("PROFILE_NAME", "My oil search");
+                objDict.Insert("REQUEST_TYPE", "SAVE");
+                objDict.Insert("PROFILE_NAME", "My oil search");
                 engine.ModifyProfileIntoDB(objDict);
                 objDict.Clear();
-                ((NETDataEngine.IPxComDictionary)objDict).Insert("REQUEST_TYPE", "SAVE");
-                ((NETDataEngine.IPxComDictionary)objDict).Insert("STORY_NAME", "IBM results");
-                ((NETDataEngine.IPxComDictionary)objDict).Insert("STORYID", "N1002");
+                objDict.Insert("REQUEST_TYPE", "SAVE");
+                objDict.Insert("STORY_NAME", "IBM results");
+                objDict.Insert("STORYID", "N1002");
                 engine.ModifyStoryIntoDB(objDict);
 
                 Ui.Run(() =>

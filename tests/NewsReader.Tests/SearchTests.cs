@@ -17,7 +17,7 @@ namespace NewsReader.Tests
     /// </summary>
     public class SearchTests
     {
-        private static T F<T>(object obj, string strField)
+        private static T Field<T>(object obj, string strField)
         {
             return Ui.Field<T>(obj, strField);
         }
@@ -31,14 +31,14 @@ namespace NewsReader.Tests
 
         private static void Type(TestHost host, string strField, string strText)
         {
-            F<Control>(host.Reader, strField).Text = strText;
+            Field<Control>(host.Reader, strField).Text = strText;
         }
 
         /// <summary>Checks a node of a refine tree with the mouse and closes its drop-down.</summary>
         private static void CheckNode(TestHost host, string strTree, string strText, string strMouseDown, string strClosedUp)
         {
             Ui.Call(host.Reader, strMouseDown, null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-            F<UltraTree>(host.Reader, strTree).Nodes.Cast<UltraTreeNode>().First(n => n.Text == strText).CheckedState = CheckState.Checked;
+            Field<UltraTree>(host.Reader, strTree).Nodes.Cast<UltraTreeNode>().First(n => n.Text == strText).CheckedState = CheckState.Checked;
             Click(host.Reader, strClosedUp);
         }
 
@@ -59,7 +59,7 @@ namespace NewsReader.Tests
 
         private static ToolStripItem[] MenuItems(TestHost host, string strMenu)
         {
-            ToolStripMenuItem menu = F<ToolStripMenuItem>(host.Reader, strMenu);
+            ToolStripMenuItem menu = Field<ToolStripMenuItem>(host.Reader, strMenu);
             menu.ShowDropDown();
             menu.HideDropDown();
             return menu.DropDownItems.Cast<ToolStripItem>().ToArray();
@@ -69,7 +69,7 @@ namespace NewsReader.Tests
         private static void MenuClick(TestHost host, string strMenu, string strHandler, string strText)
         {
             ToolStripItem item = MenuItems(host, strMenu).First(i => i.Text.StartsWith(strText));
-            Click(host.Reader, strHandler, F<ToolStripMenuItem>(host.Reader, strMenu), new ToolStripItemClickedEventArgs(item));
+            Click(host.Reader, strHandler, Field<ToolStripMenuItem>(host.Reader, strMenu), new ToolStripItemClickedEventArgs(item));
         }
 
         /// <summary>Picks Delete or Rename on the right-click menu of a saved item.</summary>
@@ -144,10 +144,10 @@ namespace NewsReader.Tests
                     host.Start();
                     Click(host.Reader, "OnUbtnToggleAdvancedSearchClick");
                     Type(host, "utxtKeywords", "oil");
-                    F<CheckBox>(host.Reader, "chkNewsTypes").Checked = false;
+                    Field<CheckBox>(host.Reader, "chkNewsTypes").Checked = false;
                     Click(host.Reader, "OnChkNewsTypesClick");
-                    Assert.Equal("None", F<Control>(host.Reader, "uddbtnNewsTypes").Text);
-                    CheckedListBox lstTypes = F<CheckedListBox>(host.Reader, "chkdlstNewsTypes");
+                    Assert.Equal("None", Field<Control>(host.Reader, "uddbtnNewsTypes").Text);
+                    CheckedListBox lstTypes = Field<CheckedListBox>(host.Reader, "chkdlstNewsTypes");
                     Assert.Empty(lstTypes.CheckedItems);
                     lstTypes.SetItemChecked(lstTypes.Items.IndexOf("Top News"), true);
                     lstTypes.SetItemChecked(lstTypes.Items.IndexOf("US Markets"), true);
@@ -157,8 +157,8 @@ namespace NewsReader.Tests
                     Assert.Equal(new[] { "N1001", "N1011", "N1033" }, Ids(host));
 
                     Click(host.Reader, "OnUbtnClearClick");
-                    Assert.Equal("", F<Control>(host.Reader, "utxtKeywords").Text);
-                    Assert.Equal("All", F<Control>(host.Reader, "uddbtnNewsTypes").Text);
+                    Assert.Equal("", Field<Control>(host.Reader, "utxtKeywords").Text);
+                    Assert.Equal("All", Field<Control>(host.Reader, "uddbtnNewsTypes").Text);
                     Assert.Equal(lstTypes.Items.Count, lstTypes.CheckedItems.Count);
 
                     // A quoted word, then a quoted phrase: both are required.
@@ -179,33 +179,33 @@ namespace NewsReader.Tests
                     host.Start();
                     Click(host.Reader, "OnUbtnToggleAdvancedSearchClick");
                     Click(host.Reader, "OnUbtnClearClick");
-                    F<RadioButton>(host.Reader, "rdoTimeFrameLast").PerformClick();
-                    F<ComboBox>(host.Reader, "cmbTimeFramePeriod").SelectedIndex = 0;
+                    Field<RadioButton>(host.Reader, "rdoTimeFrameLast").PerformClick();
+                    Field<ComboBox>(host.Reader, "cmbTimeFramePeriod").SelectedIndex = 0;
                     Click(host.Reader, "OnCmbTimeFramePeriodTextChanged");
-                    F<ComboBox>(host.Reader, "cmbTimeFramePeriodValue").SelectedItem = "1";
+                    Field<ComboBox>(host.Reader, "cmbTimeFramePeriodValue").SelectedItem = "1";
                     Click(host.Reader, "OnUddbtnTimeFrameClosed");
-                    Assert.Equal("Last 1 Days", F<Control>(host.Reader, "uddbtnTimeFrame").Text);
+                    Assert.Equal("Last 1 Days", Field<Control>(host.Reader, "uddbtnTimeFrame").Text);
                     Click(host.Reader, "OnUbtnAdvancedSearchClick");
                     Assert.Equal("Profile 1 (16)", Tab(host));
 
                     Click(host.Reader, "OnUbtnClearClick");
-                    F<CheckBox>(host.Reader, "chkProviders").Checked = false;
+                    Field<CheckBox>(host.Reader, "chkProviders").Checked = false;
                     Click(host.Reader, "OnChkProvidersClick");
                     CheckNode(host, "utreeProvider", "Business Wire", "OnUtreeProviderMouseDown", "OnUddbtnProviderClosedUp");
-                    Assert.Equal("Business Wire", F<Control>(host.Reader, "uddbtnProvider").Text);
+                    Assert.Equal("Business Wire", Field<Control>(host.Reader, "uddbtnProvider").Text);
                     Click(host.Reader, "OnUbtnAdvancedSearchClick");
                     Assert.Equal(new[] { "N1002", "N1012", "N1021", "N1029", "N1037" }, Ids(host));
 
                     Click(host.Reader, "OnUbtnClearClick");
-                    F<CheckBox>(host.Reader, "chkSector").Checked = false;
+                    Field<CheckBox>(host.Reader, "chkSector").Checked = false;
                     Click(host.Reader, "OnChkSectorClick");
                     CheckNode(host, "utreeSector", "Health Care", "OnUtreeSectorMouseDown", "OnUddbtnSectorClosedUp");
-                    Assert.Equal("Health Care", F<Control>(host.Reader, "uddbtnSector").Text);
+                    Assert.Equal("Health Care", Field<Control>(host.Reader, "uddbtnSector").Text);
                     Click(host.Reader, "OnUbtnAdvancedSearchClick");
                     Assert.Equal(new[] { "N1009", "N1024", "N1029" }, Ids(host));
 
                     Click(host.Reader, "OnUbtnClearClick");
-                    F<CheckBox>(host.Reader, "chkOrders").Checked = true;
+                    Field<CheckBox>(host.Reader, "chkOrders").Checked = true;
                     Click(host.Reader, "OnChkOrdersClick");
                     Click(host.Reader, "OnUbtnAdvancedSearchClick");
                     Assert.Equal(new[] { "N1001", "N1003", "N1010", "N1020", "N1028", "N1033", "N1037" }, Ids(host));
@@ -230,11 +230,11 @@ namespace NewsReader.Tests
                     Assert.NotEmpty(astrAll);
                     foreach (string strFilter in new[] { "Providers", "Sector", "NewsTypes" })
                     {
-                        F<CheckBox>(host.Reader, "chk" + strFilter).Checked = false;
+                        Field<CheckBox>(host.Reader, "chk" + strFilter).Checked = false;
                         Click(host.Reader, "OnChk" + strFilter + "Click");
                     }
-                    Assert.Equal("None", F<Control>(host.Reader, "uddbtnProvider").Text);
-                    Assert.Equal("None", F<Control>(host.Reader, "uddbtnSector").Text);
+                    Assert.Equal("None", Field<Control>(host.Reader, "uddbtnProvider").Text);
+                    Assert.Equal("None", Field<Control>(host.Reader, "uddbtnSector").Text);
                     Click(host.Reader, "OnUbtnAdvancedSearchClick");
                     Assert.Equal(astrAll, Ids(host));
                 });
@@ -285,8 +285,8 @@ namespace NewsReader.Tests
                 for (int i = 1; i <= 48; i++)
                 {
                     FPxComDictionaryClass objDict = new FPxComDictionaryClass();
-                    ((NETDataEngine.IPxComDictionary)objDict).Insert("REQUEST_TYPE", "SAVE");
-                    ((NETDataEngine.IPxComDictionary)objDict).Insert("PROFILE_NAME", "Search " + i);
+                    objDict.Insert("REQUEST_TYPE", "SAVE");
+                    objDict.Insert("PROFILE_NAME", "Search " + i);
                     engine.ModifyProfileIntoDB(objDict);
                 }
                 Ui.Run(() =>
@@ -296,12 +296,12 @@ namespace NewsReader.Tests
                     Type(host, "utxtKeywords", "oil");
                     Click(host.Reader, "OnUbtnAdvancedSearchClick");
                     Click(host.Reader, "OnTlStpMnItmSaveSearchAsClick");
-                    Control txtName = F<Control>(host.Page, "utxtSaveSearchName");
+                    Control txtName = Field<Control>(host.Page, "utxtSaveSearchName");
                     Assert.Equal("oil", txtName.Text);
                     txtName.Text = "  ";
-                    Assert.False(F<Control>(host.Page, "ubtnSave").Enabled);
+                    Assert.False(Field<Control>(host.Page, "ubtnSave").Enabled);
                     txtName.Text = "Oil news";
-                    Assert.True(F<Control>(host.Page, "ubtnSave").Enabled);
+                    Assert.True(Field<Control>(host.Page, "ubtnSave").Enabled);
                     Click(host.Page, "OnUbtnSaveClick");
                     Assert.Equal("Oil news (3)", Tab(host));
                     Assert.Contains("<PROFILE_NAME>Oil news</PROFILE_NAME>", Store(host, "SavedProfiles.xml"));
@@ -312,9 +312,9 @@ namespace NewsReader.Tests
                     Click(host.Page, "OnUbtnSaveClick");
                     Ui.Pump(() => host.Messages.Count == 1);
                     Assert.Contains("A search with this name already exists", host.Messages[0]);
-                    F<Control>(host.Page, "utxtSaveSearchName").Text = "Search 49";
+                    Field<Control>(host.Page, "utxtSaveSearchName").Text = "Search 49";
                     Click(host.Page, "OnUbtnSaveClick");
-                    F<Control>(host.Page, "utxtSaveSearchName").Text = "Search 51";
+                    Field<Control>(host.Page, "utxtSaveSearchName").Text = "Search 51";
                     Click(host.Page, "OnUbtnSaveClick");
                     Ui.Pump(() => host.Messages.Count == 2);
                     Assert.Contains("maximum number of 50 searches", host.Messages[1]);
@@ -339,9 +339,9 @@ namespace NewsReader.Tests
             using (TestHost host = new TestHost())
             {
                 FPxComDictionaryClass objDict = new FPxComDictionaryClass();
-                ((NETDataEngine.IPxComDictionary)objDict).Insert("REQUEST_TYPE", "SAVE");
-                ((NETDataEngine.IPxComDictionary)objDict).Insert("PROFILE_NAME", "Oil news");
-                ((NETDataEngine.IPxComDictionary)objDict).Insert("KEYWORDS", "oil");
+                objDict.Insert("REQUEST_TYPE", "SAVE");
+                objDict.Insert("PROFILE_NAME", "Oil news");
+                objDict.Insert("KEYWORDS", "oil");
                 new StreamingNewsService(host.DataFolder, host.StoreFolder).ModifyProfileIntoDB(objDict);
                 Ui.Run(() =>
                 {
@@ -372,7 +372,7 @@ namespace NewsReader.Tests
                     Type(host, "utxtKeywords", "oil");
                     Click(host.Reader, "OnUbtnAdvancedSearchClick");
                     Click(host.Reader, "OnTlStpMnItmSaveSearchAsClick");
-                    F<Control>(host.Page, "utxtSaveSearchName").Text = "Oil & gas = news";
+                    Field<Control>(host.Page, "utxtSaveSearchName").Text = "Oil & gas = news";
                     Click(host.Page, "OnUbtnSaveClick");
                     Assert.Equal("Oil & gas = news (4)", Tab(host));
                 });
@@ -402,8 +402,8 @@ namespace NewsReader.Tests
                 foreach (string strName in new[] { "Old one", "Other" })
                 {
                     FPxComDictionaryClass objDict = new FPxComDictionaryClass();
-                    ((NETDataEngine.IPxComDictionary)objDict).Insert("REQUEST_TYPE", "SAVE");
-                    ((NETDataEngine.IPxComDictionary)objDict).Insert("STORY_NAME", strName);
+                    objDict.Insert("REQUEST_TYPE", "SAVE");
+                    objDict.Insert("STORY_NAME", strName);
                     engine.ModifyStoryIntoDB(objDict);
                 }
                 string strStories = Path.Combine(host.StoreFolder, "SavedStories.xml");
@@ -419,8 +419,8 @@ namespace NewsReader.Tests
                     string strHeadline = host.Headlines[1];
                     string strId = Ids(host)[1];
                     Click(host.Reader, "OnTlStpMnItmSaveSelectedStoryClick");
-                    Assert.Equal(strHeadline.Substring(0, 22) + "...", F<Control>(host.Page, "utxtSaveStoryName").Text);
-                    F<Control>(host.Page, "utxtSaveStoryName").Text = "My story";
+                    Assert.Equal(strHeadline.Substring(0, 22) + "...", Field<Control>(host.Page, "utxtSaveStoryName").Text);
+                    Field<Control>(host.Page, "utxtSaveStoryName").Text = "My story";
                     Click(host.Page, "OnUbtnSaveStoryClick");
                     Assert.Contains("<STORY_NAME>My story</STORY_NAME>", Store(host, "SavedStories.xml"));
                     Assert.Contains("<STORY_ID>" + strId + "</STORY_ID>", Store(host, "SavedStories.xml"));
@@ -434,7 +434,7 @@ namespace NewsReader.Tests
                     Ui.Pump(() => host.Host.StoryReaders.Count == 1);
                     Assert.Equal("STORYCONTAINER", host.Tools.Last().Key);
                     Assert.Equal(strId, host.Tools.Last().Value["STORYID"]);
-                    Assert.Contains(strHeadline, F<StreamingNewsFQW.FloatingQuoteWindow>(host.Host.StoryReaders[0], "objFQW").StoryHtml);
+                    Assert.Contains(strHeadline, Field<StreamingNewsFQW.FloatingQuoteWindow>(host.Host.StoryReaders[0], "objFQW").StoryHtml);
 
                     Rename(host, "My story", "   ", false);
                     Assert.Contains("<STORY_NAME>My story</STORY_NAME>", Store(host, "SavedStories.xml"));
@@ -458,10 +458,10 @@ namespace NewsReader.Tests
                 {
                     host.Start();
                     Click(host.Reader, "OnTlStpMnItmSaveSelectedStoryClick");
-                    F<Control>(host.Page, "utxtSaveStoryName").Text = "Gone";
+                    Field<Control>(host.Page, "utxtSaveStoryName").Text = "Gone";
                     Click(host.Page, "OnUbtnSaveStoryClick");
                     // The engine no longer has the bookmarked story.
-                    F<System.Data.DataSet>(host.Reader, "dsSavedStories").Tables["STORIES"].Rows[0]["STORY_ID"] = "N9999";
+                    Field<System.Data.DataSet>(host.Reader, "dsSavedStories").Tables["STORIES"].Rows[0]["STORY_ID"] = "N9999";
                     MenuClick(host, "tlStpMnItmSavedStories", "OnTlStpMnItmSavedStoriesDropDownItemClicked", "Gone");
                     int iTools = host.Tools.Count;
                     host.Mouse("OnMouseDown", 2, "Headline");

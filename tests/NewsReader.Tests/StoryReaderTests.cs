@@ -19,18 +19,17 @@ namespace NewsReader.Tests
             FPxComDictionaryClass objDict = new FPxComDictionaryClass();
             host.Host.NewsService.NewsStoryUpdate += (strId, strXml, strRequestor, strSymbols, strNewsType, strSectors, strHeadline, strKw) =>
             {
-                NETDataEngine.IPxComDictionary dict = objDict;
-                dict.Insert("SYMBOL", strSymbols.Split('.')[0]);
-                dict.Insert("STORYID", strId);
-                dict.Insert("STORYTEXT", strXml);
-                dict.Insert("HEADLINE", strHeadline);
-                dict.Insert("SYMBOLLIST", string.Join(",", strSymbols.Split(';').Select(s => s.Split('.')[0])));
-                dict.Insert("NEWSTYPE", strNewsType);
-                dict.Insert("SECTORS", strSectors);
-                dict.Insert("KEYWORDS", strKeywords);
+                objDict.Insert("SYMBOL", strSymbols.Split('.')[0]);
+                objDict.Insert("STORYID", strId);
+                objDict.Insert("STORYTEXT", strXml);
+                objDict.Insert("HEADLINE", strHeadline);
+                objDict.Insert("SYMBOLLIST", string.Join(",", strSymbols.Split(';').Select(s => s.Split('.')[0])));
+                objDict.Insert("NEWSTYPE", strNewsType);
+                objDict.Insert("SECTORS", strSectors);
+                objDict.Insert("KEYWORDS", strKeywords);
             };
             FPxComDictionaryClass objRequest = new FPxComDictionaryClass();
-            ((NETDataEngine.IPxComDictionary)objRequest).Insert("STORYID", strStoryId);
+            objRequest.Insert("STORYID", strStoryId);
             host.Host.NewsService.RequestNewsStory(objRequest);
             host.Host.ActivateToolService.InvokeHelperTool("STORYCONTAINER", 0, objDict, true);
             Ui.Settle();
