@@ -176,7 +176,7 @@ namespace ZenleVan
                 PxDotNetNewsHeadlines page = new PxDotNetNewsHeadlines(this);
                 page.Dock = DockStyle.Fill;
                 page.Name = strKey;
-                page.TabName = strTabName.ToString();
+                page.TabName = strTabName;
                 utabctrlProfile.Tabs.Add(strKey);
                 if (bFirstCall)
                 {
@@ -236,7 +236,7 @@ namespace ZenleVan
         }
         #endregion
 
-        #region CalbackMethods
+        #region CallbackMethods
 
         public void OnNewsHeadlineUpdate(String strKey, String strFilter, String strStoryID, String strDateTime, String strSymbolList, string strHeadLine, String strProvider, String strSynopsis, String strStoryShown)
         {
@@ -301,7 +301,7 @@ namespace ZenleVan
                 }
 
                 //Update Tab Name to display the count
-                string strTabName = page.TabName.ToString() + " (" + dsGridDataSource.Rows.Count.ToString() + ")";
+                string strTabName = page.TabName + " (" + dsGridDataSource.Rows.Count.ToString() + ")";
                 utabctrlProfile.Tabs[szKey].Text = strTabName;
 
                 gridObject.DisplayLayout.Bands[0].Columns["Trade"].ButtonDisplayStyle = ButtonDisplayStyle.Always;
@@ -361,7 +361,7 @@ namespace ZenleVan
                 }
 
                 //Update Tab Name to display the count
-                string strTabName = page.TabName.ToString() + " (" + dsGridDataSource.Rows.Count.ToString() + ")";
+                string strTabName = page.TabName + " (" + dsGridDataSource.Rows.Count.ToString() + ")";
                 utabctrlProfile.Tabs[szKey].Text = strTabName;
 
             }
@@ -416,19 +416,17 @@ namespace ZenleVan
                     if (page.bDblClck)
                     {
                         //Invoke helper as per double click
-                        spActivateToolService.InvokeHelperTool("STORYCONTAINER", (short)0, dictValue, true);
+                        spActivateToolService.InvokeHelperTool("STORYCONTAINER", 0, dictValue, true);
                         page.bDblClck = false;
                     }
                     else if (page.bSavedStoryClicked)
                     {
-                        spActivateToolService.InvokeHelperTool("STORYCONTAINER", (short)0, dictValue, true);
+                        spActivateToolService.InvokeHelperTool("STORYCONTAINER", 0, dictValue, true);
                         page.bSavedStoryClicked = false;
                         //No need to send the data to webbrowser
                         return;
                     }
-                    string strWebPageToDisplay = "";
-                    strWebPageToDisplay = objFQW.ParseXMLforFloatingQuoteWindow(strNewStoryXml, strSymbolList, strNewsType, strSectors);
-                    NewsStoryBrowser.DocumentText = strWebPageToDisplay;
+                    NewsStoryBrowser.DocumentText = objFQW.ParseXMLforFloatingQuoteWindow(strNewStoryXml, strSymbolList, strNewsType, strSectors);
                 }
             }
             catch (Exception ex)
@@ -482,15 +480,15 @@ namespace ZenleVan
 
                         //Update all the required Nodes
                        AddItemToList(eListToUpdate.PROVIDER);
-                        structProfile strProfile = dictStatusOfOpenProfiles[((((Infragistics.Shared.KeyedSubObjectBase)(utabctrlProfile.SelectedTab))).Key)];
-                        if (!string.IsNullOrEmpty(strProfile.strProviders) && strProfile.strProviders.Length > 0)
+                        structProfile sProfile = dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key];
+                        if (!string.IsNullOrEmpty(sProfile.strProviders) && sProfile.strProviders.Length > 0)
                         {
                             string[] strProvider = null;
-                            strProvider = strProfile.strProviders.Split(strCommaSeparator, StringSplitOptions.RemoveEmptyEntries);
+                            strProvider = sProfile.strProviders.Split(strCommaSeparator, StringSplitOptions.RemoveEmptyEntries);
                             if (strProvider[0].Equals("All"))
                             {
                                 IterateAllNodes(utreeProvider, CheckState.Checked, false);
-                                strProfile.iSelectedNodeProvider = iTotalProvidersOption;
+                                sProfile.iSelectedNodeProvider = iTotalProvidersOption;
                             }
                             else if (strProvider[0].Equals("None"))
                             {
@@ -503,7 +501,7 @@ namespace ZenleVan
                                 //Selecting node for the profile based on it's last selection
                                 string strProvidersText = string.Empty;
                                 chkProviders.Checked = false;
-                                SetNodeStatus(utreeProvider, strProfile.strProviders, ref strProfile.iSelectedNodeProvider, out strProvidersText);
+                                SetNodeStatus(utreeProvider, sProfile.strProviders, ref sProfile.iSelectedNodeProvider, out strProvidersText);
                                 uddbtnProvider.Text = strProvidersText;
                             }
                         }

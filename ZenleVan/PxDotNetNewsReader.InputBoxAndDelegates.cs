@@ -91,9 +91,9 @@ namespace ZenleVan
                 {
                     try
                     {
-                        string strinput = objParentNewsReader.utxtRenameStoryName.Text;
-                        strinput = strinput.Trim();
-                        if (!String.IsNullOrEmpty(strinput))
+                        string strInput = objParentNewsReader.utxtRenameStoryName.Text;
+                        strInput = strInput.Trim();
+                        if (!String.IsNullOrEmpty(strInput))
                         {
                             this.Close();
                         }

@@ -121,7 +121,7 @@ namespace ZenleVan
             string strTabName = "new tab";
 
             strTabName = GetNewNameForDupName(strTabName, false);
-            strTabName = CreateTab(strTabName, eSearchOptionClicked.NEW_TAB, false);
+            CreateTab(strTabName, eSearchOptionClicked.NEW_TAB, false);
 
             // A count of exactly 2 means this is the first extra tab, so it is the moment the
             // close item must become enabled again. Later tabs find it already enabled.
@@ -228,10 +228,10 @@ namespace ZenleVan
             {
                 // The headlines control is looked up under the selected tab's key. If it is not
                 // found, nothing is saved.
-                PxDotNetNewsHeadlines objTemp = (PxDotNetNewsHeadlines)utabctrlProfile.SelectedTab.TabPage.Controls[utabctrlProfile.SelectedTab.Key];
-                if (objTemp != null)
+                PxDotNetNewsHeadlines page = (PxDotNetNewsHeadlines)utabctrlProfile.SelectedTab.TabPage.Controls[utabctrlProfile.SelectedTab.Key];
+                if (page != null)
                 {
-                    objTemp.SaveStory();
+                    page.SaveStory();
                 }
             }
             catch (Exception ex)
@@ -273,31 +273,31 @@ namespace ZenleVan
 
             FPxComDictionaryClass objParams = new FPxComDictionaryClass();
             iParams = (NETDataEngine.IPxComDictionary)objParams;
-            String strdicP;
-            String strTemp;
+            String strDictionaryList;
+            String strRowSymbol;
             short sToolOption = 0;
-            strTemp = strFirstSymbolOfRow == null ? "" : strFirstSymbolOfRow;
+            strRowSymbol = strFirstSymbolOfRow == null ? "" : strFirstSymbolOfRow;
 
             //symbol
-            if (string.IsNullOrEmpty(strTemp) || strTemp.Substring(0, 1) == ".")
+            if (string.IsNullOrEmpty(strRowSymbol) || strRowSymbol.Substring(0, 1) == ".")
             {
-                strdicP = "SYMBOL=";
+                strDictionaryList = "SYMBOL=";
             }
             else
             {
-                strdicP = "SYMBOL=" + strTemp;
-                iParams.Insert("SYMBOL", strTemp);
+                strDictionaryList = "SYMBOL=" + strRowSymbol;
+                iParams.Insert("SYMBOL", strRowSymbol);
             }
 
             //if it is a mutual fund remove dlg has to appear
-            if (IsMutualFund(strTemp))
+            if (IsMutualFund(strRowSymbol))
             {
                 sToolOption = 2;
-                strdicP += "&SEC_TYPE=NEWS&ACTION=B";
+                strDictionaryList += "&SEC_TYPE=NEWS&ACTION=B";
             }
 
             //urlKey
-            if (spQuoteService.IsForeignSecurity(strTemp))
+            if (spQuoteService.IsForeignSecurity(strRowSymbol))
             {
                 String strAccountSeed = String.Empty;
                 fpPreferenceService.GetPreferencesAsStrings(STR_TRADE_PREFERENCES, "DEFAULT_TRADE_ACCT", out strAccountSeed, "|");
@@ -308,7 +308,7 @@ namespace ZenleVan
                 }
                 iParams.Insert("ACCOUNT", strAccountSeed);
                 iParams.Insert("ORDER_TYPE", "H");
-                iParams.Insert("SECURITY_ID", strTemp);
+                iParams.Insert("SECURITY_ID", strRowSymbol);
                 iParams.Insert("BROKERAGE_ORDER_ACTION", "B");
                 iParams.Insert("BROKERAGE_ACCT_TYPE", "C");
                 iParams.Insert("URLKEY", "ACCOUNTSTRADE_TRADE_URL_NEW");
@@ -316,7 +316,7 @@ namespace ZenleVan
             }
             else
             {
-                iParams.Insert("DICTIONARYLIST", strdicP);
+                iParams.Insert("DICTIONARYLIST", strDictionaryList);
                 spActivateToolService.InvokeHelperTool("TRADE", sToolOption, iParams, false);
             }
         }
@@ -336,30 +336,30 @@ namespace ZenleVan
 
             FPxComDictionaryClass objParams = new FPxComDictionaryClass();
             iParams = (NETDataEngine.IPxComDictionary)objParams;
-            String strdicP;
-            String strTemp;
+            String strDictionaryList;
+            String strRowSymbol;
             short sToolOption = 0;
-            strTemp = strFirstSymbolOfRow == null ? "" : strFirstSymbolOfRow;
+            strRowSymbol = strFirstSymbolOfRow == null ? "" : strFirstSymbolOfRow;
             // Mirrors the buy handler, with action "S" in place of "B".
-            if (string.IsNullOrEmpty(strTemp) || strTemp.Substring(0, 1) == ".")
+            if (string.IsNullOrEmpty(strRowSymbol) || strRowSymbol.Substring(0, 1) == ".")
             {
-                strdicP = "SYMBOL=";
+                strDictionaryList = "SYMBOL=";
             }
             else
             {
-                strdicP = "SYMBOL=" + strTemp;
-                iParams.Insert("SYMBOL", strTemp);
+                strDictionaryList = "SYMBOL=" + strRowSymbol;
+                iParams.Insert("SYMBOL", strRowSymbol);
             }
 
             //if it is a mutual fund remove dlg has to appear
-            if (IsMutualFund(strTemp))
+            if (IsMutualFund(strRowSymbol))
             {
                 sToolOption = 2; //2 -> indicates M
-                strdicP += "&SEC_TYPE=NEWS&ACTION=S";
+                strDictionaryList += "&SEC_TYPE=NEWS&ACTION=S";
             }
 
             //urlKey
-            if (spQuoteService.IsForeignSecurity(strTemp))
+            if (spQuoteService.IsForeignSecurity(strRowSymbol))
             {
                 String strAccountSeed = String.Empty;
                 fpPreferenceService.GetPreferencesAsStrings(STR_TRADE_PREFERENCES, "DEFAULT_TRADE_ACCT", out strAccountSeed, "|");
@@ -370,7 +370,7 @@ namespace ZenleVan
                 }
                 iParams.Insert("ACCOUNT", strAccountSeed);
                 iParams.Insert("ORDER_TYPE", "H");
-                iParams.Insert("SECURITY_ID", strTemp);
+                iParams.Insert("SECURITY_ID", strRowSymbol);
                 iParams.Insert("BROKERAGE_ORDER_ACTION", "S");
                 iParams.Insert("BROKERAGE_ACCT_TYPE", "C");
                 iParams.Insert("URLKEY", "ACCOUNTSTRADE_TRADE_URL_NEW");
@@ -378,7 +378,7 @@ namespace ZenleVan
             }
             else
             {
-                iParams.Insert("DICTIONARYLIST", strdicP);
+                iParams.Insert("DICTIONARYLIST", strDictionaryList);
                 spActivateToolService.InvokeHelperTool("TRADE", sToolOption, iParams, false);
             }
         }
@@ -506,12 +506,12 @@ namespace ZenleVan
                     // Each tab page holds its headlines control under the tab's own key, so the
                     // cast assumes every tab was built that way. Any other tab would make the cast
                     // fail.
-                    PxDotNetNewsHeadlines objTemp = (PxDotNetNewsHeadlines)utabctrlProfile.Tabs[iItr].TabPage.Controls[utabctrlProfile.Tabs[iItr].Key];
-                    string strTabText = objTemp.TabName;
+                    PxDotNetNewsHeadlines page = (PxDotNetNewsHeadlines)utabctrlProfile.Tabs[iItr].TabPage.Controls[utabctrlProfile.Tabs[iItr].Key];
+                    string strTabText = page.TabName;
                     // Saved-search tabs are left out of the duplicate check, so a new name may
                     // repeat a saved-search tab's name. Only the other tab kinds force a numeric
                     // suffix.
-                    if (dictStatusOfOpenProfiles[objTemp.Name].eSearchOption != eSearchOptionClicked.SAVE_SEARCH)//Transient tab's have lesser priority in duplicate tab's that need to be removed. 						
+                    if (dictStatusOfOpenProfiles[page.Name].eSearchOption != eSearchOptionClicked.SAVE_SEARCH)//Transient tab's have lesser priority in duplicate tab's that need to be removed. 						
 					{
 						if (strTabName == strTabText)
 						{
@@ -537,7 +537,6 @@ namespace ZenleVan
         {
             string strMatchingTab = strTabName;
             int iTotalTabCount = utabctrlProfile.Tabs.Count;
-            int iIndex = -1;
 
             // The tab control shows at most 25 characters, so a longer name is cut to its first 22
             // and given "...". That way it can match the truncated TabName. A 30-character name is
@@ -550,15 +549,15 @@ namespace ZenleVan
 
             for (int iItr = 0; iItr < iTotalTabCount; iItr++)
             {
-                PxDotNetNewsHeadlines objTemp = (PxDotNetNewsHeadlines)utabctrlProfile.Tabs[iItr].TabPage.Controls[utabctrlProfile.Tabs[iItr].Key];
-                string strTabText = objTemp.TabName;
+                PxDotNetNewsHeadlines page = (PxDotNetNewsHeadlines)utabctrlProfile.Tabs[iItr].TabPage.Controls[utabctrlProfile.Tabs[iItr].Key];
+                string strTabText = page.TabName;
                 if (strMatchingTab == strTabText)
                 {
                     return iItr;
                 }
             }
             // -1 means no open tab has this name.
-            return iIndex;
+            return -1;
         }
 
         public void OnUddbtnNewsTypesClosedUp(object sender, EventArgs e)
@@ -792,13 +791,13 @@ namespace ZenleVan
                 m_IPxTrace.PrintCMask(MaskFlags.m_logERROR, strMsg);
             }
         }
-        private void IterateAllNodes(UltraTree listBoxNode, CheckState nodeState, bool bExpanded)
+        private void IterateAllNodes(UltraTree utreeList, CheckState nodeState, bool bExpanded)
         {
             try
             {
                 // Only two levels are visited, so nodes deeper than the second level keep their
                 // state.
-                foreach (UltraTreeNode first in listBoxNode.Nodes)
+                foreach (UltraTreeNode first in utreeList.Nodes)
                 {
                     first.CheckedState = nodeState;
                     first.Expanded = bExpanded;

@@ -23,7 +23,7 @@ namespace ZenleVan
                                               IPxPreferenceServiceEvents
     {
 
-        #region GERNERIC UTILITY FUNCTIONS
+        #region GENERIC UTILITY FUNCTIONS
 
         //whenever the date filter is selected we need to enable to disable right control under it.
         private void OnRdoTimeFrameClick(object sender, EventArgs e)
@@ -132,36 +132,36 @@ namespace ZenleVan
                     // structProfile is read by value from the dictionary, passed by ref and
                     // written back. Without the write-back on the next step, the count change
                     // would be lost.
-                    structProfile objNewsReaderDatabase = dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key];
-                    int iPreviousCount = objNewsReaderDatabase.iSelectedNodePositions;
+                    structProfile sProfile = dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key];
+                    int iPreviousCount = sProfile.iSelectedNodePositions;
 
-                    SetChildCheckState(sender, e, ref objNewsReaderDatabase.iSelectedNodePositions);
+                    SetChildCheckState(sender, e, ref sProfile.iSelectedNodePositions);
 
-                    dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key] = objNewsReaderDatabase;
+                    dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key] = sProfile;
 
                     // The select-all box is unchecked only when the count drops below the total
                     // after being at it. It is checked again whenever the count reaches the total
                     // exactly.
-                    if (iPreviousCount == iTotalPositionsOptions && objNewsReaderDatabase.iSelectedNodePositions < iTotalPositionsOptions)
+                    if (iPreviousCount == iTotalPositionsOptions && sProfile.iSelectedNodePositions < iTotalPositionsOptions)
                     {
                         chkPositions.Checked = false;
                     }
-                    else if (objNewsReaderDatabase.iSelectedNodePositions.Equals(iTotalPositionsOptions))
+                    else if (sProfile.iSelectedNodePositions.Equals(iTotalPositionsOptions))
                     {
                         chkPositions.Checked = true;
                     }
 
                     // The "None" label requires all three lists to have zero selections and all
                     // three select-all boxes to be unchecked. Otherwise the text stays as it was.
-                    if (objNewsReaderDatabase.iSelectedNodePositions > 0)
+                    if (sProfile.iSelectedNodePositions > 0)
                     {
                         uddbtnLists.Text = "Custom";
                         ubtnClear.Enabled = true;
                     }
                     else if (
-                    objNewsReaderDatabase.iSelectedNodePositions.Equals(0)
-                    && objNewsReaderDatabase.iSelectedNodeWatchLists.Equals(0)
-                    && objNewsReaderDatabase.iSelectedNodeOpenOrders.Equals(0)
+                    sProfile.iSelectedNodePositions.Equals(0)
+                    && sProfile.iSelectedNodeWatchLists.Equals(0)
+                    && sProfile.iSelectedNodeOpenOrders.Equals(0)
                     && !chkPositions.Checked
                     && !chkWatchlists.Checked
                     && !chkOrders.Checked
@@ -188,29 +188,29 @@ namespace ZenleVan
                 if (bIsWatchListNodeUserClickEvent == true)
                 {
                     bIsWatchListNodeUserClickEvent = false;
-                    structProfile objNewsReaderDatabase = dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key];
-                    int iPreviousCount = objNewsReaderDatabase.iSelectedNodeWatchLists;
-                    SetChildCheckState(sender, e, ref objNewsReaderDatabase.iSelectedNodeWatchLists);
-                    dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key] = objNewsReaderDatabase;
+                    structProfile sProfile = dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key];
+                    int iPreviousCount = sProfile.iSelectedNodeWatchLists;
+                    SetChildCheckState(sender, e, ref sProfile.iSelectedNodeWatchLists);
+                    dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key] = sProfile;
 
-                    if (iPreviousCount == iTotalWatchlistOptions && objNewsReaderDatabase.iSelectedNodeWatchLists < iTotalWatchlistOptions)
+                    if (iPreviousCount == iTotalWatchlistOptions && sProfile.iSelectedNodeWatchLists < iTotalWatchlistOptions)
                     {
                         chkWatchlists.Checked = false;
                     }
-                    else if (objNewsReaderDatabase.iSelectedNodeWatchLists.Equals(iTotalWatchlistOptions))
+                    else if (sProfile.iSelectedNodeWatchLists.Equals(iTotalWatchlistOptions))
                     {
                         chkWatchlists.Checked = true;
                     }
 
-                    if (objNewsReaderDatabase.iSelectedNodeWatchLists > 0)
+                    if (sProfile.iSelectedNodeWatchLists > 0)
                     {
                         uddbtnLists.Text = "Custom";
                         ubtnClear.Enabled = true;
                     }
                     else if (
-                    objNewsReaderDatabase.iSelectedNodePositions.Equals(0)
-                    && objNewsReaderDatabase.iSelectedNodeWatchLists.Equals(0)
-                    && objNewsReaderDatabase.iSelectedNodeOpenOrders.Equals(0)
+                    sProfile.iSelectedNodePositions.Equals(0)
+                    && sProfile.iSelectedNodeWatchLists.Equals(0)
+                    && sProfile.iSelectedNodeOpenOrders.Equals(0)
                     && !chkPositions.Checked
                     && !chkWatchlists.Checked
                     && !chkOrders.Checked
@@ -238,30 +238,30 @@ namespace ZenleVan
                 {
                     bIsOrderNodeUserClickEvent = false;
 
-                    structProfile objNewsReaderDatabase = dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key];
-                    int iPreviousCount = objNewsReaderDatabase.iSelectedNodeOpenOrders;
+                    structProfile sProfile = dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key];
+                    int iPreviousCount = sProfile.iSelectedNodeOpenOrders;
 
-                    SetChildCheckState(sender, e, ref objNewsReaderDatabase.iSelectedNodeOpenOrders);
-                    dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key] = objNewsReaderDatabase;
+                    SetChildCheckState(sender, e, ref sProfile.iSelectedNodeOpenOrders);
+                    dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key] = sProfile;
 
-                    if (iPreviousCount == iTotalOpenOrdersOptions && objNewsReaderDatabase.iSelectedNodeOpenOrders < iTotalOpenOrdersOptions)
+                    if (iPreviousCount == iTotalOpenOrdersOptions && sProfile.iSelectedNodeOpenOrders < iTotalOpenOrdersOptions)
                     {
                         chkOrders.Checked = false;
                     }
-                    else if (objNewsReaderDatabase.iSelectedNodeOpenOrders.Equals(iTotalOpenOrdersOptions))
+                    else if (sProfile.iSelectedNodeOpenOrders.Equals(iTotalOpenOrdersOptions))
                     {
                         chkOrders.Checked = true;
                     }
 
-                    if (objNewsReaderDatabase.iSelectedNodeOpenOrders > 0)
+                    if (sProfile.iSelectedNodeOpenOrders > 0)
                     {
                         uddbtnLists.Text = "Custom";
                         ubtnClear.Enabled = true;
                     }
                     else if (
-                    objNewsReaderDatabase.iSelectedNodePositions.Equals(0)
-                    && objNewsReaderDatabase.iSelectedNodeWatchLists.Equals(0)
-                    && objNewsReaderDatabase.iSelectedNodeOpenOrders.Equals(0)
+                    sProfile.iSelectedNodePositions.Equals(0)
+                    && sProfile.iSelectedNodeWatchLists.Equals(0)
+                    && sProfile.iSelectedNodeOpenOrders.Equals(0)
                     && !chkPositions.Checked
                     && !chkWatchlists.Checked
                     && !chkOrders.Checked
@@ -347,9 +347,9 @@ namespace ZenleVan
                     //Parent node
                     if (e.TreeNode.Parent != null)
                     {
-                        // Despite its name, this flag becomes true as soon as any other sibling is
-                        // still unchecked. The parent is checked only when the flag stays false.
-                        bool bAllSiblingChildNotChecked = false;
+                        // This flag becomes true as soon as any other sibling is still unchecked.
+                        // The parent is checked only when the flag stays false.
+                        bool bSiblingUnchecked = false;
                         //Check all nodes are checked - if not ur done
                         foreach (UltraTreeNode objNode in e.TreeNode.Parent.Nodes)
                         {
@@ -358,11 +358,11 @@ namespace ZenleVan
                             // clicked node.
                             if (!e.TreeNode.Text.Equals(objNode.Text) && objNode.CheckedState.Equals(CheckState.Unchecked))
                             {
-                                bAllSiblingChildNotChecked = true;
+                                bSiblingUnchecked = true;
                                 break;
                             }
                         }
-                        if (bAllSiblingChildNotChecked == false)
+                        if (bSiblingUnchecked == false)
                         {
                             e.TreeNode.Parent.CheckedState = CheckState.Checked;
                             // Checking the parent automatically adds it to the count, matching the
@@ -383,7 +383,7 @@ namespace ZenleVan
         {
             try
             {
-                bool bIsAllSectorUnChecked = false;
+                bool bCheckedChildFound = false;
                 // The caption changes only when the all-sectors box is unchecked. It shows the
                 // first checked parent, or else the first checked child of the first parent that
                 // has one. If nothing is checked, the caption is left as it was.
@@ -403,13 +403,13 @@ namespace ZenleVan
                                 if (objChildNode.CheckedState.Equals(CheckState.Checked))
                                 {
                                     uddbtnSector.Text = objChildNode.Text;
-                                    // Despite its name, this flag means a checked child was found.
+                                    // This flag is set when a checked child is found.
                                     // It is used to break out of the outer loop as well.
-                                    bIsAllSectorUnChecked = true;
+                                    bCheckedChildFound = true;
                                     break;
                                 }
                             }
-                            if (bIsAllSectorUnChecked)
+                            if (bCheckedChildFound)
                             {
                                 break;
                             }
@@ -437,12 +437,12 @@ namespace ZenleVan
                 string strListStatus = GetListsForSelectedProfile(ref iSelectedNodePositions, ref iSelectedNodeWatchLists, ref iSelectedNodeOpenOrders);
 
                 FillListsWithSymbols();
-                structProfile objNewsReaderDatabase = dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key];
-                SetListsForSelectedProfile(strListStatus, ref objNewsReaderDatabase);
+                structProfile sProfile = dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key];
+                SetListsForSelectedProfile(strListStatus, ref sProfile);
 
                 // structProfile is a value copy, so the updated counts have to be stored back
                 // under the selected tab's key.
-                dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key] = objNewsReaderDatabase;
+                dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key] = sProfile;
             }
             catch (Exception ex)
             {
@@ -454,11 +454,11 @@ namespace ZenleVan
         #endregion
 
 
-        #region STATUS INFORMATION UTIILTY FUNCTIONS
+        #region STATUS INFORMATION UTILITY FUNCTIONS
 
         //By defalut each tab will be created based with its caption set by profile name
         //if duplicate tab is found it will be add and will be checked for whether the duplicates already savailable or not.
-        private string ManageTabCreation(string strTabName, eSearchOptionClicked eOption, out bool bRequestNotRequire)
+        private string ManageTabCreation(string strTabName, eSearchOptionClicked eOption, out bool bRequestNotRequired)
         {
             
             // The headlines control on each tab page is found by using the tab's Key as the
@@ -467,7 +467,7 @@ namespace ZenleVan
             string strCurrentTabKey = string.Empty;
             bool bFoundReUsableEmptyTab = false;
 
-            bRequestNotRequire = false;
+            bRequestNotRequired = false;
             // bShowTabs is true when the menu item says "Show Tabs", which is while the menu
             // offers to show them.
             bool bShowTabs = (tlStpMnItmShowHideTabs.Text == "Show Tabs") ? true : false;
@@ -480,8 +480,8 @@ namespace ZenleVan
                 //If dup. tabs are available then - reuse available tab opened by the same search option.
                 for (int i = 0; i < utabctrlProfile.Tabs.Count; ++i)
                 {
-                    PxDotNetNewsHeadlines objHeadeline = (PxDotNetNewsHeadlines)utabctrlProfile.Tabs[i].TabPage.Controls[utabctrlProfile.Tabs[i].Key];
-                    string strTabText = objHeadeline.TabName;
+                    PxDotNetNewsHeadlines objHeadline = (PxDotNetNewsHeadlines)utabctrlProfile.Tabs[i].TabPage.Controls[utabctrlProfile.Tabs[i].Key];
+                    string strTabText = objHeadline.TabName;
 
                     // A tab is reused only when both its name and the search option that opened it
                     // match. Then no request is needed, because the tab already holds the results.
@@ -498,7 +498,7 @@ namespace ZenleVan
                                 utabctrlProfile.SelectedTab.EnsureTabInView();
 
                                 bFoundReUsableEmptyTab = true;
-                                bRequestNotRequire = true;//if the tab is already open then we dont need to search
+                                bRequestNotRequired = true;//if the tab is already open then we dont need to search
                                 break;
                             }
                         }
@@ -580,11 +580,11 @@ namespace ZenleVan
                 {
                     case eSearchOptionClicked.SAVE_SEARCH:
                         System.Data.DataRow[] dRow = null;
-                        string strWhereFliter = "PROFILE_NAME = '";
+                        string strWhereFilter = "PROFILE_NAME = '";
                         // Single quotes are doubled for the DataTable.Select filter. A null name
                         // becomes an empty string.
-                        strWhereFliter += (strTabName ?? string.Empty).Replace("'", "''") + "' ";
-                        dRow = dsSavedProfiles.Tables["PROFILES"].Select(strWhereFliter);
+                        strWhereFilter += (strTabName ?? string.Empty).Replace("'", "''") + "' ";
+                        dRow = dsSavedProfiles.Tables["PROFILES"].Select(strWhereFilter);
 
                         foreach (System.Data.DataRow dProfile in dRow)
                         {
@@ -595,8 +595,8 @@ namespace ZenleVan
                             string strProviders = (string)dProfile[STR_PROVIDERS];
                             string strSectors = (string)dProfile[STR_SECTORS];
                             string strLists = (string)dProfile[STR_LISTS];
-                            string strisAdancedSearchInd = (string)dProfile[STR_ADVANCED_SEARCH_IND];
-                            bool bIsAdvancedSearch = (strisAdancedSearchInd == "Y") ? true : false;
+                            string strAdvancedSearchInd = (string)dProfile[STR_ADVANCED_SEARCH_IND];
+                            bool bIsAdvancedSearch = (strAdvancedSearchInd == "Y") ? true : false;
 
                             // A saved profile starts with all selection counts at zero. If several
                             // rows share the name, the last row wins.
@@ -649,9 +649,9 @@ namespace ZenleVan
             //Name for the tab will symbol/Key word - in order. Same name form same type will be re using the same tabs.
 
 
-            string[] strSeperator1 = { ",", " ", "&", "&1", "+", "-" };
+            string[] strSymbolSeparators = { ",", " ", "&", "&1", "+", "-" };
 
-            string[] strSeperator2 = { ",", " ", "&", "&1", "\"", "+", "-" };
+            string[] strKeywordSeparators = { ",", " ", "&", "&1", "\"", "+", "-" };
             string[] arrStrTabName = null;
             string strTabName = "";
             string strDefaultName = "Profile";
@@ -664,7 +664,7 @@ namespace ZenleVan
                 {
                     // Only the first symbol is used, with "..." added when there are more, unless
                     // it is an advanced search. For example, "IBM, MSFT" gives "IBM...".
-                    arrStrTabName = utxtSymbol.Text.Split(strSeperator1, StringSplitOptions.RemoveEmptyEntries);
+                    arrStrTabName = utxtSymbol.Text.Split(strSymbolSeparators, StringSplitOptions.RemoveEmptyEntries);
                     if (arrStrTabName.Length > 0)
                     {
                         strTabName = arrStrTabName[0];
@@ -677,7 +677,7 @@ namespace ZenleVan
                 if (utxtKeywords.TextLength > 0)
                 {
 
-                    arrStrTabName = utxtKeywords.Text.Split(strSeperator2, StringSplitOptions.RemoveEmptyEntries);
+                    arrStrTabName = utxtKeywords.Text.Split(strKeywordSeparators, StringSplitOptions.RemoveEmptyEntries);
                     if (arrStrTabName.Length > 0)
                     {
                         if (!strTabName.Equals(""))
@@ -707,11 +707,11 @@ namespace ZenleVan
             {
                 try
                 {
-                    PxDotNetNewsHeadlines objHeadeline = (PxDotNetNewsHeadlines)utabctrlProfile.SelectedTab.TabPage.Controls[utabctrlProfile.SelectedTab.Key];
+                    PxDotNetNewsHeadlines objHeadline = (PxDotNetNewsHeadlines)utabctrlProfile.SelectedTab.TabPage.Controls[utabctrlProfile.SelectedTab.Key];
                     // With nothing to name the tab after, a new or default tab gets the next free
                     // "Profile" name. Otherwise the current tab gets a new profile name based on
                     // its own key. The last branch is only reached if both checks fail.
-                    if(tlStpMnItmNewTabEverySearch.Checked || IsDefaultTab(objHeadeline.TabName))
+                    if(tlStpMnItmNewTabEverySearch.Checked || IsDefaultTab(objHeadline.TabName))
                     {
                         strTabName = GetNewNameForDupName(strDefaultName, true);
                     }
@@ -721,7 +721,7 @@ namespace ZenleVan
                     }
                     else
                     {
-                        strTabName = objHeadeline.TabName;
+                        strTabName = objHeadline.TabName;
                     }
                 }
                 catch
