@@ -52,7 +52,7 @@ namespace ZenleVan
             strFirstSymbolOfRow = "";
             if (utabctrlProfile.Tabs.Count == 1)
             {
-                // The last tab cannot be closed, but the shown code never enables this item again.
+                // The last tab cannot be closed.
                 tlStpMnItmCloseTabMenu.Enabled = false;
             }
             SetContextStripMenu((int)eFromWhere.fromProfileTabMouseDown);
@@ -173,19 +173,19 @@ namespace ZenleVan
                 strTabName = CreateTabNameOnSearchClick();
             }
 
-            eSearchOptionClicked eQuickSearch;
+            eSearchOptionClicked eSearchOption;
             // Only the exact value "Y" requests a quick search, and m_bAvoidQuickSearch overrides
             // it for this call only, because it is cleared on the advanced path.
             if (strQuickSearch == "Y" && !m_bAvoidQuickSearch)
             {
-                eQuickSearch = eSearchOptionClicked.QUICK_SEARCH;
+                eSearchOption = eSearchOptionClicked.QUICK_SEARCH;
                 bOpenNewsToolQuickSearch = true;
             }
             else
             {
                 bOpenNewsToolQuickSearch = false;
-                eQuickSearch = eSearchOptionClicked.ADVANCED_SEARCH;
-                objStruProfile.eSearchOption = eQuickSearch;
+                eSearchOption = eSearchOptionClicked.ADVANCED_SEARCH;
+                objStruProfile.eSearchOption = eSearchOption;
                 SetProfileStatusCurrentTab(ref objStruProfile);
                 m_bAvoidQuickSearch = false;
             }
@@ -197,13 +197,13 @@ namespace ZenleVan
             bool bExistingTab = false;
             if (bInitOnce != true)
             {
-                strTabKey = CreateTab(strTabName, eQuickSearch, true);
+                strTabKey = CreateTab(strTabName, eSearchOption, true);
             }
             else
             {
                 // With bInitOnce, an existing tab of the same name is reused, and no historical
                 // search is issued for it.
-                strTabKey = ManageTabCreation(strTabName, eQuickSearch, out bExistingTab);
+                strTabKey = ManageTabCreation(strTabName, eSearchOption, out bExistingTab);
             }
 
             if (!bExistingTab)
@@ -352,7 +352,7 @@ namespace ZenleVan
                         arrayEqandPerSplitter = arrayAndSplitter[iAndCount].Split(strEqandPerSeparator, 2, StringSplitOptions.None);
                         // A pair without "%3D" throws here, and a key repeated within one tab
                         // makes Add throw; either one ends restoring for all remaining tabs.
-                        dictTabParam.Add(arrayEqandPerSplitter[0].ToString(), arrayEqandPerSplitter[1].ToString());
+                        dictTabParam.Add(arrayEqandPerSplitter[0], arrayEqandPerSplitter[1]);
                     }
 
                     string strSearchTabName = Uri.UnescapeDataString(dictTabParam["TABNAME"]);
@@ -363,14 +363,13 @@ namespace ZenleVan
                     {
                         string strGridLayout = dictTabParam["GRIDLAYOUT"];
 
-                        string strSearchEqualAndPer = "%26";
-                        string strReplaceEqualAnd = "&";
+                        string strSearchEncodedAnd = "%26";
+                        string strReplaceAnd = "&";
 
                         // Inside the grid layout the column entries are joined by "%26" so they do
                         // not clash with the "&" between tab fields; they are turned back into "&"
                         // before splitting.
-                        string strOldGridLayout = strGridLayout.Replace(strSearchEqualAndPer, strReplaceEqualAnd);
-                        strGridLayout = strOldGridLayout;
+                        strGridLayout = strGridLayout.Replace(strSearchEncodedAnd, strReplaceAnd);
                         string[] arrayGridLayoutFullSplitter = null;
                         strAndSeparator[0] = "&";
                         int iArrayAndFullCount = 0;
@@ -378,46 +377,46 @@ namespace ZenleVan
                         iArrayAndFullCount = arrayGridLayoutFullSplitter.Length;
 
                         dictGridLayout.Clear();
-                        string[] strComaSeparator = {","};
+                        string[] arrCommaSeparator = {","};
                         for (int iAndCount = 0; iAndCount < iArrayAndFullCount; iAndCount++)
                         {
-                            string[] arrayComaSplitter = null;
+                            string[] arrayCommaSplitter = null;
                             // Each column entry is name,position,width,sortIndicator; for example
                             // "Headline,2,180,0" stores Headline=2, HeadlineWidth=180 and
                             // HeadlineSortInd=0.
-                            arrayComaSplitter = arrayGridLayoutFullSplitter[iAndCount].Split(strComaSeparator, StringSplitOptions.None);
-                            string strWidthAppend = "";
-                            strWidthAppend = arrayComaSplitter[0].ToString() + "Width";
-                            dictGridLayout.Add(arrayComaSplitter[0].ToString(), System.Convert.ToInt32(arrayComaSplitter[1].ToString()));
-                            dictGridLayout.Add(strWidthAppend, System.Convert.ToInt32(arrayComaSplitter[2].ToString()));
+                            arrayCommaSplitter = arrayGridLayoutFullSplitter[iAndCount].Split(arrCommaSeparator, StringSplitOptions.None);
+                            string strColumnKey = "";
+                            strColumnKey = arrayCommaSplitter[0] + "Width";
+                            dictGridLayout.Add(arrayCommaSplitter[0], System.Convert.ToInt32(arrayCommaSplitter[1]));
+                            dictGridLayout.Add(strColumnKey, System.Convert.ToInt32(arrayCommaSplitter[2]));
 
-                            strWidthAppend = "";
-                            strWidthAppend = arrayComaSplitter[0].ToString() + "SortInd";
-                            dictGridLayout.Add(strWidthAppend, System.Convert.ToInt32(arrayComaSplitter[3].ToString()));
+                            strColumnKey = "";
+                            strColumnKey = arrayCommaSplitter[0] + "SortInd";
+                            dictGridLayout.Add(strColumnKey, System.Convert.ToInt32(arrayCommaSplitter[3]));
                         }
 
-                        eSearchOptionClicked QuickSearchOption;
+                        eSearchOptionClicked eSearchOption;
                         // Names listed in lstDefaultValues are restored as quick searches and all
                         // other names as saved searches.
                         if (lstDefaultValues.Contains(strSearchTabName))
                         {
-                            QuickSearchOption = eSearchOptionClicked.QUICK_SEARCH;
+                            eSearchOption = eSearchOptionClicked.QUICK_SEARCH;
                         }
                         else
                         {
-                            QuickSearchOption = eSearchOptionClicked.SAVE_SEARCH;
+                            eSearchOption = eSearchOptionClicked.SAVE_SEARCH;
                         }
-                        string strTabKey = CreateTab(strSearchTabName, QuickSearchOption, true);
+                        string strTabKey = CreateTab(strSearchTabName, eSearchOption, true);
 
                         string strSplitInfo = dictTabParam["SPLITINFO"];
                         string[] strSplitInfoSplitter = null;
-                        strComaSeparator[0] = ",";
-                        strSplitInfoSplitter = strSplitInfo.Split(strComaSeparator, StringSplitOptions.None);
+                        arrCommaSeparator[0] = ",";
+                        strSplitInfoSplitter = strSplitInfo.Split(arrCommaSeparator, StringSplitOptions.None);
                         StructSplitterParameter objSplitParam;
                         // Convert.ToInt16 throws for values above 32767, and the catch then stops
                         // restoring the tabs that follow.
-                        objSplitParam.iProfileSize = System.Convert.ToInt16(strSplitInfoSplitter[0].ToString());
-                        objSplitParam.iSplitterHeight = System.Convert.ToInt16(strSplitInfoSplitter[1].ToString());
+                        objSplitParam.iProfileSize = System.Convert.ToInt16(strSplitInfoSplitter[0]);
+                        objSplitParam.iSplitterHeight = System.Convert.ToInt16(strSplitInfoSplitter[1]);
                         // Add throws when the key is already present in dictSplitterParameter, so
                         // CreateTab is expected to return a key that is not yet stored.
                         dictSplitterParameter.Add(strTabKey, objSplitParam);
@@ -902,16 +901,16 @@ namespace ZenleVan
             {
                 // This throws KeyNotFoundException when the selected tab has no profile, and only
                 // ArgumentOutOfRangeException is caught below.
-                string strKey = dictStatusOfOpenProfiles[((UltraTab)utabctrlProfile.SelectedTab).Key].strKeyword;
-                if (strKey.Length > 0)
+                string strKeywords = dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key].strKeyword;
+                if (strKeywords.Length > 0)
                 {
-                    strKeywordArray = strKey.Split(strDelimiters, StringSplitOptions.RemoveEmptyEntries);
-                    foreach (string strTotalKeywordsInColName in strKeywordArray)
+                    strKeywordArray = strKeywords.Split(strDelimiters, StringSplitOptions.RemoveEmptyEntries);
+                    foreach (string strOneKeyword in strKeywordArray)
                     {
                         if (strKeywordsTmp == "")
-                            strKeywordsTmp = strTotalKeywordsInColName;
+                            strKeywordsTmp = strOneKeyword;
                         else
-                            strKeywordsTmp = strKeywordsTmp + "," + strTotalKeywordsInColName;
+                            strKeywordsTmp = strKeywordsTmp + "," + strOneKeyword;
                     }//end foreach
                 }
             }

@@ -39,9 +39,8 @@ namespace ZenleVan
         private void SetProfileStatusCurrentTab(ref structProfile stSendProfile)
         {
             string[] arrSplittedArray = null;
-            char[] cTempSeparator;
             string strResult;
-            string strListResult;
+            string strError;
             string strSectorResult;
             try
             {
@@ -83,8 +82,7 @@ namespace ZenleVan
                 if (!string.IsNullOrEmpty(stSendProfile.strTimeframe) && stSendProfile.strTimeframe.Length > 0)
                 {
                     arrSplittedArray = null;
-                    cTempSeparator = new char[1] { ' ' };
-                    arrSplittedArray = stSendProfile.strTimeframe.Split(cTempSeparator, StringSplitOptions.RemoveEmptyEntries);
+                    arrSplittedArray = stSendProfile.strTimeframe.Split(new char[1] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
                     if (arrSplittedArray.Length > 0)
                     {
@@ -198,8 +196,8 @@ namespace ZenleVan
             }
             catch (Exception e)
             {
-                strListResult = string.Format(strLogFormat, "PxDotNetNewsReader::SetProfileStatusCurrentTab", e.Message);
-                m_IPxTrace.PrintCMask(MaskFlags.atpMaskException, strListResult);
+                strError = string.Format(strLogFormat, "PxDotNetNewsReader::SetProfileStatusCurrentTab", e.Message);
+                m_IPxTrace.PrintCMask(MaskFlags.atpMaskException, strError);
             }
             finally
             {
@@ -414,8 +412,7 @@ namespace ZenleVan
                     // Substring exception.
                     if (strNamePreviousTab.Length >= 7)
                     {
-                        string strTempName = strNamePreviousTab.Substring(0, 7);
-                        if (strTempName.Equals("Profile"))
+                        if (strNamePreviousTab.Substring(0, 7).Equals("Profile"))
                         {
                             SaveProfileNameReorganized(iSelectedTabIndex, strNamePreviousTab);
                         }
@@ -488,8 +485,7 @@ namespace ZenleVan
             {
                 // This setting is passed as a constant true and is not read from the saved story
                 // preferences.
-                bool bOpenNewsStoryWindowInBlueFin = true;
-                objFQW.SetStoryPreferences(bOpenNewsStoryWindowInBlueFin);
+                objFQW.SetStoryPreferences(true);
             }
         }
 
@@ -512,7 +508,7 @@ namespace ZenleVan
         {
             string strNewTabPreference = string.Empty;
             string strDefaultTabPreference = string.Empty;
-            string strFlashHeadlines = "N";
+            string strNewTabEverySearch = "N";
             string strUseTabs = "Y";
             MethodInvoker objDelHide;
 
@@ -549,8 +545,6 @@ namespace ZenleVan
 
             try
             {
-                //Despite the name of the flash headlines setting,
-                //this indicates a new tab for every search.
                 fpPreferenceService.GetPreferencesAsStrings(STR_STREAMING_NEWS_PREFERENCES, STR_EVERYSEARCHNEWTAB, out strNewTabPreference, "|");
                 fpPreferenceService.GetPreferencesAsStrings(STR_STREAMING_NEWS_PREFERENCES, STR_SHOW_DEFAULT_TAB, out strDefaultTabPreference, "|");
             }
@@ -563,7 +557,7 @@ namespace ZenleVan
 
             if (!string.IsNullOrEmpty(strNewTabPreference))
             {
-                strFlashHeadlines = strNewTabPreference;
+                strNewTabEverySearch = strNewTabPreference;
             }
 
             if (!string.IsNullOrEmpty(strDefaultTabPreference))
@@ -572,7 +566,7 @@ namespace ZenleVan
             }
 
             // Only an exact "Y" checks the menu item; any other stored value leaves it unchecked.
-            this.tlStpMnItmNewTabEverySearch.Checked = (strFlashHeadlines == "Y" ? true : false);
+            this.tlStpMnItmNewTabEverySearch.Checked = (strNewTabEverySearch == "Y" ? true : false);
 
             switch (iCall)
             {
@@ -648,13 +642,11 @@ namespace ZenleVan
             // 366 days gives 1 March 2023, while 1 March 2023 minus 365 days gives 1 March 2022.
             if ((datFidelityTime - datFidelityTime.AddYears(-1)).Days == 366)
             {
-                TimeSpan tsLeapYear = new TimeSpan(366, 0, 0, 0);
-                datPreviousYear = datPreviousYear.Subtract(tsLeapYear);
+                datPreviousYear = datPreviousYear.Subtract(new TimeSpan(366, 0, 0, 0));
             }
             else
             {
-                TimeSpan tsNormalYear = new TimeSpan(365, 0, 0, 0);
-                datPreviousYear = datPreviousYear.Subtract(tsNormalYear);
+                datPreviousYear = datPreviousYear.Subtract(new TimeSpan(365, 0, 0, 0));
             }
 
             // MaxDate is set before MinDate on each picker; MinDate is always a year earlier, so
@@ -725,7 +717,6 @@ namespace ZenleVan
         {
             ToolStripItem objdropdownitem;
             string expirydate;
-            object isdbnull;
             string strResult;
             try
             {
@@ -743,11 +734,10 @@ namespace ZenleVan
                         objdropdownitem.Name = ((string)dr[STR_STORY_NAME]);
                         objdropdownitem.Text = ((string)dr[STR_STORY_NAME]);
                         expirydate = "";
-                        isdbnull = dr["STORY_EXPIRY_DATE"];
 
                         // A DBNull expiry converts to an empty string, so only a real value is
                         // cast to string.
-                        if (isdbnull.ToString() != "")
+                        if (dr["STORY_EXPIRY_DATE"].ToString() != "")
                         {
                             expirydate = ((string)dr["STORY_EXPIRY_DATE"]);
                         }
@@ -781,9 +771,9 @@ namespace ZenleVan
         private void OnUtxtSymbolTextChanged(object sender, EventArgs e)
         {
             string strTempSeparator;
-            string strSeperator;
+            string strSeparator;
             string strLastChar;
-            string[] arrTempSeperator;
+            string[] arrTempSeparator;
 
             string[] arrSplittedArray = null;
             string strResult;
@@ -806,8 +796,8 @@ namespace ZenleVan
                     // being restored.
                     if (utxtSymbol.Text.Contains("=") && !bIsSeededCurrency)
                     {
-                        strSeperator = "=";
-                        utxtSymbol.Text = utxtSymbol.Text.Substring(0, utxtSymbol.Text.IndexOf(strSeperator)) + utxtSymbol.Text.Substring(utxtSymbol.Text.IndexOf(strSeperator) + 1, utxtSymbol.TextLength - (utxtSymbol.Text.IndexOf(strSeperator) + 1));
+                        strSeparator = "=";
+                        utxtSymbol.Text = utxtSymbol.Text.Substring(0, utxtSymbol.Text.IndexOf(strSeparator)) + utxtSymbol.Text.Substring(utxtSymbol.Text.IndexOf(strSeparator) + 1, utxtSymbol.TextLength - (utxtSymbol.Text.IndexOf(strSeparator) + 1));
                     }
 
                     // The symbol count is checked only when the last character typed is a
@@ -815,10 +805,10 @@ namespace ZenleVan
                     strLastChar = utxtSymbol.Text.Substring(utxtSymbol.TextLength - 1);
                     if (strLastChar.Equals(" ") || strLastChar.Equals(",") || strLastChar.Equals("&") || strLastChar.Equals("+") || strLastChar.Equals("-") || strLastChar.Equals("("))
                     {
-                        arrTempSeperator = new string[] { ",", " ", "&", "&1", "+", "-" };
+                        arrTempSeparator = new string[] { ",", " ", "&", "&1", "+", "-" };
 
                         arrSplittedArray = null;
-                        arrSplittedArray = utxtSymbol.Text.Split(arrTempSeperator, StringSplitOptions.RemoveEmptyEntries);
+                        arrSplittedArray = utxtSymbol.Text.Split(arrTempSeparator, StringSplitOptions.RemoveEmptyEntries);
 
                         // Reaching 15 entries drops the separator that was just typed, so at most
                         // 15 symbols can be started.

@@ -33,11 +33,11 @@ namespace ZenleVan
                 PxDotNetNewsHeadlines objPxDotNetNewsHeadlines = (PxDotNetNewsHeadlines)utabctrlProfile.SelectedTab.TabPage.Controls[utabctrlProfile.SelectedTab.Key];
                 if (objPxDotNetNewsHeadlines != null)
                 {
-                    UltraGrid ugridDummy = objPxDotNetNewsHeadlines.GetHeadlineGrid();
-                    UltraDataSource objUltraDataSource = (UltraDataSource)(ugridDummy.DataSource);
-                    if (objUltraDataSource.Rows.Count > 0 && ugridDummy.ActiveRow != null)
+                    UltraGrid ugrdNews = objPxDotNetNewsHeadlines.GetHeadlineGrid();
+                    UltraDataSource objUltraDataSource = (UltraDataSource)(ugrdNews.DataSource);
+                    if (objUltraDataSource.Rows.Count > 0 && ugrdNews.ActiveRow != null)
                     {
-                        string strResourceID = (string)ugridDummy.ActiveRow.GetCellValue(ugridDummy.ActiveRow.Cells["ResourceID"].Column);
+                        string strResourceID = (string)ugrdNews.ActiveRow.GetCellValue(ugrdNews.ActiveRow.Cells["ResourceID"].Column);
                         // A row whose ResourceID equals STR_DUMMYID is a placeholder, not a real
                         // story, so it cannot be saved. The early return skips the connection
                         // checks below.
@@ -71,11 +71,11 @@ namespace ZenleVan
                 // tab is created for it.
                 if (IsProfileExist(e.ClickedItem.Text))
                 {
-                    bool bIsNewTabOrExistingTab;
-                    string strTabKey = ManageTabCreation(e.ClickedItem.Text, eSearchOptionClicked.SAVE_SEARCH, out bIsNewTabOrExistingTab);
+                    bool bExistingTab;
+                    string strTabKey = ManageTabCreation(e.ClickedItem.Text, eSearchOptionClicked.SAVE_SEARCH, out bExistingTab);
                     // The historical search is only started here when the out flag comes back
                     // false. When it is true, the search is not started from this handler.
-                    if (bIsNewTabOrExistingTab != true)
+                    if (bExistingTab != true)
                         CreateSearchString(strTabKey, true, eSearchCriteria.HISTORICAL_SEARCH);
                 }
             }
@@ -333,7 +333,7 @@ namespace ZenleVan
                 XmlDocument xmlDocResults;
                 // ALL requests every list. A single value refreshes only that list. An empty reply
                 // leaves that list as it was, because it is never added to the dictionary.
-                if (((eListToUpdate)eListType).Equals(eListToUpdate.ALL) || ((eListToUpdate)eListType).Equals(eListToUpdate.NEWS_TYPE))
+                if (eListType.Equals(eListToUpdate.ALL) || eListType.Equals(eListToUpdate.NEWS_TYPE))
                 {
                     strResult = string.Empty;
                     spStreamingNewsSvc.RequestNewsTypes(out strResult);
@@ -343,7 +343,7 @@ namespace ZenleVan
                     }
 
                 }
-                if (((eListToUpdate)eListType).Equals(eListToUpdate.ALL) || ((eListToUpdate)eListType).Equals(eListToUpdate.PROVIDER))
+                if (eListType.Equals(eListToUpdate.ALL) || eListType.Equals(eListToUpdate.PROVIDER))
                 {
                     strResult = string.Empty;
                     spStreamingNewsSvc.RequestProviders(out strResult);
@@ -353,7 +353,7 @@ namespace ZenleVan
                     }
 
                 }
-                if (((eListToUpdate)eListType).Equals(eListToUpdate.ALL) || ((eListToUpdate)eListType).Equals(eListToUpdate.SECTOR))
+                if (eListType.Equals(eListToUpdate.ALL) || eListType.Equals(eListToUpdate.SECTOR))
                 {
                     strResult = string.Empty;
                     spStreamingNewsSvc.RequestSectors(out strResult);
@@ -364,10 +364,10 @@ namespace ZenleVan
                 }
 
                 colListToUpdate = dictListToBeUpdated.Keys;
-                foreach (eListToUpdate strKey in colListToUpdate)
+                foreach (eListToUpdate eListKey in colListToUpdate)
                 {
                     strResult = String.Empty; ;
-                    strResult = dictListToBeUpdated[strKey];
+                    strResult = dictListToBeUpdated[eListKey];
                     xmlDocResults = new XmlDocument();
                     // No resolver is set, so the XML from the news service cannot pull in external
                     // resources while it is parsed.
@@ -384,7 +384,7 @@ namespace ZenleVan
                         // display text.
                         if (xmlDocResults.ChildNodes[0].HasChildNodes)
                         {
-                            if (((eListToUpdate)strKey).Equals(eListToUpdate.NEWS_TYPE))
+                            if (eListKey.Equals(eListToUpdate.NEWS_TYPE))
                             {
                                 // The dictionary and the checked list are cleared together, so
                                 // both always hold the same news types.
@@ -396,10 +396,10 @@ namespace ZenleVan
                                 {
                                     // A top-level news type whose display text is already present
                                     // is skipped, along with its nested entries.
-                                    if (!dictNewsType.ContainsKey(xmlNodeNEWSTYPELIST.ChildNodes[1].InnerText.ToString()))
+                                    if (!dictNewsType.ContainsKey(xmlNodeNEWSTYPELIST.ChildNodes[1].InnerText))
                                     {
-                                        dictNewsType.Add(xmlNodeNEWSTYPELIST.ChildNodes[1].InnerText.ToString(), xmlNodeNEWSTYPELIST.ChildNodes[0].InnerText.ToString());
-                                        chkdlstNewsTypes.Items.Add(xmlNodeNEWSTYPELIST.ChildNodes[1].InnerText.ToString());
+                                        dictNewsType.Add(xmlNodeNEWSTYPELIST.ChildNodes[1].InnerText, xmlNodeNEWSTYPELIST.ChildNodes[0].InnerText);
+                                        chkdlstNewsTypes.Items.Add(xmlNodeNEWSTYPELIST.ChildNodes[1].InnerText);
 
                                         // An entry with more than two children also carries nested
                                         // entries. Each nested child with at least two children
@@ -413,8 +413,8 @@ namespace ZenleVan
                                             {
                                                 if (xmlNodeNEWSTYPE.HasChildNodes && xmlNodeNEWSTYPE.ChildNodes.Count > 1)
                                                 {
-                                                    dictNewsType.Add(xmlNodeNEWSTYPE.ChildNodes[1].InnerText.ToString(), xmlNodeNEWSTYPE.ChildNodes[0].InnerText.ToString());
-                                                    chkdlstNewsTypes.Items.Add(xmlNodeNEWSTYPE.ChildNodes[1].InnerText.ToString());
+                                                    dictNewsType.Add(xmlNodeNEWSTYPE.ChildNodes[1].InnerText, xmlNodeNEWSTYPE.ChildNodes[0].InnerText);
+                                                    chkdlstNewsTypes.Items.Add(xmlNodeNEWSTYPE.ChildNodes[1].InnerText);
                                                 }
                                             }
                                         }
@@ -422,7 +422,7 @@ namespace ZenleVan
                                 }
                                 chkdlstNewsTypes.Refresh();
                             }
-                            else if (((eListToUpdate)strKey).Equals(eListToUpdate.PROVIDER))
+                            else if (eListKey.Equals(eListToUpdate.PROVIDER))
                             {
                                 dictProvidersList.Clear();
                                 // The option count is reset together with the tree and dictionary.
@@ -433,11 +433,11 @@ namespace ZenleVan
                                 foreach (XmlNode xmlNodeProvider in xmlDocResults.ChildNodes[0].ChildNodes)
                                 {
                                     UltraTreeNode ultraTreeNode = new UltraTreeNode();
-                                    ultraTreeNode.Key = xmlNodeProvider.ChildNodes[0].InnerText.ToString();
-                                    ultraTreeNode.Text = xmlNodeProvider.ChildNodes[1].InnerText.ToString();
+                                    ultraTreeNode.Key = xmlNodeProvider.ChildNodes[0].InnerText;
+                                    ultraTreeNode.Text = xmlNodeProvider.ChildNodes[1].InnerText;
                                     // The provider dictionary maps display text to key, which is
                                     // the reverse of how the tree node stores them.
-                                    dictProvidersList.Add(xmlNodeProvider.ChildNodes[1].InnerText.ToString(), xmlNodeProvider.ChildNodes[0].InnerText.ToString());
+                                    dictProvidersList.Add(xmlNodeProvider.ChildNodes[1].InnerText, xmlNodeProvider.ChildNodes[0].InnerText);
                                     iTotalProvidersOption++;
                                     if (xmlNodeProvider.ChildNodes.Count > 2)
                                     {
@@ -445,8 +445,8 @@ namespace ZenleVan
                                         {
                                             if (xmlNodeProviderList.HasChildNodes && xmlNodeProviderList.ChildNodes.Count > 1)
                                             {
-                                                ultraTreeNode.Nodes.Add(xmlNodeProviderList.ChildNodes[0].InnerText.ToString(), xmlNodeProviderList.ChildNodes[1].InnerText.ToString());
-                                                dictProvidersList.Add(xmlNodeProviderList.ChildNodes[1].InnerText.ToString(), xmlNodeProviderList.ChildNodes[0].InnerText.ToString());
+                                                ultraTreeNode.Nodes.Add(xmlNodeProviderList.ChildNodes[0].InnerText, xmlNodeProviderList.ChildNodes[1].InnerText);
+                                                dictProvidersList.Add(xmlNodeProviderList.ChildNodes[1].InnerText, xmlNodeProviderList.ChildNodes[0].InnerText);
                                                 iTotalProvidersOption++;
                                             }
                                         }
@@ -454,7 +454,7 @@ namespace ZenleVan
                                     utreeProvider.Nodes.Add(ultraTreeNode);
                                 }
                             }
-                            else if (((eListToUpdate)strKey).Equals(eListToUpdate.SECTOR))
+                            else if (eListKey.Equals(eListToUpdate.SECTOR))
                             {
                                 // The sector count follows the same rule as providers. Every
                                 // top-level and nested sector adds one.
@@ -464,9 +464,9 @@ namespace ZenleVan
                                 foreach (XmlNode xmlNodeSector in xmlDocResults.ChildNodes[0].ChildNodes)
                                 {
                                     UltraTreeNode ultraTreeNode = new UltraTreeNode();
-                                    ultraTreeNode.Key = xmlNodeSector.ChildNodes[0].InnerText.ToString();
-                                    ultraTreeNode.Text = xmlNodeSector.ChildNodes[1].InnerText.ToString();
-                                    dictSector.Add(xmlNodeSector.ChildNodes[1].InnerText.ToString(), xmlNodeSector.ChildNodes[0].InnerText.ToString());
+                                    ultraTreeNode.Key = xmlNodeSector.ChildNodes[0].InnerText;
+                                    ultraTreeNode.Text = xmlNodeSector.ChildNodes[1].InnerText;
+                                    dictSector.Add(xmlNodeSector.ChildNodes[1].InnerText, xmlNodeSector.ChildNodes[0].InnerText);
                                     iTotalSectorsOptions++;
                                     if (xmlNodeSector.ChildNodes.Count > 2)
                                     {
@@ -474,8 +474,8 @@ namespace ZenleVan
                                         {
                                             if (xmlNodeSectorList.HasChildNodes && xmlNodeSectorList.ChildNodes.Count > 1)
                                             {
-                                                ultraTreeNode.Nodes.Add(xmlNodeSectorList.ChildNodes[0].InnerText.ToString(), xmlNodeSectorList.ChildNodes[1].InnerText.ToString());
-                                                dictSector.Add(xmlNodeSectorList.ChildNodes[1].InnerText.ToString(), xmlNodeSectorList.ChildNodes[0].InnerText.ToString());
+                                                ultraTreeNode.Nodes.Add(xmlNodeSectorList.ChildNodes[0].InnerText, xmlNodeSectorList.ChildNodes[1].InnerText);
+                                                dictSector.Add(xmlNodeSectorList.ChildNodes[1].InnerText, xmlNodeSectorList.ChildNodes[0].InnerText);
                                                 iTotalSectorsOptions++;
                                             }
                                         }
@@ -632,9 +632,9 @@ namespace ZenleVan
                 // Only single quotes are doubled. No other character of the Select expression
                 // syntax is escaped.
                 string strSingleQuote = "'";
-                string strDoubleQuote = "''";
+                string strEscapedQuote = "''";
                 if (strStoryName.Contains(strSingleQuote))
-                    strStoryName = strStoryName.Replace(strSingleQuote, strDoubleQuote);
+                    strStoryName = strStoryName.Replace(strSingleQuote, strEscapedQuote);
             }
             catch (Exception ex)
             {
@@ -669,7 +669,7 @@ namespace ZenleVan
                 {
                     if (dictStatusOfOpenProfiles.ContainsKey(objPxDotNetNewsHeadlines.Name))
                     {
-                        if (((eSearchOptionClicked)dictStatusOfOpenProfiles[objPxDotNetNewsHeadlines.Name].eSearchOption).Equals(eSearchOptionClicked.SAVE_SEARCH))
+                        if (dictStatusOfOpenProfiles[objPxDotNetNewsHeadlines.Name].eSearchOption.Equals(eSearchOptionClicked.SAVE_SEARCH))
                         {
                             structProfile stProfile = new structProfile();
                             stProfile = dictStatusOfOpenProfiles[objPxDotNetNewsHeadlines.Name];
@@ -680,8 +680,7 @@ namespace ZenleVan
                             // tab is handled.
                             if (strTabName.Length < 7)
                                 break;
-                            string strPrefix = strTabName.Substring(0, 7);
-                            if (!strPrefix.Equals("Profile"))
+                            if (!strTabName.Substring(0, 7).Equals("Profile"))
                                 break;
                             DeleteProfileNameReorganized(objPxDotNetNewsHeadlines.Name, strTabName);
                             break;
@@ -810,11 +809,10 @@ namespace ZenleVan
             // value list.
             string strSelectedItem = cmbTimeFramePeriodValue.Text;
             cmbTimeFramePeriodValue.Items.Clear();
-            int iTimePeriod = cmbTimeFramePeriod.SelectedIndex;
             // Index 1 selects the months list and any other index selects the days list. A months
             // value is kept only if it is at most 6. With index 0 the previous text is always
             // kept. Every other case falls back to "5".
-            if (iTimePeriod.Equals(1))
+            if (cmbTimeFramePeriod.SelectedIndex.Equals(1))
             {
                 cmbTimeFramePeriodValue.Items.AddRange(objMonthsValue);
             }
@@ -842,8 +840,8 @@ namespace ZenleVan
 
         private void OnUbtnHowDoIClick(object sender, EventArgs e)
         {
-            NETPxCOMUtilities.IPxComDictionary objPxDictinory = new FPxComDictionaryClass();
-            NETDataEngine.IPxComDictionary IPXobjDict = (NETDataEngine.IPxComDictionary)objPxDictinory;
+            NETPxCOMUtilities.IPxComDictionary objPxDictionary = new FPxComDictionaryClass();
+            NETDataEngine.IPxComDictionary IPXobjDict = (NETDataEngine.IPxComDictionary)objPxDictionary;
             // An empty dictionary is passed, so the help tool opens with no extra parameters.
             spActivateToolService.InvokeHelperTool("HELP", 0, IPXobjDict, false);
 
@@ -883,8 +881,8 @@ namespace ZenleVan
             // break is required because Remove changes the dictionary being enumerated.
             if (dictProfilesSearchParameters.Count > 0)
             {
-                ICollection<int> toRemove = dictProfilesSearchParameters.Keys;
-                foreach (int iSearchKey in toRemove)
+                ICollection<int> colSearchKeys = dictProfilesSearchParameters.Keys;
+                foreach (int iSearchKey in colSearchKeys)
                 {
                     if (dictProfilesSearchParameters[iSearchKey].lstSymbolList.Contains(strSymbols))
                     {
@@ -929,8 +927,8 @@ namespace ZenleVan
                 // the callback is ignored.
                 if (dictProfilesSearchParameters.Count > 0)
                 {
-                    ICollection<int> toRemove = dictProfilesSearchParameters.Keys;
-                    foreach (int iSearchParamKey in toRemove)
+                    ICollection<int> colSearchKeys = dictProfilesSearchParameters.Keys;
+                    foreach (int iSearchParamKey in colSearchKeys)
                     {
                         if (dictProfilesSearchParameters[iSearchParamKey].lstSymbolList.Contains(strSymbols))
                         {
@@ -946,7 +944,7 @@ namespace ZenleVan
                     string[] resultSplit;
                     string[] resultSubjectSplit;
                     string[] resultSubject;
-                    string strTemp = String.Empty;
+                    string strTranslatedSymbols = String.Empty;
                     string strErrorSymbols;
                     string[] arrSeparator = new string[] { "," };
                     // Empty entries are dropped to count successful translations. A second split
@@ -958,23 +956,23 @@ namespace ZenleVan
                     // subject. Otherwise the untranslated symbols are reported.
                     if (!(dictProfilesSearchParameters[iSearchKey].IsErrorSymbolNeedDisplay) || (resultSplit.Length == resultSubjectSplit.Length))
                     {
-                        foreach (string strUoTemp in resultSubjectSplit)
+                        foreach (string strSubject in resultSubjectSplit)
                         {
                             // Each subject is cut to the text after its first '.'. If that text
                             // contains ':', the first ".NaE" is removed. The text after the next
                             // '.' is then kept. For example, "A.B.C" gives "/C ", and
                             // "A.B:C.NaE.D" gives "/D ".
-                            string strTwoPartSymbol = strUoTemp.Substring(strUoTemp.IndexOf('.') + 1);
+                            string strTwoPartSymbol = strSubject.Substring(strSubject.IndexOf('.') + 1);
                             if (strTwoPartSymbol.Contains(":"))
                                 strTwoPartSymbol = strTwoPartSymbol.Substring(0, strTwoPartSymbol.IndexOf(".NaE")) + strTwoPartSymbol.Substring(strTwoPartSymbol.IndexOf(".NaE") + ".NaE".Length);
-                            strTemp += "/" + strTwoPartSymbol.Substring(strTwoPartSymbol.IndexOf('.') + 1) + " ";
+                            strTranslatedSymbols += "/" + strTwoPartSymbol.Substring(strTwoPartSymbol.IndexOf('.') + 1) + " ";
                         }
                         structSearchParameter stTempParam = dictProfilesSearchParameters[iSearchKey];
                         // Translated symbols accumulate across batches. The search waits until
                         // every batch in lstSymbolList has been removed.
                         if (stTempParam.lstSymbolList.Count >= 1)
                         {
-                            stTempParam.strTwoPartSymbols += strTemp;
+                            stTempParam.strTwoPartSymbols += strTranslatedSymbols;
                             stTempParam.lstSymbolList.Remove(strSymbols);
                             dictProfilesSearchParameters[iSearchKey] = stTempParam;
                             // When the last batch arrives, a new tab is created if errors are
@@ -982,11 +980,10 @@ namespace ZenleVan
                             // pending entry is dropped.
                             if (stTempParam.lstSymbolList.Count == 0)
                             {
-                                bool bIsNewTabOrExistingTab;
+                                bool bExistingTab;
                                 if (dictProfilesSearchParameters[iSearchKey].IsErrorSymbolNeedDisplay)
                                 {
-                                    string conTabCaption = CreateTabNameOnSearchClick();
-                                    stTempParam.strTabKey = ManageTabCreation(conTabCaption, eSearchOptionClicked.ADVANCED_SEARCH, out bIsNewTabOrExistingTab);
+                                    stTempParam.strTabKey = ManageTabCreation(CreateTabNameOnSearchClick(), eSearchOptionClicked.ADVANCED_SEARCH, out bExistingTab);
 
                                 }
                                 // The trailing space added after each symbol is trimmed before the
