@@ -27,7 +27,7 @@ namespace ZenleVan
                 int iTabCount = utabctrlProfile.Tabs.Count;
                 string strTabName = String.Empty;
                 string strSelectedTabNameProp = "Profile";
-                int iTabNUmber = 0;
+                int iTabNumber = 0;
                 int iNextTabNumber = 0;
                 int iTab = 0;
                 bool toContinueReOrg = true;
@@ -79,12 +79,11 @@ namespace ZenleVan
                         }
                         if (iTab != -1)
                         {
-                            bool result = char.IsNumber(strTabName, 0);
-                            iTabNUmber = Convert.ToInt16(strTabName);
+                            iTabNumber = Convert.ToInt16(strTabName);
                             //K: 3/10 - Saved profiie will have info about date. So will give different number.
                             if (!dictStatusOfOpenProfiles[utabctrlProfile.Tabs[iTabLoop].Key].eSearchOption.Equals(eSearchOptionClicked.SAVE_SEARCH))
                             {
-                                if ((iNextTabNumber + 1) == iTabNUmber)
+                                if ((iNextTabNumber + 1) == iTabNumber)
                                 {//K: 1/10 - Saved profile will have info in name. For actual Profilename, need to extrat first part of profile name
                                     PxDotNetNewsHeadlines dotNetNewsHeadlines = (PxDotNetNewsHeadlines)utabctrlProfile.Tabs[iTabLoop].TabPage.Controls[utabctrlProfile.Tabs[iTabLoop].Key];
                                     if (strOriginalTabName.Contains("("))
@@ -92,14 +91,14 @@ namespace ZenleVan
                                         // Keeps this tab's own "(...)" suffix and puts the
                                         // carried-over base name in front of it, so only the
                                         // "Profile N" part changes.
-                                        string strExtratedInfo = utabctrlProfile.Tabs[iTabLoop].Text.Substring(utabctrlProfile.Tabs[iTabLoop].Text.IndexOf('('));
+                                        string strExtractedInfo = utabctrlProfile.Tabs[iTabLoop].Text.Substring(utabctrlProfile.Tabs[iTabLoop].Text.IndexOf('('));
                                         if (strTempTabname.Contains("("))
                                         {
-                                            utabctrlProfile.Tabs[iTabLoop].Text = strTempTabname.Remove(strTempTabname.IndexOf('(')) + strExtratedInfo;
+                                            utabctrlProfile.Tabs[iTabLoop].Text = strTempTabname.Remove(strTempTabname.IndexOf('(')) + strExtractedInfo;
                                         }
                                         else
                                         {
-                                            utabctrlProfile.Tabs[iTabLoop].Text = strTempTabname + strExtratedInfo;
+                                            utabctrlProfile.Tabs[iTabLoop].Text = strTempTabname + strExtractedInfo;
                                         }
 
                                     }
@@ -129,10 +128,10 @@ namespace ZenleVan
                                     // The carried name becomes this tab's old text, so the next
                                     // tab up (N+1) takes the name this tab had.
                                     strTempTabname = strOriginalTabName;
-                                    iNextTabNumber = iTabNUmber;
+                                    iNextTabNumber = iTabNumber;
 
                                 }
-                                else if ((iNextTabNumber + 1) < iTabNUmber)
+                                else if ((iNextTabNumber + 1) < iTabNumber)
                                 {
                                     // A gap in numbering, such as a tab above N+1, clears toChange
                                     // so the outer loop scans the tabs again if this pass renamed
@@ -175,7 +174,7 @@ namespace ZenleVan
                 int iTabCount = utabctrlProfile.Tabs.Count;
                 string strTabName = String.Empty;
                 string strSelectedTabNameProp = "Profile";
-                int iTabNUmber = 0;
+                int iTabNumber = 0;
 
                 int iNextTabNumber = 0;
                 int iTab = 0;
@@ -220,21 +219,20 @@ namespace ZenleVan
                         }
                         if (iTab != -1)
                         {
-                            bool result = char.IsNumber(strTabName, 0);
-                            iTabNUmber = Convert.ToInt16(strTabName);
-                            if ((iNextTabNumber + 1) == iTabNUmber)
+                            iTabNumber = Convert.ToInt16(strTabName);
+                            if ((iNextTabNumber + 1) == iTabNumber)
                             {//K: 1/10 - Saved profile will have info in name. For actual Profilename, need to extrat first part of profile name
                                 PxDotNetNewsHeadlines dotNetNewsHeadlines = (PxDotNetNewsHeadlines)utabctrlProfile.Tabs[iTabLoop].TabPage.Controls[utabctrlProfile.Tabs[iTabLoop].Key];
                                 if (strOriginalTabName.Contains("("))
                                 {
-                                    string strExtratedInfo = utabctrlProfile.Tabs[iTabLoop].Text.Substring(utabctrlProfile.Tabs[iTabLoop].Text.IndexOf('('));
+                                    string strExtractedInfo = utabctrlProfile.Tabs[iTabLoop].Text.Substring(utabctrlProfile.Tabs[iTabLoop].Text.IndexOf('('));
                                     if (strTempTabname.Contains("("))
                                     {
-                                        utabctrlProfile.Tabs[iTabLoop].Text = strTempTabname.Remove(strTempTabname.IndexOf('(')) + strExtratedInfo;
+                                        utabctrlProfile.Tabs[iTabLoop].Text = strTempTabname.Remove(strTempTabname.IndexOf('(')) + strExtractedInfo;
                                     }
                                     else
                                     {
-                                        utabctrlProfile.Tabs[iTabLoop].Text = strTempTabname + strExtratedInfo;
+                                        utabctrlProfile.Tabs[iTabLoop].Text = strTempTabname + strExtractedInfo;
                                     }
                                 }
                                 else
@@ -258,10 +256,10 @@ namespace ZenleVan
                                 dotNetNewsHeadlines.TabName = strTempTabname;
                                 strSelectedTabName = strTempTabname;
                                 strTempTabname = strOriginalTabName;
-                                iNextTabNumber = iTabNUmber;
+                                iNextTabNumber = iTabNumber;
 
                             }
-                            else if ((iNextTabNumber + 1) < iTabNUmber)
+                            else if ((iNextTabNumber + 1) < iTabNumber)
                             {
                                 toChange = false;
                             }
@@ -296,12 +294,10 @@ namespace ZenleVan
             {
                 string strTabName = String.Empty;
                 string strSelectedTabNameProp = "Profile";
-                int iTabNUmber = 0;
                 int iNextTabNumber = 0;
 
                 int iTabCount = utabctrlProfile.Tabs.Count;
                 int iTab = 0;
-                string strTempTabname = String.Empty;
                 string strOldname = strkey;
                 for (int iTabLoop = 0; iTabLoop < iTabCount; iTabLoop++)
                 {
@@ -342,9 +338,9 @@ namespace ZenleVan
                 // Assumes the tab text starts with TabName, so the text after that length is the
                 // suffix. If the text is shorter, Substring throws and only a log entry is
                 // written.
-                string strExtratedInfo = utabctrlProfile.Tabs[strOldname].Text.Substring(dotNetNewsHeadlines.TabName.Length);
+                string strExtractedInfo = utabctrlProfile.Tabs[strOldname].Text.Substring(dotNetNewsHeadlines.TabName.Length);
                 strSelectedTabNameProp = strSelectedTabNameProp + " " + (iNextTabNumber + 1);
-                utabctrlProfile.Tabs[strOldname].Text = strSelectedTabNameProp + strExtratedInfo;
+                utabctrlProfile.Tabs[strOldname].Text = strSelectedTabNameProp + strExtractedInfo;
                 strSelectedTabNameProp = strSelectedTabNameProp.Trim();
                 dotNetNewsHeadlines.TabName = strSelectedTabNameProp;
 
@@ -367,7 +363,7 @@ namespace ZenleVan
             int iTabCount = utabctrlProfile.Tabs.Count;
             string strTabName = String.Empty;
             string strSelectedTabNameProp = "Profile";
-            int iTabNUmber = 0;
+            int iTabNumber = 0;
             int iTab = 0;
             bool toContinueReOrg = true;
             bool toChange = true;
@@ -377,7 +373,7 @@ namespace ZenleVan
             // not logged.
             PxDotNetNewsHeadlines dotNetNewsHeadlines = (PxDotNetNewsHeadlines)utabctrlProfile.Tabs[strkey].TabPage.Controls[strkey];
             string strSelectedTabName = String.Empty;
-            string strExtratedInfo;
+            string strExtractedInfo;
             try
             {
                 strSelectedTabName = dotNetNewsHeadlines.TabName;
@@ -416,9 +412,9 @@ namespace ZenleVan
                                 }
                                 // This parse is not guarded. A tab titled "Profile" with no number
                                 // throws and ends the search with iTab still unset.
-                                int iTemp = Convert.ToInt16(strTabName);
-                                if (iTemp > iTab)
-                                    iTab = iTemp;
+                                int iProfileNumber = Convert.ToInt16(strTabName);
+                                if (iProfileNumber > iTab)
+                                    iTab = iProfileNumber;
                             }
 
                         }
@@ -451,20 +447,19 @@ namespace ZenleVan
                             }
                             try
                             {
-                                iTabNUmber = Convert.ToInt16(strTabName);
+                                iTabNumber = Convert.ToInt16(strTabName);
                             }
                             catch
                             {
-                                iTabNUmber = -1;
+                                iTabNumber = -1;
                             }
-                            if (iTabNUmber != -1)
+                            if (iTabNumber != -1)
                             {
-                                bool result = char.IsNumber(strTabName, 0);
-                                iTabNUmber = Convert.ToInt16(strTabName);
+                                iTabNumber = Convert.ToInt16(strTabName);
                                 //K: 3/10 - Saved profiie will have info about date. So will give different number.
                                 if (!dictStatusOfOpenProfiles[utabctrlProfile.Tabs[iTabLoop].Key].eSearchOption.Equals(eSearchOptionClicked.SAVE_SEARCH))
                                 {
-                                    if ((iTab + 1) == iTabNUmber)
+                                    if ((iTab + 1) == iTabNumber)
                                     {//K: 1/10 - Saved profile will have info in name. For actual Profilename, need to extrat first part of profile name
                                         PxDotNetNewsHeadlines dotNetNextHeadlines = (PxDotNetNewsHeadlines)utabctrlProfile.Tabs[iTabLoop].TabPage.Controls[utabctrlProfile.Tabs[iTabLoop].Key];
 
@@ -476,14 +471,14 @@ namespace ZenleVan
                                         // The tab text starts with its TabName "Profile N", so
                                         // the suffix is the text after that name, whatever the
                                         // number of digits.
-                                        strExtratedInfo = utabctrlProfile.Tabs[iTabLoop].Text.Substring(dotNetNextHeadlines.TabName.Length);
-                                        utabctrlProfile.Tabs[iTabLoop].Text = strTempTabname + strExtratedInfo;
+                                        strExtractedInfo = utabctrlProfile.Tabs[iTabLoop].Text.Substring(dotNetNextHeadlines.TabName.Length);
+                                        utabctrlProfile.Tabs[iTabLoop].Text = strTempTabname + strExtractedInfo;
                                         dotNetNextHeadlines.TabName = strTempTabname;
                                         strSelectedTabName = strTempTabname;
                                         strTempTabname = strOriginalTabName;
-                                        iTab = iTabNUmber;
+                                        iTab = iTabNumber;
                                     }
-                                    else if ((iTab + 1) < iTabNUmber)
+                                    else if ((iTab + 1) < iTabNumber)
                                     {
                                         toChange = false;
                                     }
@@ -523,8 +518,7 @@ namespace ZenleVan
             if (strCodeID.Equals("NEWS_TYPE")) //News Type
             {
                 AddItemToList(eListToUpdate.NEWS_TYPE);
-                string strProfileKey = utabctrlProfile.SelectedTab.Key;
-                PxDotNetNewsReader.structProfile structObject = dictStatusOfOpenProfiles[strProfileKey];
+                PxDotNetNewsReader.structProfile structObject = dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key];
 
                 for (int iItem = 0; iItem < chkdlstNewsTypes.Items.Count; iItem++)
                 {
@@ -537,8 +531,7 @@ namespace ZenleVan
             else if (strCodeID.Equals(STR_SECTORS)) //SECTORS
             {
                 AddItemToList(eListToUpdate.SECTOR);
-                string structProfileKey = utabctrlProfile.SelectedTab.Key;
-                structProfile structObject = dictStatusOfOpenProfiles[structProfileKey];
+                structProfile structObject = dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key];
 
                 // An empty sector string leaves the tree as it is. "All" and "None" are matched
                 // only as the first comma-separated entry.
@@ -573,8 +566,7 @@ namespace ZenleVan
             }
             // The provider list is refreshed on every code-list update, whatever strCodeID is.
             AddItemToList(eListToUpdate.PROVIDER);
-            string structProfileKey1 = utabctrlProfile.SelectedTab.Key;
-            structProfile structObject1 = dictStatusOfOpenProfiles[structProfileKey1];
+            structProfile structObject1 = dictStatusOfOpenProfiles[utabctrlProfile.SelectedTab.Key];
             // This is the same first-entry rule for providers, on the selected tab's stored
             // profile. The struct is a local copy, so the iSelectedNodeProvider writes below may
             // not reach the dictionary.
@@ -609,7 +601,7 @@ namespace ZenleVan
         /// checks alone. "None" clears them and shows "None". Any other list checks the matching
         /// items and shows the first match on the button.
         /// </summary>
-        private void SetCheckedList(string strToSet, CheckBox chkAllOption, CheckedListBox chkdlstNewsProvider, UltraDropDownButton uddbtnNewsProvider)
+        private void SetCheckedList(string strToSet, CheckBox chkAllOption, CheckedListBox chkdlstList, UltraDropDownButton uddbtnList)
         {
             string[] arrstr = null;
             if (strToSet.Length > 0)
@@ -620,34 +612,34 @@ namespace ZenleVan
                     if (!arrstr[0].Equals("All"))
                     {
                         chkAllOption.Checked = false;
-                        uddbtnNewsProvider.Text = "";
-                        foreach (int item in new System.Collections.ArrayList(chkdlstNewsProvider.CheckedIndices))
+                        uddbtnList.Text = "";
+                        foreach (int item in new System.Collections.ArrayList(chkdlstList.CheckedIndices))
                         {
-                            chkdlstNewsProvider.SetItemChecked(item, false);
+                            chkdlstList.SetItemChecked(item, false);
                         }
                     }
 
                     if (arrstr[0].Equals("None"))
                     {
-                        uddbtnNewsProvider.Text = "None";
+                        uddbtnList.Text = "None";
                         return;
                     }
 
                     if (!arrstr[0].Equals("All"))
                     {
                         bool blStatus = false;
-                        if (chkdlstNewsProvider.Items.Count > 0)
+                        if (chkdlstList.Items.Count > 0)
                         {
                             for (int i = 0; i < arrstr.Length; i++)
                             {
                                 // Names not present in the list are skipped without any message.
-                                int index = chkdlstNewsProvider.Items.IndexOf(arrstr[i]);
+                                int index = chkdlstList.Items.IndexOf(arrstr[i]);
                                 if (index > -1)
                                 {
-                                    chkdlstNewsProvider.SetItemChecked(index, true);
+                                    chkdlstList.SetItemChecked(index, true);
                                     if (!blStatus)
                                     {
-                                        uddbtnNewsProvider.Text = arrstr[i];
+                                        uddbtnList.Text = arrstr[i];
                                         blStatus = true;
                                     }
                                 }
@@ -728,8 +720,7 @@ namespace ZenleVan
                 ToolStripMenuItem tsmiBuffer = (ToolStripMenuItem)((ContextMenuStrip)sender).Tag;
                 // Dispatch uses the item text, so these labels must match the strings added in
                 // OnTlStpMnItmSavedStoryMouseDown.
-                string strEventName = e.ClickedItem.ToString();
-                switch (strEventName)
+                switch (e.ClickedItem.ToString())
                 {
                     case "Delete":
                         tlStpMnItmSavedStories.DropDownItems.RemoveByKey(tsmiBuffer.Name);
@@ -769,18 +760,17 @@ namespace ZenleVan
                 if (strSymbolList.Length > 0)
                 {
                     string strSymbol = null;
-                    char[] chrArray = { ';' };
-                    foreach (string strToken in strSymbolList.Split(chrArray))
+                    foreach (string strToken in strSymbolList.Split(CHR_SEMICOLON))
                     {
                         if (strToken.Length > 0)
                         {
                             string strTokenSymbol;
-                            int itmp = strToken.LastIndexOf(".");
-                            // A dot at position 0 is kept, because only itmp > 0 strips the
+                            int iDotIndex = strToken.LastIndexOf(".");
+                            // A dot at position 0 is kept, because only iDotIndex > 0 strips the
                             // suffix.
-                            if (itmp > 0)
+                            if (iDotIndex > 0)
                             {
-                                strTokenSymbol = strToken.Substring(0, itmp);
+                                strTokenSymbol = strToken.Substring(0, iDotIndex);
                             }
                             else
                             {
@@ -851,10 +841,9 @@ namespace ZenleVan
         public string ExtractFirstSymbol(string strSymbol)
         {
             string strSymbl = null;
-            string strFirstSymbl = strCommaSeparator[0];
             if (strSymbol.Length > 0)
             {
-                if (strSymbol.Contains(strFirstSymbl))
+                if (strSymbol.Contains(strCommaSeparator[0]))
                 {
                     // This checks strCommaSeparator[0] but cuts at ',', so the two must agree.
                     strSymbl = strSymbol.Substring(0, strSymbol.IndexOf(','));
