@@ -642,14 +642,14 @@ namespace ZenleVan
         {
             string enter = "\n\n";
 
-            string strTemp = "The symbol(s) you entered is not recognized: ";
-            string strTemp2 = "Please verify the symbol(s) and re-enter your";
-            string strTemp3 = "search.";
+            string strFirstLine = "The symbol(s) you entered is not recognized: ";
+            string strSecondLine = "Please verify the symbol(s) and re-enter your";
+            string strThirdLine = "search.";
             string strBefCentr = "\n";
 
             int iMultiplier;
             int iSymbols = strSymbols.Length;
-            int iMaxStrLen = strTemp2.Length;
+            int iMaxStrLen = strSecondLine.Length;
             // Example: the longest line is 45 characters; symbols "ABCD,XYZ" (8) give a difference
             // of 37, so 37 / 2 + 2 = 20 spaces on each side of the symbols.
             int iDiffLen = iMaxStrLen - iSymbols;
@@ -680,12 +680,12 @@ namespace ZenleVan
             }
             else
             {
-                strTemp = strFrontBlank + strTemp + strFrontBlank;
-                strTemp2 = strFrontBlank + strTemp2 + strFrontBlank;
-                strTemp3 = strFrontBlank + strTemp3 + strFrontBlank;
+                strFirstLine = strFrontBlank + strFirstLine + strFrontBlank;
+                strSecondLine = strFrontBlank + strSecondLine + strFrontBlank;
+                strThirdLine = strFrontBlank + strThirdLine + strFrontBlank;
             }
 
-            string strError = strTemp + enter + strSymbols + enter + strTemp2 + strBefCentr + strTemp3;
+            string strError = strFirstLine + enter + strSymbols + enter + strSecondLine + strBefCentr + strThirdLine;
 
             MessageBox.Show(strError, STR_FIDELITY_ATP, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
@@ -786,11 +786,11 @@ namespace ZenleVan
                     // "&1" is listed after "&", so it never matches by itself: "&" is always split
                     // first and leaves the "1" as its own entry. E.g. "IBM&1MSFT" gives "IBM",
                     // "1MSFT".
-                    string[] chrSeperator = new string[6] { ",", "&", "&1", "+", "-", " "};
-                    string[] chrSymbolList = utxtSymbol.Text.Split(chrSeperator, StringSplitOptions.RemoveEmptyEntries);
+                    string[] arrSeparator = new string[6] { ",", "&", "&1", "+", "-", " "};
+                    string[] strSymbols = utxtSymbol.Text.Split(arrSeparator, StringSplitOptions.RemoveEmptyEntries);
                     // Returns the first symbol only. If the text is all separators, the list is
                     // empty, indexing throws, the error is logged and "" is returned.
-                    return chrSymbolList[0];
+                    return strSymbols[0];
                     
                 }
                 else
@@ -819,12 +819,12 @@ namespace ZenleVan
                 //Setting images for Linked/UnLinked Button
                 if (m_bIsLinked)
                 {
-                    this.toolStripButton4.Image = toolStripButton4.Image = imageList1.Images[0];
+                    this.toolStripButton4.Image = imageList1.Images[0];
                     m_bAvoidQuickSearch = true;
                 }
                 else
                 {
-                    this.toolStripButton4.Image = toolStripButton4.Image = imageList1.Images[1];
+                    this.toolStripButton4.Image = imageList1.Images[1];
                 }
 
                 NETPxCOMUtilities.IPxComDictionary objdictionary = new NETPxCOMUtilities.FPxComDictionaryClass();
