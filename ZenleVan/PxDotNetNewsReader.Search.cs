@@ -40,8 +40,8 @@ namespace ZenleVan
             strFilterString = string.Empty;
             strAfterDate = string.Empty;
             strBeforeDate = string.Empty;
-            string strOn = string.Empty;            
-            string strFrom = string.Empty;
+            string strMonth = string.Empty;            
+            string strDay = string.Empty;
             bool bNeedSearch = true;
             bNeedStreaming = false;
             string strTypeNews;
@@ -57,11 +57,11 @@ namespace ZenleVan
                 if (utxtSymbol.TextLength > 0)
                 {
                     //Symbols to Build a string
-                    string[] strTemp = { ",", "&", "&1", "+", "-", " " };               
+                    string[] arrSeparator = { ",", "&", "&1", "+", "-", " " };               
                     // Splitting on these separators with RemoveEmptyEntries drops runs of
                     // separators, so "IBM, MSFT" gives two symbols; "&1" never matches on its own
                     // because "&" is tried on the same input.
-                    string[] strSymbols = utxtSymbol.Text.Split(strTemp, StringSplitOptions.RemoveEmptyEntries);
+                    string[] strSymbols = utxtSymbol.Text.Split(arrSeparator, StringSplitOptions.RemoveEmptyEntries);
                    
                     for (int i = 0; i < strSymbols.Length; i++)
                     {
@@ -80,37 +80,37 @@ namespace ZenleVan
                     //If Keyword is Empty Then Don't Search
                     if (utxtKeywords.TextLength > 0)
                     {
-                        string[] strTemp = { ",", "&", "&1", "+", "-", " " };
-                        string[] strKeywords = utxtKeywords.Text.Split(strTemp, StringSplitOptions.RemoveEmptyEntries);
+                        string[] arrSeparator = { ",", "&", "&1", "+", "-", " " };
+                        string[] strKeywords = utxtKeywords.Text.Split(arrSeparator, StringSplitOptions.RemoveEmptyEntries);
                         
-                        bool anotherSearch = false;
+                        bool bInQuotedPhrase = false;
                         //Building a string for Keywords
                         for (int iKeywordCounter = 0; iKeywordCounter < strKeywords.Length; iKeywordCounter++)
                         {
-                            string checkCharacter = strKeywords[iKeywordCounter];
+                            string strToken = strKeywords[iKeywordCounter];
                             // A token that opens with a double quote starts a quoted phrase; the
                             // tokens after it are appended without a "+" prefix until a token
                             // ending in a quote closes the phrase. A quoted single word, such as
                             // "oil", opens and closes its phrase at once.
-                            if (checkCharacter[0].Equals('"'))
+                            if (strToken[0].Equals('"'))
                             {
-                                if (anotherSearch)
+                                if (bInQuotedPhrase)
                                 {
                                     // If an earlier phrase was never closed, a quote is added to
                                     // close it before the new phrase starts.
                                     strKeyword += '"';
                                 }
-                                strKeyword = strKeyword + "+" + checkCharacter + " ";
-                                anotherSearch = !(checkCharacter.Length > 1 && checkCharacter[checkCharacter.Length - 1].Equals('"'));
+                                strKeyword = strKeyword + "+" + strToken + " ";
+                                bInQuotedPhrase = !(strToken.Length > 1 && strToken[strToken.Length - 1].Equals('"'));
                             }
-                            else if (checkCharacter[checkCharacter.Length - 1].Equals('"'))
+                            else if (strToken[strToken.Length - 1].Equals('"'))
                             {
-                                strKeyword = strKeyword + checkCharacter + " ";
-                                anotherSearch = false;
+                                strKeyword = strKeyword + strToken + " ";
+                                bInQuotedPhrase = false;
                             }
-                            else if (anotherSearch)
+                            else if (bInQuotedPhrase)
                             {
-                                strKeyword = strKeyword + checkCharacter + " ";
+                                strKeyword = strKeyword + strToken + " ";
                             }
                             else
                             {
@@ -164,57 +164,55 @@ namespace ZenleVan
                         // The date is built as yyyyMMdd by zero-padding month and day, e.g. 5
                         // March 2014 gives "20140305".
                         strTimeframe = "CUSTOM";
-                        strOn = dtpTimeFrameOn.Value.Month.ToString();
-                        if (strOn.Length < 2)
+                        strMonth = dtpTimeFrameOn.Value.Month.ToString();
+                        if (strMonth.Length < 2)
                         {
-                            strOn = "0" + strOn;
+                            strMonth = "0" + strMonth;
                         }
-                        strFrom = dtpTimeFrameOn.Value.Day.ToString();
-                        if (strFrom.Length < 2)
+                        strDay = dtpTimeFrameOn.Value.Day.ToString();
+                        if (strDay.Length < 2)
                         {
-                            strFrom = "0" + strFrom;
+                            strDay = "0" + strDay;
                         }
-                        strAfterDate = dtpTimeFrameOn.Value.Year.ToString() + strOn + strFrom;
+                        strAfterDate = dtpTimeFrameOn.Value.Year.ToString() + strMonth + strDay;
                     }
                     //TimeFrame For Range
                     else if (rdoTimeFrameFrom.Checked)
                     {
                         strTimeframe = "RANGE";
-                        strOn = dtpTimeFrameFrom.Value.Month.ToString();
-                        if (strOn.Length < 2)
+                        strMonth = dtpTimeFrameFrom.Value.Month.ToString();
+                        if (strMonth.Length < 2)
                         {
-                            strOn = "0" + strOn;
+                            strMonth = "0" + strMonth;
                         }
-                        strFrom = dtpTimeFrameFrom.Value.Day.ToString();
-                        if (strFrom.Length < 2)
+                        strDay = dtpTimeFrameFrom.Value.Day.ToString();
+                        if (strDay.Length < 2)
                         {
-                            strFrom = "0" + strFrom;
+                            strDay = "0" + strDay;
                         }
 
 
                         // The range start goes in the after-date field and the range end in the
                         // before-date field, both as yyyyMMdd.
-                        strAfterDate = dtpTimeFrameFrom.Value.Year.ToString() + strOn + strFrom;
+                        strAfterDate = dtpTimeFrameFrom.Value.Year.ToString() + strMonth + strDay;
 
-                        strOn = dtpTimeFrameTo.Value.Month.ToString();
-                        if (strOn.Length < 2)
+                        strMonth = dtpTimeFrameTo.Value.Month.ToString();
+                        if (strMonth.Length < 2)
                         {
-                            strOn = "0" + strOn;
+                            strMonth = "0" + strMonth;
                         }
-                        strFrom = dtpTimeFrameTo.Value.Day.ToString();
-                        if (strFrom.Length < 2)
+                        strDay = dtpTimeFrameTo.Value.Day.ToString();
+                        if (strDay.Length < 2)
                         {
-                            strFrom = "0" + strFrom;
+                            strDay = "0" + strDay;
                         }
 
-                        strBeforeDate = dtpTimeFrameTo.Value.Year.ToString() + strOn + strFrom;
+                        strBeforeDate = dtpTimeFrameTo.Value.Year.ToString() + strMonth + strDay;
 
                         // Need To Do Streaming If Todays Date is Inclusive on the TO Range
-                        DateTime datDate = DateTime.Now;
-                        datDate = datDate.Date;
                         // Only the date parts are compared, so a To date of today at any time of
                         // day turns streaming on.
-                        if (datDate.Equals(dtpTimeFrameTo.Value.Date))
+                        if (DateTime.Now.Date.Equals(dtpTimeFrameTo.Value.Date))
                         {
                             bNeedStreaming = true;
                         }
@@ -377,16 +375,16 @@ namespace ZenleVan
         /// <summary>
         /// To Iterate all Tree nodes
         /// </summary>
-        /// <param name="nodesCollection">Collection of Nodes</param>
+        /// <param name="utreeList">Collection of Nodes</param>
         /// <param name="lstSymbols">List of Symbol</param>
         /// <param name="allChecked">Flag for indicating All the nodes checked or only Checked Nodes</param>
-        private void IterateNodes(UltraTree nodesCollection, ref List<string> lstSymbols, bool allChecked)
+        private void IterateNodes(UltraTree utreeList, ref List<string> lstSymbols, bool allChecked)
         {
             try
             {
                 if (!allChecked)
                 {
-                    foreach (UltraTreeNode node in nodesCollection.Nodes)
+                    foreach (UltraTreeNode node in utreeList.Nodes)
                     {
                         if (node.HasNodes)
                         {
@@ -405,16 +403,15 @@ namespace ZenleVan
                 }
                 else
                 {
-                    foreach (UltraTreeNode subNode in nodesCollection.Nodes)
+                    foreach (UltraTreeNode node in utreeList.Nodes)
                     {
-                        if (subNode.HasNodes)
+                        if (node.HasNodes)
                         {
-                            TreeNodesCollection nodes = subNode.Nodes;
-                            foreach (UltraTreeNode node1 in nodes)
+                            foreach (UltraTreeNode subNode in node.Nodes)
                             {
-                                if (!lstSymbols.Contains(node1.Text))
+                                if (!lstSymbols.Contains(subNode.Text))
                                 {
-                                    lstSymbols.Add(node1.Text);
+                                    lstSymbols.Add(subNode.Text);
                                 }
                             }
                         }
@@ -453,16 +450,16 @@ namespace ZenleVan
             try
             {
                 // One header dictionary is shared by the historical and streaming requests.
-                NETDataEngine.IPxComDictionary comCHeaderInfo = (NETDataEngine.IPxComDictionary)new FPxComDictionaryClass();
-                comCHeaderInfo.Insert("REQUEST_KEY", strGuid);
-                comCHeaderInfo.Insert(STR_SYMBOLS, strSymbol);
-                comCHeaderInfo.Insert(STR_KEYWORDS, strKeyword);
-                comCHeaderInfo.Insert("NEWSTYPE", strNewsTypes); 
-                comCHeaderInfo.Insert(STR_SECTORS, strSectors);
-                comCHeaderInfo.Insert(STR_PROVIDERS, strProviders);
-                comCHeaderInfo.Insert("DATE_TYPE", strTimeFrame);
-                comCHeaderInfo.Insert("AFTER_DATE", strAfterDate);
-                comCHeaderInfo.Insert("BEFORE_DATE", strBeforeDate);
+                NETDataEngine.IPxComDictionary comHeaderInfo = (NETDataEngine.IPxComDictionary)new FPxComDictionaryClass();
+                comHeaderInfo.Insert("REQUEST_KEY", strGuid);
+                comHeaderInfo.Insert(STR_SYMBOLS, strSymbol);
+                comHeaderInfo.Insert(STR_KEYWORDS, strKeyword);
+                comHeaderInfo.Insert("NEWSTYPE", strNewsTypes); 
+                comHeaderInfo.Insert(STR_SECTORS, strSectors);
+                comHeaderInfo.Insert(STR_PROVIDERS, strProviders);
+                comHeaderInfo.Insert("DATE_TYPE", strTimeFrame);
+                comHeaderInfo.Insert("AFTER_DATE", strAfterDate);
+                comHeaderInfo.Insert("BEFORE_DATE", strBeforeDate);
 
                 string strLog = string.Format(strLogFormat,"PxDotNetNewsReader::LoadSearch", strGuid);
                 m_IPxTrace.PrintCMask((MaskFlags) eMaskFlags.ePxTraceMask, strLog);
@@ -476,16 +473,16 @@ namespace ZenleVan
                     {
                         case eSearchCriteria.NEXT_HISTORICAL_SEARCH:
                             bNeedStreaming = false;
-                            spStreamingNewsSvc.RequestNextHistoricalSearch(comCHeaderInfo);                            
+                            spStreamingNewsSvc.RequestNextHistoricalSearch(comHeaderInfo);                            
                             break;
 
                         case eSearchCriteria.UPDATE_NEWS_MANUALLY:
                             bNeedStreaming = false;
-                            spStreamingNewsSvc.RequestManualUpdateNews(comCHeaderInfo);
+                            spStreamingNewsSvc.RequestManualUpdateNews(comHeaderInfo);
                             break;
 
                         default:
-                            spStreamingNewsSvc.RequestHistoricalSearch(comCHeaderInfo);
+                            spStreamingNewsSvc.RequestHistoricalSearch(comHeaderInfo);
                             break;
                     }
                 }
@@ -500,7 +497,7 @@ namespace ZenleVan
                 {
                     if (bNeedStreaming)
                     {
-                        spStreamingNewsSvc.RequestStreamingProfile(comCHeaderInfo);
+                        spStreamingNewsSvc.RequestStreamingProfile(comHeaderInfo);
                     }
                 }
                 catch (System.Exception exe)
@@ -819,23 +816,20 @@ namespace ZenleVan
                     if (bHide)
                     {
                         //Updating the caption with the name of the selected tab
-                        string stabName = focusHeadlines.TabName;
-
-                        NETDataEngine.IPxComDictionary pxCtrlEvent = (NETDataEngine.IPxComDictionary)new FPxComDictionaryClass();
-                        pxCtrlEvent.Insert("CAPTION_NAME", stabName);                        
-                        spActivateToolService.InvokeHelperTool("CAPTION", (short)0, pxCtrlEvent, false);
+                        NETDataEngine.IPxComDictionary objComDictionary = (NETDataEngine.IPxComDictionary)new FPxComDictionaryClass();
+                        objComDictionary.Insert("CAPTION_NAME", focusHeadlines.TabName);                        
+                        spActivateToolService.InvokeHelperTool("CAPTION", 0, objComDictionary, false);
                     }
                     //Requesting the story of the active headline of the selected tab
-                    UltraGrid headlineGrid = focusHeadlines.GetHeadlineGrid();
-                    UltraDataSource ultraDThTable = (UltraDataSource) headlineGrid.DataSource;
-                    if ((ultraDThTable.Rows.Count > 0) && (focusHeadlines.GetHeadlineGrid().ActiveRow != null))
+                    UltraDataSource dsGridDataSource = (UltraDataSource) focusHeadlines.GetHeadlineGrid().DataSource;
+                    if ((dsGridDataSource.Rows.Count > 0) && (focusHeadlines.GetHeadlineGrid().ActiveRow != null))
                     {
-                        string strResourseID = (string) focusHeadlines.GetHeadlineGrid().ActiveRow.GetCellValue(focusHeadlines.GetHeadlineGrid().ActiveRow.Cells["ResourceID"].Column);
+                        string strResourceID = (string) focusHeadlines.GetHeadlineGrid().ActiveRow.GetCellValue(focusHeadlines.GetHeadlineGrid().ActiveRow.Cells["ResourceID"].Column);
                         string strSymbol = (string)focusHeadlines.GetHeadlineGrid().ActiveRow.GetCellValue(focusHeadlines.GetHeadlineGrid().ActiveRow.Cells["Symbol"].Column);
 
                         // Rows with the dummy resource ID are placeholders, so no story is
                         // requested for them.
-                        if(!strResourseID.Equals(STR_DUMMYID))
+                        if(!strResourceID.Equals(STR_DUMMYID))
                         {
                             //Requesting the news story of the selected row
                             NETDataEngine.IPxComDictionary comHeaderInfo = (NETDataEngine.IPxComDictionary)new FPxComDictionaryClass();
