@@ -146,9 +146,7 @@ namespace PxStoryReader
             // Any other preference table name is ignored.
             if(strPreferenceName == STR_STREAMING_NEWS_STORY_PREFERENCES)
             {
-                bool bEnableFloat = true;
-                
-                objFQW.SetStoryPreferences(bEnableFloat);
+                objFQW.SetStoryPreferences(true);
             }
 
             

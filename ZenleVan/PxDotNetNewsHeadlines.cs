@@ -208,8 +208,7 @@ namespace ZenleVan
                     /* Refresh the status of the profile that is being saved and change TabName and TabText.*/
                     if (objParentNewsReader.dictStatusOfOpenProfiles.ContainsKey(this.Name))
                     {
-                        PxDotNetNewsReader.structProfile structProfileTemp = new PxDotNetNewsReader.structProfile();
-                        structProfileTemp = objParentNewsReader.dictStatusOfOpenProfiles[this.Name];
+                        PxDotNetNewsReader.structProfile structProfileTemp = objParentNewsReader.dictStatusOfOpenProfiles[this.Name];
                         structProfileTemp.eSearchOption = PxDotNetNewsReader.eSearchOptionClicked.SAVE_SEARCH;
                         objParentNewsReader.dictStatusOfOpenProfiles[this.Name] = structProfileTemp;
                         // The tab text starts with TabName, so the remaining suffix is kept and
@@ -381,7 +380,7 @@ namespace ZenleVan
             //Key is the Column Name
             //Value is the Column Position
             string[] strColNames ={ "DateTime", "Symbol","Headline","Provider","Trade"};
-            String strColWidthKey = "";
+            String strColKey;
             int iColumnIndex;
             // The saved layout holds three entries per column: position, "<name>Width" and
             // "<name>SortInd". The count divided by 3 gives the number of columns to restore.
@@ -389,21 +388,19 @@ namespace ZenleVan
             for (int iColIndex = 0; iColIndex < (dictColPos.Count/3); iColIndex++)
             {
                 iColumnIndex = this.ugNewsHeadlines.DisplayLayout.Bands[0].Columns[strColNames[iColIndex]].Index;
-                strColWidthKey = strColNames[iColIndex] + "Width";
+                strColKey = strColNames[iColIndex] + "Width";
                 
                 //Set Visible Position
                 this.ugNewsHeadlines.DisplayLayout.Bands[0].Columns[iColumnIndex].Header.VisiblePosition = dictColPos[strColNames[iColIndex]];
 
                 //Set Visible Width
-                this.ugNewsHeadlines.DisplayLayout.Bands[0].Columns[iColumnIndex].Width = dictColPos[strColWidthKey];
+                this.ugNewsHeadlines.DisplayLayout.Bands[0].Columns[iColumnIndex].Width = dictColPos[strColKey];
 
-                strColWidthKey = "";
-                
-                strColWidthKey = strColNames[iColIndex] + "SortInd";
+                strColKey = strColNames[iColIndex] + "SortInd";
 
                 // Codes match those written by GetStringForTabSetting: 0 none, 1 ascending, 2
                 // descending, 3 disabled. Any other value falls back to ascending.
-                switch (dictColPos[strColWidthKey])
+                switch (dictColPos[strColKey])
                 {
                     case 0: this.ugNewsHeadlines.DisplayLayout.Bands[0].Columns[iColumnIndex].SortIndicator = SortIndicator.None;
                         break;
@@ -521,7 +518,7 @@ namespace ZenleVan
                     if (objParentNewsReader.spQuoteService.IsForeignSecurity(strSecId))
                     {
                         String strTradeAccount = String.Empty;
-                        ((NETDataEngine.IPxPreferenceService)objParentNewsReader.fpPreferenceService).GetPreferencesAsStrings(STR_TRADE_PREFERENCES, "DEFAULT_TRADE_ACCT", out strTradeAccount, STR_DELIMITER);
+                        objParentNewsReader.fpPreferenceService.GetPreferencesAsStrings(STR_TRADE_PREFERENCES, "DEFAULT_TRADE_ACCT", out strTradeAccount, STR_DELIMITER);
 
                         strTradeAccount = objParentNewsReader.spAccountService.GetSeedMultiCurrencyAccount(strTradeAccount);
                         if (strTradeAccount == null)
@@ -538,7 +535,7 @@ namespace ZenleVan
                         iDic.Insert("BROKERAGE_ACCT_TYPE", "C");
                         iDic.Insert("URLKEY", "ACCOUNTSTRADE_TRADE_URL_NEW");
 
-                        objParentNewsReader.spActivateToolService.InvokeHelperTool("BROWSER", (short)0, iDic, true);
+                        objParentNewsReader.spActivateToolService.InvokeHelperTool("BROWSER", 0, iDic, true);
                     }
                     else
                     {
@@ -580,10 +577,10 @@ namespace ZenleVan
                 // row has that height. An empty grid throws here and the catch below logs it.
                 iRowHeight = ugNewsHeadlines.Rows[0].Height;
 
-                // Until a row is activated there is no active row, and so no caption to test.
-                string strColumnCaption = ugNewsHeadlines.ActiveRow == null ? "" : (string)ugNewsHeadlines.ActiveRow.GetCellValue(ugNewsHeadlines.ActiveRow.Cells["Headline"].Column);
+                // Until a row is activated there is no active row, and so no headline to test.
+                string strHeadline = ugNewsHeadlines.ActiveRow == null ? "" : (string)ugNewsHeadlines.ActiveRow.GetCellValue(ugNewsHeadlines.ActiveRow.Cells["Headline"].Column);
                 // A "No Results" row has no symbol for the context menu.
-                if (strColumnCaption.Equals("No Results"))
+                if (strHeadline.Equals("No Results"))
                 {
                     objParentNewsReader.strFirstSymbolOfRow = "";
                 }
@@ -667,7 +664,7 @@ namespace ZenleVan
                                 {
                                     objParentNewsReader.strFirstSymbolOfRow = objParentNewsReader.ExtractFirstSymbol(this.ugNewsHeadlines.ActiveRow.Cells["Symbol"].Value.ToString());
                                 }
-                                objParentNewsReader.SetContextStripMenu(1);
+                                objParentNewsReader.SetContextStripMenu((int)PxDotNetNewsReader.eFromWhere.fromProfileTab);
                             }
                             else
                             {
@@ -734,8 +731,7 @@ namespace ZenleVan
 
         private void OnNewsHeadlinesBeforeRowActivate(object sender, Infragistics.Win.UltraWinGrid.RowEventArgs e)
         {
-            string strSymbol = string.Empty;
-            strSymbol =e.Row.Cells["Symbol"].Value.ToString();
+            string strSymbol = e.Row.Cells["Symbol"].Value.ToString();
             if (strSymbol == string.Empty)
             {
                 objParentNewsReader.strFirstSymbolOfRow = "";
@@ -809,8 +805,7 @@ namespace ZenleVan
         {
             // The grid shows a vertical scroll bar only when its UI element tree contains a row
             // scrollbar element.
-            RowScrollbarUIElement rsbUIElement = (RowScrollbarUIElement)ug.DisplayLayout.UIElement.GetDescendant(typeof(RowScrollbarUIElement));
-            return rsbUIElement != null;
+            return ug.DisplayLayout.UIElement.GetDescendant(typeof(RowScrollbarUIElement)) != null;
         }
 
         // News Headline from
