@@ -7,16 +7,16 @@ namespace NETDataEngine {
     /// creation bind to a different registered class or fail with a COMException. Every member is
     /// an InternalCall extern with no managed body, so the runtime forwards each call to the COM
     /// object through the interfaces this class implements. Their signatures must match those
-    /// interfaces exactly, or calls land on the wrong slot. ClassInterface value 0 (None) means no
-    /// class interface is generated, and TypeLibType value 2 marks the class as creatable with new.
+    /// interfaces exactly, or calls land on the wrong slot. ClassInterfaceType.None means no class
+    /// interface is generated, and TypeLibTypeFlags.FCanCreate marks the class as creatable with new.
     /// The ComSourceInterfaces string is a null-separated list ended by a double null, and its
     /// listed events are surfaced through IPxQuoteServiceEvents_Event.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("1E216E81-918E-11D5-9607-0050DAB76BC5")]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("NETDataEngine.IPxQuoteServiceEvents\0\0")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
-    [System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class FPxQuoteServiceClass : IPxQuoteService, FPxQuoteService, IPxQuoteServiceEvents_Event {
         /// <summary>
         /// The connection and engine arrive as untyped IUnknown pointers, so no compile-time check
@@ -146,8 +146,8 @@ namespace NETDataEngine {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("NETDataEngine.IPxStreamingNewsServiceEvents\0\0")]
     [System.Runtime.InteropServices.GuidAttribute("E1341DA6-FB36-42D6-8F7E-C86B6EA35E87")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
-    [System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class FPxStreamingNewsServiceClass : IPxStreamingNewsService, FPxStreamingNewsService, IPxStreamingNewsServiceEvents_Event {
         /// <summary>
         /// This Init has the same three-argument shape as the quote service, with two untyped
@@ -285,9 +285,9 @@ namespace NETDataEngine {
     /// IPxServiceEvents_Event.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.GuidAttribute("0A50CC21-96EB-11D5-8332-00B0D0663639")]
-    [System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("NETDataEngine.IPxServiceEvents\0\0")]
     public class FPxSymbolLookUpServiceClass : IPxService, FPxSymbolLookUpService, IPxServiceEvents_Event {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -312,8 +312,8 @@ namespace NETDataEngine {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("NETDataEngine.IPxTaxLotsServiceEvents\0\0")]
     [System.Runtime.InteropServices.GuidAttribute("813FABCE-68EF-4759-95B9-3AF1EB44C492")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
-    [System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class FPxTaxLotsServiceClass : IPxService, FPxTaxLotsService, IPxTaxLotsServiceEvents_Event {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void Init([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IUnknown)] object pIConnection, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IUnknown)] object pIJetEngine, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] IPxCTrace pIPxCTrace);
@@ -336,9 +336,9 @@ namespace NETDataEngine {
     /// from.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.GuidAttribute("9999C240-98A3-11D5-9841-00B0D066364A")]
-    [System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("NETDataEngine.IPxTimeSalesServiceEvents\0\0")]
     public class FPxTimeSalesServiceClass : IPxService, FPxTimeSalesService, IPxTimeSalesServiceEvents_Event, IPxStreamingService {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -379,8 +379,8 @@ namespace NETDataEngine {
     [System.Runtime.InteropServices.ComImportAttribute()]
     [System.Runtime.InteropServices.GuidAttribute("C44C8B48-8049-11D5-95FB-0050DAB76BC5")]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("NETDataEngine.IPxTradeServiceEvents\0\0")]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(2)))]
-    [System.Runtime.InteropServices.ClassInterfaceAttribute(((short)(0)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class FPxTradeServiceClass : IPxTradeService, FPxTradeService, IPxTradeServiceEvents_Event {
         /// <summary>
         /// Beyond the connection, engine and trace object, this Init takes a Services code
