@@ -17,11 +17,6 @@ namespace NewsReader.Tests
     /// </summary>
     public class SearchTests
     {
-        private static T Field<T>(object obj, string strField)
-        {
-            return Ui.Field<T>(obj, strField);
-        }
-
         /// <summary>Sends a handler its event, as the control it is wired to would, and lets the engine answer.</summary>
         private static void Click(object obj, string strHandler, object sender = null, EventArgs e = null)
         {
@@ -31,14 +26,14 @@ namespace NewsReader.Tests
 
         private static void Type(TestHost host, string strField, string strText)
         {
-            Field<Control>(host.Reader, strField).Text = strText;
+            Ui.Field<Control>(host.Reader, strField).Text = strText;
         }
 
         /// <summary>Checks a node of a refine tree with the mouse and closes its drop-down.</summary>
         private static void CheckNode(TestHost host, string strTree, string strText, string strMouseDown, string strClosedUp)
         {
             Ui.Call(host.Reader, strMouseDown, null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-            Field<UltraTree>(host.Reader, strTree).Nodes.Cast<UltraTreeNode>().First(n => n.Text == strText).CheckedState = CheckState.Checked;
+            Ui.Field<UltraTree>(host.Reader, strTree).Nodes.Cast<UltraTreeNode>().First(n => n.Text == strText).CheckedState = CheckState.Checked;
             Click(host.Reader, strClosedUp);
         }
 
@@ -59,7 +54,7 @@ namespace NewsReader.Tests
 
         private static ToolStripItem[] MenuItems(TestHost host, string strMenu)
         {
-            ToolStripMenuItem menu = Field<ToolStripMenuItem>(host.Reader, strMenu);
+            ToolStripMenuItem menu = Ui.Field<ToolStripMenuItem>(host.Reader, strMenu);
             menu.ShowDropDown();
             menu.HideDropDown();
             return menu.DropDownItems.Cast<ToolStripItem>().ToArray();
@@ -69,7 +64,7 @@ namespace NewsReader.Tests
         private static void MenuClick(TestHost host, string strMenu, string strHandler, string strText)
         {
             ToolStripItem item = MenuItems(host, strMenu).First(i => i.Text.StartsWith(strText));
-            Click(host.Reader, strHandler, Field<ToolStripMenuItem>(host.Reader, strMenu), new ToolStripItemClickedEventArgs(item));
+            Click(host.Reader, strHandler, Ui.Field<ToolStripMenuItem>(host.Reader, strMenu), new ToolStripItemClickedEventArgs(item));
         }
 
         /// <summary>Picks Delete or Rename on the right-click menu of a saved item.</summary>
@@ -144,10 +139,10 @@ namespace NewsReader.Tests
                     host.Start();
                     Click(host.Reader, "OnUbtnToggleAdvancedSearchClick");
                     Type(host, "utxtKeywords", "oil");
-                    Field<CheckBox>(host.Reader, "chkNewsTypes").Checked = false;
+                    Ui.Field<CheckBox>(host.Reader, "chkNewsTypes").Checked = false;
                     Click(host.Reader, "OnChkNewsTypesClick");
-                    Assert.Equal("None", Field<Control>(host.Reader, "uddbtnNewsTypes").Text);
-                    CheckedListBox lstTypes = Field<CheckedListBox>(host.Reader, "chkdlstNewsTypes");
+                    Assert.Equal("None", Ui.Field<Control>(host.Reader, "uddbtnNewsTypes").Text);
+                    CheckedListBox lstTypes = Ui.Field<CheckedListBox>(host.Reader, "chkdlstNewsTypes");
                     Assert.Empty(lstTypes.CheckedItems);
                     lstTypes.SetItemChecked(lstTypes.Items.IndexOf("Top News"), true);
                     lstTypes.SetItemChecked(lstTypes.Items.IndexOf("US Markets"), true);
@@ -157,8 +152,8 @@ namespace NewsReader.Tests
                     Assert.Equal(new[] { "N1001", "N1011", "N1033" }, Ids(host));
 
                     Click(host.Reader, "OnUbtnClearClick");
-                    Assert.Equal("", Field<Control>(host.Reader, "utxtKeywords").Text);
-                    Assert.Equal("All", Field<Control>(host.Reader, "uddbtnNewsTypes").Text);
+                    Assert.Equal("", Ui.Field<Control>(host.Reader, "utxtKeywords").Text);
+                    Assert.Equal("All", Ui.Field<Control>(host.Reader, "uddbtnNewsTypes").Text);
                     Assert.Equal(lstTypes.Items.Count, lstTypes.CheckedItems.Count);
 
                     // A quoted word, then a quoted phrase: both are required.
@@ -179,33 +174,33 @@ namespace NewsReader.Tests
                     host.Start();
                     Click(host.Reader, "OnUbtnToggleAdvancedSearchClick");
                     Click(host.Reader, "OnUbtnClearClick");
-                    Field<RadioButton>(host.Reader, "rdoTimeFrameLast").PerformClick();
-                    Field<ComboBox>(host.Reader, "cmbTimeFramePeriod").SelectedIndex = 0;
+                    Ui.Field<RadioButton>(host.Reader, "rdoTimeFrameLast").PerformClick();
+                    Ui.Field<ComboBox>(host.Reader, "cmbTimeFramePeriod").SelectedIndex = 0;
                     Click(host.Reader, "OnCmbTimeFramePeriodTextChanged");
-                    Field<ComboBox>(host.Reader, "cmbTimeFramePeriodValue").SelectedItem = "1";
+                    Ui.Field<ComboBox>(host.Reader, "cmbTimeFramePeriodValue").SelectedItem = "1";
                     Click(host.Reader, "OnUddbtnTimeFrameClosed");
-                    Assert.Equal("Last 1 Days", Field<Control>(host.Reader, "uddbtnTimeFrame").Text);
+                    Assert.Equal("Last 1 Days", Ui.Field<Control>(host.Reader, "uddbtnTimeFrame").Text);
                     Click(host.Reader, "OnUbtnAdvancedSearchClick");
                     Assert.Equal("Profile 1 (16)", Tab(host));
 
                     Click(host.Reader, "OnUbtnClearClick");
-                    Field<CheckBox>(host.Reader, "chkProviders").Checked = false;
+                    Ui.Field<CheckBox>(host.Reader, "chkProviders").Checked = false;
                     Click(host.Reader, "OnChkProvidersClick");
                     CheckNode(host, "utreeProvider", "Business Wire", "OnUtreeProviderMouseDown", "OnUddbtnProviderClosedUp");
-                    Assert.Equal("Business Wire", Field<Control>(host.Reader, "uddbtnProvider").Text);
+                    Assert.Equal("Business Wire", Ui.Field<Control>(host.Reader, "uddbtnProvider").Text);
                     Click(host.Reader, "OnUbtnAdvancedSearchClick");
                     Assert.Equal(new[] { "N1002", "N1012", "N1021", "N1029", "N1037" }, Ids(host));
 
                     Click(host.Reader, "OnUbtnClearClick");
-                    Field<CheckBox>(host.Reader, "chkSector").Checked = false;
+                    Ui.Field<CheckBox>(host.Reader, "chkSector").Checked = false;
                     Click(host.Reader, "OnChkSectorClick");
                     CheckNode(host, "utreeSector", "Health Care", "OnUtreeSectorMouseDown", "OnUddbtnSectorClosedUp");
-                    Assert.Equal("Health Care", Field<Control>(host.Reader, "uddbtnSector").Text);
+                    Assert.Equal("Health Care", Ui.Field<Control>(host.Reader, "uddbtnSector").Text);
                     Click(host.Reader, "OnUbtnAdvancedSearchClick");
                     Assert.Equal(new[] { "N1009", "N1024", "N1029" }, Ids(host));
 
                     Click(host.Reader, "OnUbtnClearClick");
-                    Field<CheckBox>(host.Reader, "chkOrders").Checked = true;
+                    Ui.Field<CheckBox>(host.Reader, "chkOrders").Checked = true;
                     Click(host.Reader, "OnChkOrdersClick");
                     Click(host.Reader, "OnUbtnAdvancedSearchClick");
                     Assert.Equal(new[] { "N1001", "N1003", "N1010", "N1020", "N1028", "N1033", "N1037" }, Ids(host));
@@ -230,11 +225,11 @@ namespace NewsReader.Tests
                     Assert.NotEmpty(astrAll);
                     foreach (string strFilter in new[] { "Providers", "Sector", "NewsTypes" })
                     {
-                        Field<CheckBox>(host.Reader, "chk" + strFilter).Checked = false;
+                        Ui.Field<CheckBox>(host.Reader, "chk" + strFilter).Checked = false;
                         Click(host.Reader, "OnChk" + strFilter + "Click");
                     }
-                    Assert.Equal("None", Field<Control>(host.Reader, "uddbtnProvider").Text);
-                    Assert.Equal("None", Field<Control>(host.Reader, "uddbtnSector").Text);
+                    Assert.Equal("None", Ui.Field<Control>(host.Reader, "uddbtnProvider").Text);
+                    Assert.Equal("None", Ui.Field<Control>(host.Reader, "uddbtnSector").Text);
                     Click(host.Reader, "OnUbtnAdvancedSearchClick");
                     Assert.Equal(astrAll, Ids(host));
                 });
@@ -296,12 +291,12 @@ namespace NewsReader.Tests
                     Type(host, "utxtKeywords", "oil");
                     Click(host.Reader, "OnUbtnAdvancedSearchClick");
                     Click(host.Reader, "OnTlStpMnItmSaveSearchAsClick");
-                    Control txtName = Field<Control>(host.Page, "utxtSaveSearchName");
+                    Control txtName = Ui.Field<Control>(host.Page, "utxtSaveSearchName");
                     Assert.Equal("oil", txtName.Text);
                     txtName.Text = "  ";
-                    Assert.False(Field<Control>(host.Page, "ubtnSave").Enabled);
+                    Assert.False(Ui.Field<Control>(host.Page, "ubtnSave").Enabled);
                     txtName.Text = "Oil news";
-                    Assert.True(Field<Control>(host.Page, "ubtnSave").Enabled);
+                    Assert.True(Ui.Field<Control>(host.Page, "ubtnSave").Enabled);
                     Click(host.Page, "OnUbtnSaveClick");
                     Assert.Equal("Oil news (3)", Tab(host));
                     Assert.Contains("<PROFILE_NAME>Oil news</PROFILE_NAME>", Store(host, "SavedProfiles.xml"));
@@ -312,9 +307,9 @@ namespace NewsReader.Tests
                     Click(host.Page, "OnUbtnSaveClick");
                     Ui.Pump(() => host.Messages.Count == 1);
                     Assert.Contains("A search with this name already exists", host.Messages[0]);
-                    Field<Control>(host.Page, "utxtSaveSearchName").Text = "Search 49";
+                    Ui.Field<Control>(host.Page, "utxtSaveSearchName").Text = "Search 49";
                     Click(host.Page, "OnUbtnSaveClick");
-                    Field<Control>(host.Page, "utxtSaveSearchName").Text = "Search 51";
+                    Ui.Field<Control>(host.Page, "utxtSaveSearchName").Text = "Search 51";
                     Click(host.Page, "OnUbtnSaveClick");
                     Ui.Pump(() => host.Messages.Count == 2);
                     Assert.Contains("maximum number of 50 searches", host.Messages[1]);
@@ -372,7 +367,7 @@ namespace NewsReader.Tests
                     Type(host, "utxtKeywords", "oil");
                     Click(host.Reader, "OnUbtnAdvancedSearchClick");
                     Click(host.Reader, "OnTlStpMnItmSaveSearchAsClick");
-                    Field<Control>(host.Page, "utxtSaveSearchName").Text = "Oil & gas = news";
+                    Ui.Field<Control>(host.Page, "utxtSaveSearchName").Text = "Oil & gas = news";
                     Click(host.Page, "OnUbtnSaveClick");
                     Assert.Equal("Oil & gas = news (4)", Tab(host));
                 });
@@ -419,8 +414,8 @@ namespace NewsReader.Tests
                     string strHeadline = host.Headlines[1];
                     string strId = Ids(host)[1];
                     Click(host.Reader, "OnTlStpMnItmSaveSelectedStoryClick");
-                    Assert.Equal(strHeadline.Substring(0, 22) + "...", Field<Control>(host.Page, "utxtSaveStoryName").Text);
-                    Field<Control>(host.Page, "utxtSaveStoryName").Text = "My story";
+                    Assert.Equal(strHeadline.Substring(0, 22) + "...", Ui.Field<Control>(host.Page, "utxtSaveStoryName").Text);
+                    Ui.Field<Control>(host.Page, "utxtSaveStoryName").Text = "My story";
                     Click(host.Page, "OnUbtnSaveStoryClick");
                     Assert.Contains("<STORY_NAME>My story</STORY_NAME>", Store(host, "SavedStories.xml"));
                     Assert.Contains("<STORY_ID>" + strId + "</STORY_ID>", Store(host, "SavedStories.xml"));
@@ -434,7 +429,7 @@ namespace NewsReader.Tests
                     Ui.Pump(() => host.Host.StoryReaders.Count == 1);
                     Assert.Equal("STORYCONTAINER", host.Tools.Last().Key);
                     Assert.Equal(strId, host.Tools.Last().Value["STORYID"]);
-                    Assert.Contains(strHeadline, Field<StreamingNewsFQW.FloatingQuoteWindow>(host.Host.StoryReaders[0], "objFQW").StoryHtml);
+                    Assert.Contains(strHeadline, Ui.Field<StreamingNewsFQW.FloatingQuoteWindow>(host.Host.StoryReaders[0], "objFQW").StoryHtml);
 
                     Rename(host, "My story", "   ", false);
                     Assert.Contains("<STORY_NAME>My story</STORY_NAME>", Store(host, "SavedStories.xml"));
@@ -458,10 +453,10 @@ namespace NewsReader.Tests
                 {
                     host.Start();
                     Click(host.Reader, "OnTlStpMnItmSaveSelectedStoryClick");
-                    Field<Control>(host.Page, "utxtSaveStoryName").Text = "Gone";
+                    Ui.Field<Control>(host.Page, "utxtSaveStoryName").Text = "Gone";
                     Click(host.Page, "OnUbtnSaveStoryClick");
                     // The engine no longer has the bookmarked story.
-                    Field<System.Data.DataSet>(host.Reader, "dsSavedStories").Tables["STORIES"].Rows[0]["STORY_ID"] = "N9999";
+                    Ui.Field<System.Data.DataSet>(host.Reader, "dsSavedStories").Tables["STORIES"].Rows[0]["STORY_ID"] = "N9999";
                     MenuClick(host, "tlStpMnItmSavedStories", "OnTlStpMnItmSavedStoriesDropDownItemClicked", "Gone");
                     int iTools = host.Tools.Count;
                     host.Mouse("OnMouseDown", 2, "Headline");
